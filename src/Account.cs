@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using Zenvitor.CommUtilities.Native;
-using Zenvitor.CommUtilities.Native.CommNative;
 
 using Zenvitor.CDBurner;
 
@@ -52,7 +51,7 @@ namespace Zenvitor.AudioRecorder
 
             if (App.IsVelreDexVersion)
             {
-                CommAppInfo.PurchaseType = enumPurchaseType.Payment;
+                App.CommInfo.PurchaseType = enumPurchaseType.Payment;
             }
         }
 
@@ -157,7 +156,7 @@ namespace Zenvitor.AudioRecorder
             {
                 // The payment purchase type is set again here as well as in Initialize, so it is
                 // in place even if Initialize was never called.
-                CommAppInfo.PurchaseType = enumPurchaseType.Payment;
+                App.CommInfo.PurchaseType = enumPurchaseType.Payment;
                 ShowInternalPurchaseWindow(para);
             }
             else if (App.IsLorroTraVersion)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Zenvitor.CommUtilities;
 using Zenvitor.RecordAudio;
 using Zenvitor.AudioRecorder.Controls;
-using ScreenCaptureImage;
 using Zenvitor.AudioRecorder.BaseForms;
 using Zenvitor.CommUtilities.Native.Passport;
 
@@ -547,7 +546,7 @@ namespace Zenvitor.AudioRecorder
         }
         private void UpdateNotifyIcon()
         {
-            if (Rec.Status == enumRecState.recPaused)
+            if (Rec.Status == enumRecState.Paused)
             {
                 notifyIcon.Icon = ResMgr.Table.PausedIcon;
                 return;

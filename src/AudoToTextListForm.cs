@@ -141,11 +141,11 @@ namespace Zenvitor.AudioRecorder
 
             var info = cell.OwningRow.Tag as AudioTextFileHelper.TaskInfo;
 
-            // Text can be viewed only in STATUS_FINISHED; every other status shows an error
+            // Text can be viewed only when Finished; every other status shows an error
             // instead.
             if (e.Index == 0)
             {
-                if (info.Status == AudioTextFileHelper.TaskInfo.STATUS_FINISHED)
+                if (info.Status == (int)AudioTextFileHelper.Status.Finished)
                 {
                     TextViewerForm.ShowText(AudioTextFileHelper.GetText(info), this);
                 }
@@ -224,11 +224,11 @@ namespace Zenvitor.AudioRecorder
         {
             switch (status)
             {
-                case AudioTextFileHelper.TaskInfo.STATUS_NONE: return LangEx.Get("None");
-                case AudioTextFileHelper.TaskInfo.STATUS_PROCESSING: return LangEx.Get("Processing");
-                case AudioTextFileHelper.TaskInfo.STATUS_FINISHED: return LangEx.Get("Finished");
-                case AudioTextFileHelper.TaskInfo.STATUS_FAILED: return LangEx.Get("Failed");
-                case AudioTextFileHelper.TaskInfo.STATUS_OUTDATE: return LangEx.Get("Outdate");
+                case (int)AudioTextFileHelper.Status.None: return LangEx.Get("None");
+                case (int)AudioTextFileHelper.Status.Processing: return LangEx.Get("Processing");
+                case (int)AudioTextFileHelper.Status.Finished: return LangEx.Get("Finished");
+                case (int)AudioTextFileHelper.Status.Failed: return LangEx.Get("Failed");
+                case (int)AudioTextFileHelper.Status.Outdate: return LangEx.Get("Outdate");
                 default: return status.ToString();
             }
         }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Zenvitor.AudioConverter;
 using Zenvitor.AudioRecorder.Controls;
 using Zenvitor.AudioRecorder.Properties;
-using Zenvitor.AudioRecorder.ToolForms;
 using Zenvitor.CDBurner;
 using Zenvitor.CommUtilities;
 using log4net;
@@ -371,6 +370,7 @@ namespace Zenvitor.AudioRecorder
                 case enumBurnState.bsConvert:
                 case enumBurnState.bsWrite:
                 case enumBurnState.bsCompleted:
+                case enumBurnState.bsError:
                     // The status event is marshalled to the UI thread before any grid cell or
                     // label is touched.
                     this.SafeInvokeCallback(new MethodInvoker(() =>

@@ -461,9 +461,9 @@ namespace Zenvitor.AudioRecorder {
 				if (this.rowIndexes.ContainsKey(e.TrackIndex) && this.rowIndexes[e.TrackIndex] != null) {
 					DataGridViewProcessCell dataGridViewProcessCell = this.rowIndexes[e.TrackIndex].Cells[4] as DataGridViewProcessCell;
 					if (dataGridViewProcessCell != null) {
-						// Exactly 100 or more marks the row as Success. Anything lower keeps it
+						// Exactly 100 or more marks the row as Completed. Anything lower keeps it
 						// Processing.
-						dataGridViewProcessCell.Status = ((e.TrackPercent < 100) ? DataGridViewProcessCell.CellStatus.Processing : DataGridViewProcessCell.CellStatus.Success);
+						dataGridViewProcessCell.Status = ((e.TrackPercent < 100) ? DataGridViewProcessCell.CellStatus.Processing : DataGridViewProcessCell.CellStatus.Completed);
 						dataGridViewProcessCell.Percent = (double)e.TrackPercent;
 						if (e.TrackPercent >= 100) {
 							this.log.InfoFormat("Track {0} ripped done.", e.TrackIndex);

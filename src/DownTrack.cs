@@ -3,7 +3,6 @@ using Zenvitor.CommUtilities;
 using Zenvitor.CommUtilities.EasyHttp;
 using Zenvitor.MusicDownloader;
 using Zenvitor.SearchMusic;
-using BasicUI.Graphic;
 using log4net;
 using System;
 using System.Drawing;

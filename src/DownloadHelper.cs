@@ -138,7 +138,7 @@ namespace Zenvitor.AudioRecorder
                         RemoveFromDownload(item, DownTrack.RemovingTpye.Finished);
                     }
                 }
-                // Paused and connecting tracks count as active, so with a limit of 3 and 2 paused
+                // Paused and converting tracks count as active, so with a limit of 3 and 2 paused
                 // tracks only 1 new one may start.
                 int numCanStart = MaxDownloadingCount - downloadingCount;
                 if (numCanStart > 0)
@@ -194,14 +194,14 @@ namespace Zenvitor.AudioRecorder
                 }
                 else
                 {
-                    if (dtrack.DownloadState == enumDownloadState.DOWNLOAD_STATE_COMPLETE)
+                    if (dtrack.DownloadState == enumDownloadState.Completed)
                     {
                         finishedTracks.Add(dtrack);
                         continue;
                     }
-                    if (dtrack.DownloadState == enumDownloadState.DOWNLOAD_STATE_DOWNLOADING
-                        || dtrack.DownloadState == enumDownloadState.DOWNLOAD_STATE_CONNECTING
-                        || dtrack.DownloadState == enumDownloadState.DOWNLOAD_STATE_PAUSED)
+                    if (dtrack.DownloadState == enumDownloadState.Downloading
+                        || dtrack.DownloadState == enumDownloadState.Converting
+                        || dtrack.DownloadState == enumDownloadState.Paused)
                     {
                         downloadingCount++;
                     }
@@ -221,7 +221,7 @@ namespace Zenvitor.AudioRecorder
                 }
                 if (dtrack.WaittingStart
                     && !dtrack.GettingUrl
-                    && dtrack.DownloadState == enumDownloadState.DOWNLOAD_STATE_UNDOWNLOADED)
+                    && dtrack.DownloadState == enumDownloadState.Waitting)
                 {
                     dtrack.StartDownload();
                     // The waiting flag is cleared so the same track is not started again on the

@@ -236,6 +236,10 @@ namespace Zenvitor.AudioRecorder
                     DownloadTaskInfo taskInfo = new DownloadTaskInfo();
                     taskInfo.ID3Artist = item.ID3Artist;
                     taskInfo.ID3Title = item.ID3Title;
+                    taskInfo.ID3Album = item.ID3Album;
+                    taskInfo.ID3CoverUrl = item.ImageUrl;
+                    taskInfo.Format = item.DownloadFormat;
+                    taskInfo.State = item.DownloadState;
                     // Duration is cast to int here, so any fractional part is dropped.
                     taskInfo.TrackInfoDuration = (int)item.Duration;
                     taskInfo.Url = item.Url;

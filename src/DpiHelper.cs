@@ -97,7 +97,7 @@ namespace Zenvitor.AudioRecorder
             {
                 // Truncates toward zero, e.g. 10 at 144 DPI (factor 1.5) gives 15, while 11 gives
                 // 16 (16.5 truncated).
-                return ((ScaleXY.ScaleX == scaleXY) ? (int)(val * DpiScaleFactorX) : (int)(val * (DpiScaleFactorY)));
+                return ((ScaleXY.X == scaleXY) ? (int)(val * DpiScaleFactorX) : (int)(val * (DpiScaleFactorY)));
             }
 
             return val;
@@ -110,7 +110,7 @@ namespace Zenvitor.AudioRecorder
         {
             if (Scaled)
             {
-                return (float)((ScaleXY.ScaleX == scaleXY) ? (val * DpiScaleFactorX) : (val * DpiScaleFactorY));
+                return (float)((ScaleXY.X == scaleXY) ? (val * DpiScaleFactorX) : (val * DpiScaleFactorY));
             }
 
             return val;

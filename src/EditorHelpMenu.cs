@@ -12,10 +12,7 @@ namespace Zenvitor.AudioRecorder
     public class EditorHelpMenu : EditorMenuBase
     {
         #region Construct Methods
-        /// <summary>
-        /// The constructor is private, so this type cannot be created with new outside the class.
-        /// </summary>
-        private EditorHelpMenu()
+        public EditorHelpMenu()
         {
             InitializeComponent();
 

@@ -1,5 +1,4 @@
 using System;
-using Zenvitor.Common;
 using Vdisk.ProductUpdateClient;
 
 namespace Zenvitor.AudioRecorder

@@ -470,7 +470,7 @@ namespace Zenvitor.AudioRecorder
             left = DpiHelper.GetScaledValue(8, ScaleXY.X) + IconSize.Width;
 
 
-            Rectangle r = this.Account.UseAccount ? GetAccountButtonRect() : GetMenuButtonRect();
+            Rectangle r = Account.UseAccount ? GetAccountButtonRect() : GetMenuButtonRect();
 
             int ML = DpiHelper.GetScaledValue(4, ScaleXY.X);
 

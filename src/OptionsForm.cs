@@ -360,9 +360,9 @@ namespace Zenvitor.AudioRecorder
         private void LoadHotkeys()
         {
             hotkeysList.Clear();
-            hotkeysList.Add(new HotkeyInfo("RecStart", LangEx.Get("GeneralHotkeyStart"), AppConfig.HotkeyRecStart));
-            hotkeysList.Add(new HotkeyInfo("RecStop", LangEx.Get("GeneralHotkeyStop"), AppConfig.HotkeyRecStop));
-            hotkeysList.Add(new HotkeyInfo("RecPauseResume", LangEx.Get("GeneralHotkeyPause"), AppConfig.HotkeyRecPauseResume));
+            hotkeysList.Add(new HotkeyInfo("RecStart", LangEx.Get("GeneralHotkeyStart"), AppConfig.HotkeyRecStart, null));
+            hotkeysList.Add(new HotkeyInfo("RecStop", LangEx.Get("GeneralHotkeyStop"), AppConfig.HotkeyRecStop, null));
+            hotkeysList.Add(new HotkeyInfo("RecPauseResume", LangEx.Get("GeneralHotkeyPause"), AppConfig.HotkeyRecPauseResume, null));
             lsboxHotkeys.Items.Clear();
             for (int i = 0; i < hotkeysList.Count; i++)
             {
@@ -792,7 +792,7 @@ namespace Zenvitor.AudioRecorder
             lsboxHotkeys.Size = DpiHelper.GetScaledSize(320, 136);
             lsboxHotkeys.ItemHeight = DpiHelper.GetScaledValue(24, ScaleXY.Y);
 
-            var imgSize = DpiHelper.GetScaledSize(20);
+            var imgSize = DpiHelper.GetScaledSize(20, 20);
             this.btnOpenRecFolder.Size = this.btnOpenRecFolder.ImageSize = this.btnBrowseRec.Size = this.btnBrowseRec.ImageSize = imgSize;
             this.btnDownOpenFolder.Size = this.btnDownOpenFolder.ImageSize = this.btnDownBrowse.Size = this.btnDownBrowse.ImageSize = imgSize;
 

@@ -271,6 +271,11 @@ namespace Zenvitor.AudioRecorder
                     SetPlayingItem(null, null, null);
                     break;
                 case enumPlayerState.Playing:
+                    if (PlayingTrack != null)
+                    {
+                        PlayingTrack.IsPlaying = true;
+                        PlayingTrack.IsPaused = false;
+                    }
                     // A Playing state with no current item (e.g. resumed after a stop cleared it)
                     // restores the last online track or station so listeners again see a playing
                     // item; local tracks are not restored here.
@@ -290,17 +295,11 @@ namespace Zenvitor.AudioRecorder
                             }
                         }
                     }
-                    if (PlayingTrack != null)
-                    {
-                        localTrackConnected = true;
-                        log.Warn("Local track is connecting: " + PlayingTrack.FullPath);
-                    }
                     break;
                 case enumPlayerState.Paused:
                     if (PlayingTrack != null)
                     {
-                        PlayingTrack.IsPlaying = true;
-                        PlayingTrack.IsPaused = false;
+                        PlayingTrack.IsPaused = true;
                     }
                     break;
                 case enumPlayerState.ConnectionPaused:
@@ -310,16 +309,14 @@ namespace Zenvitor.AudioRecorder
                     }
                     break;
             }
-            // Auto-advance happens only on a real ConnectionLost, not while a stop is being
-            // requested, and not when a local track reached Playing since the last ConnectionLost;
-            // localTrackConnected is cleared here so it covers one connection only.
+            // Auto-advance happens only on a real ConnectionLost (the end of a track, local or
+            // online), not while a stop is being requested.
             if (Player.Status == state && state == enumPlayerState.ConnectionLost)
             {
                 bool playNext = (!StoppingPlaying
                     && PlayingPlaylist != null
                     && PlayingPlaylist.SupportAutoPlay
                     && UIPlayExecuter != null
-                    && !localTrackConnected
                 );
                 if (playNext)
                 {
@@ -328,11 +325,9 @@ namespace Zenvitor.AudioRecorder
                         PlayNext(false);
                     }));
                 }
-                localTrackConnected = false;
             }
         }
 
-        private static bool localTrackConnected = false;
         private static IPlayItem lastPlayedItem = null;
 
         private static void FindTrackPlayableEntry(TrackItem track)

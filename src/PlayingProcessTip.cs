@@ -1,6 +1,5 @@
 using Zenvitor.AudioRecorder.BaseForms;
 using System;
-using BasicUI.Graphic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;

@@ -1,5 +1,4 @@
 using Zenvitor.RecordAudio;
-using Zenvitor.Search;
 using log4net;
 using System;
 using System.Linq;
@@ -19,7 +18,7 @@ namespace Zenvitor.AudioRecorder
 
         public Record()
         {
-            StopType = enumRecStopType.TimeStop;
+            StopType = enumRecStopType.Duration;
             StopDuration = long.MaxValue;
             FileFormat = "MP3";
         }

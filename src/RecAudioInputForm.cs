@@ -126,7 +126,7 @@ namespace Zenvitor.AudioRecorder
             {
                 return LangEx.Get("RecordMicrophone");
             }
-            else if (str == "Both")
+            else if (str == "Mix")
             {
                 return LangEx.Get("RecordBoth");
             }

@@ -178,7 +178,7 @@ namespace Zenvitor.AudioRecorder
 
             // The recorder already reports stopped while this helper still thinks it is recording,
             // so the local state is reset here because no stopped event can be relied on to do it.
-            if (Rec.Status == enumRecState.StopRec && IsRecording)
+            if (Rec.Status == enumRecState.Stopped && IsRecording)
             {
                 log.Warn("Rec is stopped but recording.");
                 RecordingFile = "";
@@ -234,7 +234,7 @@ namespace Zenvitor.AudioRecorder
                 {
                     Pause();
                 }
-                else if (Rec.Status == enumRecState.Pause)
+                else if (Rec.Status == enumRecState.Paused)
                 {
                     Resume();
                 }

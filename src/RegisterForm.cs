@@ -1,7 +1,5 @@
 using Zenvitor.AudioRecorder.Controls;
 using System;
-using Zenvitor.Common;
-using Zenvitor.AudioRecorder.Log;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -333,7 +333,7 @@ namespace Zenvitor.AudioRecorder
         private void OnTaskStopped(TaskStopReason reason)
         {
             log.DebugFormat("{0}: OnTaskStopped {1}.", Name, reason.ToString());
-            if (Rec.Status == enumRecState.RECORDING)
+            if (Rec.Status == enumRecState.Recording)
             {
                 RecordHelper.Stop();
             }
@@ -463,7 +463,7 @@ namespace Zenvitor.AudioRecorder
             ScheduleTaskHelper.UiInvoke(new System.Windows.Forms.MethodInvoker(() =>
             {
                 int retStart = 0;
-                while (retStart < 10 && (RecordHelper.IsRecording || Rec.Status != enumRecState.STOPPED && Rec.Status != enumRecState.READY))
+                while (retStart < 10 && (RecordHelper.IsRecording || Rec.Status != enumRecState.Stopped && Rec.Status != enumRecState.Ready))
                 {
                     log.WarnFormat("Task {0}: Pending for reapeat starting, cur rec status is {1}, process record {2}."
                     , Name, Rec.Status.ToString(), RecordHelper.IsRecording.ToString());
@@ -503,7 +503,7 @@ namespace Zenvitor.AudioRecorder
         private void CreateRecord()
         {
             this.record = new Record();
-            this.record.StopType = enumRecStopType.AUTOSTOP_BY_TIME;
+            this.record.StopType = enumRecStopType.Duration;
             this.record.StopDuration = this.Duration * 1000;
             this.record.FileFormat = AppConfig.RecAudioFormat;
             this.record.OutputFile = GetTaskRecordOutputFileName(this.record.FileFormat);

@@ -3,7 +3,6 @@ using Zenvitor.AudioLibrary;
 using Zenvitor.AudioPlayer;
 using Zenvitor.CommUtilities;
 using Zenvitor.RecordAudio;
-using Zenvitor.Search;
 using Zenvitor.Utils.ID3;
 using log4net;
 using System;

@@ -1,4 +1,3 @@
-using Zenvitor.Search;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Zenvitor.AudioRecorder.Controls;
 using System.Drawing;
 using Zenvitor.AudioRecorder.Properties;
-using Zenvitor.AudioRecorder.Config;
 
 namespace Zenvitor.AudioRecorder
 {
@@ -134,7 +133,7 @@ namespace Zenvitor.AudioRecorder
             if (Account.UseAccount)
             {
                 // 使用帐户体系，跳转至账户管理界面
-                Account.Display(Account.MemberManagerTab.Account);
+                Account.Display();
             }
             else
             {

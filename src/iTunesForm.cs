@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Zenvitor.AudioConverter;
 using Zenvitor.AudioRecorder.Controls;
 using Zenvitor.iTunes;
-using Zenvitor.Utils.Win;
 using log4net;
 
 namespace Zenvitor.AudioRecorder
@@ -264,21 +263,21 @@ namespace Zenvitor.AudioRecorder
             {
                 switch (e.State)
                 {
-                    case enumConvertState.STATE_ERROR:
+                    case enumConvertState.Error:
                         converting = false;
                         log.ErrorFormat("Convert error, {0}.", e.FileName);
                         OnTransferFinished(info, row, true, true);
                         break;
                     // A stopped conversion marks the row as errored but passes notify false, so
                     // cancelling does not raise a message box.
-                    case enumConvertState.STATE_STAT:
+                    case enumConvertState.Stopped:
                         log.ErrorFormat("Convert stopped, {0}.", e.FileName);
                         OnTransferFinished(info, row, true, false);
                         converting = false;
                         break;
                     // Only a finished conversion sets finished; the add to the library happens
                     // after the wait loop, not inside this handler.
-                    case enumConvertState.STATE_FINISHED:
+                    case enumConvertState.Converted:
                         log.InfoFormat("Convert completed, {0}.", e.FileName);
                         finished = true;
                         converting = false;
@@ -336,7 +335,7 @@ namespace Zenvitor.AudioRecorder
                 if (row != null)
                 {
                     UpdateProcess(row.Cells[4], errored ?
-                        DataGridViewProcessCell.CellStatus.Error : DataGridViewProcessCell.CellStatus.Finished);
+                        DataGridViewProcessCell.CellStatus.Failed : DataGridViewProcessCell.CellStatus.Completed);
                 }
 
                 if (errored && info != null)
@@ -450,9 +449,9 @@ namespace Zenvitor.AudioRecorder
             if (info == null)
                 return false;
 
-            foreach (DataGridViewRow row in dgvTasks.Rows)
+            foreach (DataGridViewRow listed in dgvTasks.Rows)
             {
-                MediaInfo info1 = row.Tag as MediaInfo;
+                MediaInfo info1 = listed.Tag as MediaInfo;
                 if (info1 != null && info1.FileName == info.FileName)
                 {
                     return false;

@@ -171,7 +171,7 @@ namespace Zenvitor.AudioRecorder.AudioText
             AudioTextFileHelper.TaskInfo taskInfo = new AudioTextFileHelper.TaskInfo()
             {
                 Id = taskId,
-                Status = (int)AudioTextFileHelper.TaskStatus.STATUS_PROCESSING,
+                Status = (int)AudioTextFileHelper.Status.Processing,
                 AudioFile = this.SourceFile,
             };
 
@@ -212,7 +212,7 @@ namespace Zenvitor.AudioRecorder.AudioText
                 // the status changes or the rounds run out.
                 if (queryResult == (int)WebServer.QueryTaskResult_Status.STATUS_FAILED)
                 {
-                    taskInfo.Status = (int)AudioTextFileHelper.TaskStatus.STATUS_FAILED;
+                    taskInfo.Status = (int)AudioTextFileHelper.Status.Failed;
                     AudioTextFileHelper.Update(taskInfo.Id, taskInfo);
                 }
                 else if (queryResult != (int)WebServer.QueryTaskResult_Status.STATUS_PROCESSING)
@@ -245,7 +245,7 @@ namespace Zenvitor.AudioRecorder.AudioText
             // place.
             WebServer.DeleteTaskOnServer(taskId);
 
-            taskInfo.Status = (int)AudioTextFileHelper.TaskStatus.STATUS_RECOGNITIONED;
+            taskInfo.Status = (int)AudioTextFileHelper.Status.Finished;
             taskInfo.TextFile = AudioTextFileHelper.SaveTextsToFile(taskId, sentences);
             AudioTextFileHelper.Update(taskInfo.Id, taskInfo);
             return sentences;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Zenvitor.AudioPlayer;
-using Zenvitor.AudioRecorder.Core;
 
 namespace Zenvitor.AudioRecorder.Controls
 {

@@ -2,11 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Zenvitor.AudioId.MusicId;
 using Zenvitor.AudioPlayer;
-using Zenvitor.AudioRecorder.Res;
 using Zenvitor.RecordAudio;
-using Zenvitor.Utils.Media;
 using log4net;
 
 namespace Zenvitor.AudioRecorder.Controls

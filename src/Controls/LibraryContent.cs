@@ -673,9 +673,9 @@ namespace Zenvitor.AudioRecorder.Controls
                         // Rows are collected into smallTracks and sent to the grid either at the
                         // last track or when i is a multiple of 100. A one-track playlist is
                         // therefore sent at once.
+                        smallTracks.Add(tracks[i]);
                         if (i == 0 || i % 100 != 0) // Why load first track first? Because probably only one track.
                         {
-                            smallTracks.Add(tracks[i]);
                             if (i < tracks.Count - 1)
                             {
                                 continue;
@@ -1207,7 +1207,7 @@ namespace Zenvitor.AudioRecorder.Controls
                             {
                                 // A file that is actively playing is skipped with a notice. Every
                                 // other selected file is still handled.
-                                if(Player.Status == enumPlayerState.play)
+                                if(Player.Status == enumPlayerState.Playing)
                                 {
                                     MessageBoxForm.Show(this.FindForm(), LangEx.Get("DelPlayingFileTip") + "\n" + file, "", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     continue;

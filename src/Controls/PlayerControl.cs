@@ -1,5 +1,4 @@
 using Zenvitor.AudioPlayer;
-using Zenvitor.AudioRecorder.HostExecuter;
 using Zenvitor.Radio;
 using Zenvitor.SearchMusic;
 using Zenvitor.Utils.ID3;
@@ -432,7 +431,7 @@ namespace Zenvitor.AudioRecorder.Controls
                 // picture wins, then a downloaded image file on disk, then the default cover.
                 if (playingTrack.ID3 == null || playingTrack.ID3.Pictures == null)
                 {
-                    playingTrack.ID3 = Tag.GetTag(playingTrack.FullPath, true);
+                    playingTrack.ID3 = Zenvitor.Utils.ID3.Tag.GetTag(playingTrack.FullPath, true);
                 }
 
                 if (playingTrack.ID3 != null && playingTrack.ID3.Pictures != null && playingTrack.ID3.Pictures.Length > 0)
@@ -577,23 +576,23 @@ namespace Zenvitor.AudioRecorder.Controls
         {
             switch (AppConfig.AppPlayLoopMode)
             {
-                case PlayLoopMode.PlaySingle:
+                case (int)PlayLoopMode.TrackLoop:
                     btnPlayMode.SetImages(ResMgr.Table.LoopTrackPlayNormal, ResMgr.Table.LoopTrackPlayHover, ResMgr.Table.LoopTrackPlayDown, null);
                     btnPlayMode.TooltipText = LangEx.Get("TrackLoopPlay");
                     break;
-                case PlayLoopMode.PlaySequential:
+                case (int)PlayLoopMode.Sequential:
                     btnPlayMode.SetImages(ResMgr.Table.SequentialPlayNormal, ResMgr.Table.SequentialPlayHover, ResMgr.Table.SequentialPlayDown, null);
                     btnPlayMode.TooltipText = LangEx.Get("SequentialPlay");
                     break;
-                case PlayLoopMode.PlayLoopedList:
+                case (int)PlayLoopMode.ListLoop:
                     btnPlayMode.SetImages(ResMgr.Table.LoopListPlayNormal, ResMgr.Table.LoopListPlayHover, ResMgr.Table.LoopListPlayDown, null);
                     btnPlayMode.TooltipText = LangEx.Get("ListLoopPlay");
                     break;
-                case PlayLoopMode.PlayRandomed:
+                case (int)PlayLoopMode.Random:
                     btnPlayMode.SetImages(ResMgr.Table.RandomPlayNormal, ResMgr.Table.RandomPlayHover, ResMgr.Table.RandomPlayDown, null);
                     btnPlayMode.TooltipText = LangEx.Get("RandomPlay");
                     break;
-                case PlayLoopMode.PlaySingleLooped:
+                case (int)PlayLoopMode.TrackOnly:
                 // Any unrecognized mode falls back to the single-track look.
                 default:
                     btnPlayMode.SetImages(ResMgr.Table.OneTrackPlayNormal, ResMgr.Table.OneTrackPlayHover, ResMgr.Table.OneTrackPlayDown, null);

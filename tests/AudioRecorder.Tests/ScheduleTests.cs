@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace Zenvitor.AudioRecorder.Tests
+{
+    public class ScheduleTests
+    {
+        public ScheduleTests()
+        {
+            TestEnv.NewFolder();
+        }
+
+        private static ScheduledTask NewTask(string name, DateTime start, int seconds)
+        {
+            var task = new ScheduledTask { Name = name, StartTime = start, Duration = seconds };
+            return task;
+        }
+
+        [Fact]
+        public void OverlapCheckerRefusesOverlappingAndAcceptsFreeTimes()
+        {
+            DateTime start = DateTime.Today.AddDays(2).AddHours(10);
+            Assert.True(ScheduleTaskHelper.AddTask(NewTask("morning", start, 600)));
+            try
+            {
+                string name;
+                // starts inside the existing task
+                Assert.Equal(1, TaskOverlapChecker.IsOverlapped(start.AddMinutes(5), TimeSpan.FromMinutes(10), 1, false, new int[0], out name));
+                Assert.Equal("morning", name);
+                // the existing task starts inside the new one, counting its repeats
+                Assert.Equal(2, TaskOverlapChecker.IsOverlapped(start.AddMinutes(-30), TimeSpan.FromMinutes(10), 3, false, new int[0], out name));
+                Assert.Equal("morning", name);
+                // a free hour later on the same day
+                Assert.Equal(0, TaskOverlapChecker.IsOverlapped(start.AddHours(2), TimeSpan.FromMinutes(10), 1, false, new int[0], out name));
+                Assert.Equal("", name);
+                // a daily task on the weekday of the existing one, at the same time
+                Assert.Equal(1, TaskOverlapChecker.IsOverlapped(start, TimeSpan.FromMinutes(1), 1, true, new[] { (int)start.DayOfWeek }, out name));
+            }
+            finally
+            {
+                ScheduleTaskHelper.RemoveTask("morning");
+            }
+        }
+
+        [Fact]
+        public void TaskListIsWrittenAndReadBack()
+        {
+            DateTime start = DateTime.Today.AddDays(3).AddHours(8).AddMinutes(15);
+            var once = NewTask("once", start, 90);
+            once.Shutdown = true;
+            var daily = NewTask("daily", start.AddHours(1), 30);
+            daily.Daily = true;
+            daily.DaysOn.AddRange(new[] { 1, 3, 5 });
+            daily.RepeatEnabled = true;
+            daily.RepeatStopCount = 4;
+
+            TaskIO.SaveTaskListToXml(new List<ScheduledTask> { once, daily });
+            List<ScheduledTask> read = TaskIO.ReadTaskListFormXml();
+
+            Assert.Equal(new[] { "once", "daily" }, read.Select(t => t.Name).ToArray());
+            Assert.Equal(start, read[0].StartTime);
+            Assert.Equal(90, read[0].Duration);
+            Assert.True(read[0].Shutdown);
+            Assert.False(read[0].Daily);
+            Assert.True(read[1].Daily);
+            Assert.Equal(new[] { 1, 3, 5 }, read[1].DaysOn.ToArray());
+            Assert.True(read[1].RepeatEnabled);
+            Assert.Equal(4, read[1].RepeatStopCount);
+            Assert.Equal(start.AddHours(1).TimeOfDay, read[1].StartTime.TimeOfDay);
+        }
+    }
+}
