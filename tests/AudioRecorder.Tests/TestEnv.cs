@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -7,11 +9,14 @@ using Xunit;
 namespace Zenvitor.AudioRecorder.Tests
 {
     /// <summary>
-    /// Points the program's user data folder at a temporary folder before any settings are read.
+    /// Points the program's user data folder at a temporary folder before any settings are read,
+    /// and runs window code on one UI thread shared by all tests.
     /// </summary>
     internal static class TestEnv
     {
         public static readonly string DataDir = Path.Combine(Path.GetTempPath(), "AudioRecorderTests-" + Guid.NewGuid().ToString("N"));
+
+        private static Control uiControl;
 
         static TestEnv()
         {
@@ -24,6 +29,54 @@ namespace Zenvitor.AudioRecorder.Tests
             string dir = Path.Combine(DataDir, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>
+        /// Runs f on the UI thread (a message loop started on first use) and returns its result.
+        /// </summary>
+        public static T OnUI<T>(Func<T> f)
+        {
+            lock (DataDir)
+            {
+                if (uiControl == null)
+                {
+                    var ready = new ManualResetEvent(false);
+                    var thread = new Thread(() =>
+                    {
+                        uiControl = new Control();
+                        uiControl.CreateControl();
+                        ready.Set();
+                        Application.Run();
+                    });
+                    thread.IsBackground = true;
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    ready.WaitOne();
+                }
+            }
+            return (T)uiControl.Invoke(f);
+        }
+
+        public static void OnUI(Action a)
+        {
+            OnUI<object>(() => { a(); return null; });
+        }
+
+        /// <summary>
+        /// Waits up to ms milliseconds for the condition, letting the UI thread work meanwhile.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                if (condition())
+                {
+                    return true;
+                }
+                Thread.Sleep(50);
+            }
+            return condition();
         }
     }
 }
