@@ -217,6 +217,7 @@ namespace Zenvitor.AudioRecorder.Controls
                         var location = new Point(e.X - cellRect.X, e.Y - cellRect.Y);
                         if (checkCell.MouseDownAt(location))
                         {
+                            this.Focus();
                             SetRowTicked(this.Rows[hit.RowIndex], (string)checkCell.Value == DataGridViewCustomCheckCell.CHECKED);
                             return;
                         }

@@ -29,6 +29,10 @@ namespace Zenvitor.AudioRecorder.Controls
         private static readonly int hPadding = DpiHelper.GetScaledValue(12, ScaleXY.X);
         private static readonly Color grayBorderColor = Color.FromArgb(189, 189, 189);
         private static readonly Color grayForeColor = Color.FromArgb(102, 102, 102);
+        /// <summary>
+        /// The same flags measure and draw the text, so the measured width is the drawn width.
+        /// </summary>
+        private const TextFormatFlags textFlags = TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.NoPadding;
         #endregion
 
         #region 成员变量
@@ -188,7 +192,7 @@ namespace Zenvitor.AudioRecorder.Controls
             }
             if (text.Length > 0)
             {
-                width += TextRenderer.MeasureText(text, this.Font, new Size(int.MaxValue, int.MaxValue), TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine).Width;
+                width += TextRenderer.MeasureText(text, this.Font, new Size(int.MaxValue, int.MaxValue), textFlags).Width;
             }
             return width;
         }
@@ -271,7 +275,7 @@ namespace Zenvitor.AudioRecorder.Controls
             Size textSize = Size.Empty;
             if (text.Length > 0)
             {
-                textSize = TextRenderer.MeasureText(g, text, this.Font, new Size(int.MaxValue, int.MaxValue), TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine);
+                textSize = TextRenderer.MeasureText(text, this.Font, new Size(int.MaxValue, int.MaxValue), textFlags);
                 contentWidth += textSize.Width + (image != null ? spacing : 0);
             }
 
@@ -291,7 +295,7 @@ namespace Zenvitor.AudioRecorder.Controls
             {
                 var textRect = new Rectangle(x, 0, Math.Max(0, this.Width - x), this.Height);
                 TextRenderer.DrawText(g, text, this.Font, textRect, fore,
-                    TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+                    textFlags | TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
             }
         }
 
