@@ -54,7 +54,8 @@ namespace Zenvitor.AudioRecorder
                     {
                         path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Zenvitor", App.CommonName);
                     }
-                    Directory.CreateDirectory(path);
+                    // The lists under data\ (downloads, audio-to-text tasks) are saved there.
+                    Directory.CreateDirectory(Path.Combine(path, "data"));
                     userAppDataPath = path;
                 }
                 return userAppDataPath;

@@ -217,9 +217,9 @@ namespace Zenvitor.AudioRecorder
             this.lblSelection.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
             this.lblSelection.Font = new System.Drawing.Font("Microsoft YaHei UI", 9F);
-            this.lblSelection.Location = new System.Drawing.Point(452, 14);
+            this.lblSelection.Location = new System.Drawing.Point(444, 14);
             this.lblSelection.Name = "lblSelection";
-            this.lblSelection.Size = new System.Drawing.Size(270, 28);
+            this.lblSelection.Size = new System.Drawing.Size(292, 28);
             this.lblSelection.TabIndex = 5;
             this.lblSelection.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 

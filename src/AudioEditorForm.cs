@@ -26,14 +26,6 @@ namespace Zenvitor.AudioRecorder
         /// The file to open; it is loaded when the form is shown.
         /// </summary>
         public FileRelatedObject FileObj { get; set; }
-
-        /// <summary>
-        /// The editing engine holding the audio, its selection and clipboard (positions in frames).
-        /// </summary>
-        public Editor Engine
-        {
-            get { return editor; }
-        }
         #endregion
 
         #region Data Members
@@ -44,7 +36,6 @@ namespace Zenvitor.AudioRecorder
         private readonly EditorToolsMenu menuTool = new EditorToolsMenu();
         private readonly EditorZoomMenu menuZoom = new EditorZoomMenu();
         private readonly EditorHelpMenu menuHelp = new EditorHelpMenu();
-        private readonly Dictionary<EditorMenuCode, bool> itemStates = new Dictionary<EditorMenuCode, bool>();
         /// <summary>The file the audio came from (or was last saved to); exports are named after it.</summary>
         private string filePath;
         private AudioLoadingForm loadingForm;
@@ -75,26 +66,6 @@ namespace Zenvitor.AudioRecorder
             OnLanguageChanged();
             UpdateState();
         }
-
-        #region Test and caller hooks
-        /// <summary>
-        /// Selects [startMs, endMs) as the mouse does.
-        /// </summary>
-        public void SetSelection(double startMs, double endMs)
-        {
-            editor.Select(Editor.MsToFrames(startMs), Editor.MsToFrames(endMs));
-            UpdateState();
-        }
-
-        /// <summary>
-        /// Whether the menu item of this code was last enabled.
-        /// </summary>
-        public bool IsMenuItemEnabled(EditorMenuCode code)
-        {
-            bool enabled;
-            return itemStates.TryGetValue(code, out enabled) && enabled;
-        }
-        #endregion
 
         #region Event Handlers
         protected override void OnShown(EventArgs e)
@@ -363,7 +334,7 @@ namespace Zenvitor.AudioRecorder
         #endregion
 
         #region Editing
-        public void LoadFile(string path)
+        private void LoadFile(string path)
         {
             StopPlaying();
             if (RunWithProgress(() => editor.LoadFile(path), path))
@@ -374,7 +345,7 @@ namespace Zenvitor.AudioRecorder
             UpdateState();
         }
 
-        public void InsertSilence(long ms)
+        private void InsertSilence(long ms)
         {
             StopPlaying();
             bool fullView = IsFullView;
@@ -383,7 +354,7 @@ namespace Zenvitor.AudioRecorder
             UpdateState();
         }
 
-        public void ApplySoundFile(string path, enumEditMode mode)
+        private void ApplySoundFile(string path, enumEditMode mode)
         {
             StopPlaying();
             bool fullView = IsFullView;
@@ -394,18 +365,16 @@ namespace Zenvitor.AudioRecorder
 
         /// <summary>
         /// Writes the audio to path in format (one of Editor.ExportFormats) at quality (one of
-        /// Editor.ExportQualitys); true when it was written.
+        /// Editor.ExportQualitys).
         /// </summary>
-        public bool Export(string path, string format, string quality)
+        private void Export(string path, string format, string quality)
         {
             StopPlaying();
-            bool done = RunWithProgress(() => editor.Export(path, format, quality), path);
-            if (done)
+            if (RunWithProgress(() => editor.Export(path, format, quality), path))
             {
                 log.InfoFormat("Audio exported to {0}.", path);
             }
             UpdateState();
-            return done;
         }
 
         private void SaveAs()
@@ -714,11 +683,7 @@ namespace Zenvitor.AudioRecorder
 
         private void UpdateState()
         {
-            itemStates.Clear();
-            foreach (EditorMenuCode code in Enum.GetValues(typeof(EditorMenuCode)))
-            {
-                itemStates[code] = CanDo(code);
-            }
+            var itemStates = Enum.GetValues(typeof(EditorMenuCode)).Cast<EditorMenuCode>().ToDictionary(code => code, CanDo);
             foreach (var menu in Menus)
             {
                 menu.Reset();

@@ -39,7 +39,8 @@ namespace Zenvitor.AudioRecorder
         {
             try
             {
-                RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run", true);
+                // CreateSubKey opens the key for writing, and makes it where it is missing (Mono's registry).
+                RegistryKey key = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
                 key.SetValue(regKey, Application.ExecutablePath + " /autoStart");
                 return true;
             }

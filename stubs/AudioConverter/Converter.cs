@@ -88,7 +88,7 @@ namespace Zenvitor.AudioConverter
         public Converter(string[] files, string outputDir, string format, enumOutputQuality quality, bool merge)
         {
             this.files = files ?? new string[0];
-            this.outputDir = outputDir;
+            this.outputDir = FFmpeg.LocalPath(outputDir);
             this.format = format;
             this.quality = QualityName(quality);
             this.merge = merge;
@@ -98,8 +98,8 @@ namespace Zenvitor.AudioConverter
         public Converter(string file, string outputFile, string format, enumOutputQuality quality, string extraArgs)
         {
             this.files = new string[] { file };
-            this.outputFile = outputFile;
-            this.outputDir = Path.GetDirectoryName(outputFile);
+            this.outputFile = FFmpeg.LocalPath(outputFile);
+            this.outputDir = Path.GetDirectoryName(this.outputFile);
             this.format = format;
             this.quality = QualityName(quality);
             this.extraArgs = extraArgs ?? "";
@@ -223,8 +223,8 @@ namespace Zenvitor.AudioConverter
                 Raise(onConvertStateChanged, file, output, false, enumConvertState.Error, 0, total);
                 return true;
             }
-            string args = string.Format("-y -i {0} -map 0:a:0 {1} {2} {3} {4}", FFmpeg.Quote(file),
-                copyTags ? "-map_metadata 0" : "-map_metadata -1", FFmpeg.CodecArgs(format, quality), extraArgs, FFmpeg.Quote(output));
+            string args = string.Format("-y -i {0} -map 0:a:0 {1} {2} {3} {4}", FFmpeg.QuotePath(file),
+                copyTags ? "-map_metadata 0" : "-map_metadata -1", FFmpeg.CodecArgs(format, quality), extraArgs, FFmpeg.QuotePath(output));
             string error;
             int last = -1;
             bool ok = FFmpeg.Run(args, t =>
@@ -281,7 +281,7 @@ namespace Zenvitor.AudioConverter
             string error;
             int last = -1;
             bool ok = FFmpeg.Run("-y " + ConcatArgs(infos.Select(i => i.FileName), 0) + " "
-                + (copyTags ? "-map_metadata 0" : "-map_metadata -1") + " " + FFmpeg.CodecArgs(format, quality) + " " + FFmpeg.Quote(output),
+                + (copyTags ? "-map_metadata 0" : "-map_metadata -1") + " " + FFmpeg.CodecArgs(format, quality) + " " + FFmpeg.QuotePath(output),
                 t =>
                 {
                     int p = Percent(t, seconds);
@@ -328,7 +328,7 @@ namespace Zenvitor.AudioConverter
                     labels.AppendFormat("[a{0}]", n);
                     n++;
                 }
-                args.AppendFormat("-i {0} ", FFmpeg.Quote(file));
+                args.AppendFormat("-i {0} ", FFmpeg.QuotePath(file));
                 filter.AppendFormat("[{0}:a:0]aformat=sample_rates=44100:channel_layouts=stereo[a{0}];", n);
                 labels.AppendFormat("[a{0}]", n);
                 n++;

@@ -48,6 +48,21 @@ namespace Zenvitor.AudioConverter
             return "\"" + path.Replace("\"", "\\\"") + "\"";
         }
 
+        /// <summary>
+        /// The path as ffmpeg must see it: the program builds its default folders with '\', which
+        /// Mono maps for its own file access but an outside process does not.
+        /// </summary>
+        public static string LocalPath(string path)
+        {
+            return path == null || Path.DirectorySeparatorChar == '\\' ? path : path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>Quote of LocalPath(path), for file names on ffmpeg's command line.</summary>
+        public static string QuotePath(string path)
+        {
+            return Quote(LocalPath(path));
+        }
+
         public static string Extension(string format)
         {
             string f = (format ?? "MP3").ToUpperInvariant();
@@ -218,7 +233,7 @@ namespace Zenvitor.AudioConverter
             duration = 0;
             hasAudio = false;
             var psi = new ProcessStartInfo("ffprobe",
-                "-v error -show_entries format=duration:stream=codec_type -of default=noprint_wrappers=1 " + Quote(file))
+                "-v error -show_entries format=duration:stream=codec_type -of default=noprint_wrappers=1 " + QuotePath(file))
             {
                 UseShellExecute = false,
                 CreateNoWindow = true,

@@ -4,13 +4,14 @@
 //
 // API summary (positions and lengths are in frames: one frame = one stereo sample, 44100 per second)
 //   Editor.ExportFormats, Editor.ExportQualitys ("High", "Standard", "Low")   formats/qualities for Export
-//   SampleRate (44100), Channels (2), Length (frames), Duration (seconds), FileName, IsLoaded, IsBusy, IsModified
+//   SampleRate (44100), Channels (2), Length (frames), IsLoaded, IsBusy, IsModified
 //   MsToFrames(ms), FramesToMs(frames)
 //   SelectionStart, SelectionEnd, HasSelection, Select(start, end), SelectAll()
 //       An empty selection (start == end) is the caret: Paste/InsertSilence/ApplyFile insert there.
 //   HasClipboard
 //   Asynchronous (worker thread; onStateChanged/onProcessChanged report; Failed/Canceled carry Message):
-//     LoadFile(path)    Loading, progress, Waveform, progress, Opened   (CancelLoadFile: Canceled)
+//     LoadFile(path)    Loading, Waveform, progress, Opened   (CancelLoadFile: Canceled)
+//         Waveform covers the decoding that yields the samples and peaks, the part the user may cancel.
 //     ApplyFile(path, mode)   Processing, progress, Opened   (mode: Append/Insert/Mix/Overwrite)
 //     Export(path, format, quality)   Exporting, progress, Exported
 //     Export(path, format, quality, from, to)   the same for frames [from, to) only
@@ -105,7 +106,6 @@ namespace Zenvitor.AudioEditor
         private volatile bool busy;
         private readonly object sync = new object();
 
-        public string FileName { get; private set; }
         public bool IsLoaded { get; private set; }
         public bool IsBusy { get { return busy; } }
         public bool IsModified { get; private set; }
@@ -113,11 +113,6 @@ namespace Zenvitor.AudioEditor
         public long Length
         {
             get { return data.Length / Channels; }
-        }
-
-        public double Duration
-        {
-            get { return (double)Length / SampleRate; }
         }
 
         public long SelectionStart { get { return selStart; } }
@@ -157,16 +152,14 @@ namespace Zenvitor.AudioEditor
             StartWork(path, () =>
             {
                 Raise(enumEditorState.Loading, path);
-                short[] pcm = Decode(path);
+                short[] pcm = Decode(path, () => Raise(enumEditorState.Waveform, path));
                 if (pcm == null)
                 {
                     return;
                 }
-                Raise(enumEditorState.Waveform, path);
                 lock (sync)
                 {
                     data = pcm;
-                    FileName = path;
                     IsLoaded = true;
                     IsModified = false;
                     selStart = selEnd = 0;
@@ -188,7 +181,7 @@ namespace Zenvitor.AudioEditor
             StartWork(path, () =>
             {
                 Raise(enumEditorState.Processing, path);
-                short[] pcm = Decode(path);
+                short[] pcm = Decode(path, null);
                 if (pcm == null)
                 {
                     return;
@@ -235,10 +228,11 @@ namespace Zenvitor.AudioEditor
                     first = Math.Max(0, Math.Min(from, Length)) * Channels * 2;
                     end = Math.Max(0, Math.Min(to, Length)) * Channels * 2;
                 }
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
+                string file = FFmpeg.LocalPath(path);
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
                 string error;
                 bool ok = FFmpeg.Run(string.Format("-y -f s16le -ar {0} -ac {1} -i - {2} {3}", SampleRate, Channels,
-                    FFmpeg.CodecArgs(format, quality), FFmpeg.Quote(path)), null, () => cancel, out error, null, stream =>
+                    FFmpeg.CodecArgs(format, quality), FFmpeg.Quote(file)), null, () => cancel, out error, null, stream =>
                     {
                         var buffer = new byte[64 * 1024];
                         long offset = first;
@@ -253,7 +247,7 @@ namespace Zenvitor.AudioEditor
                     });
                 if (!ok)
                 {
-                    Converter.TryDelete(path);
+                    Converter.TryDelete(file);
                     Fail(path, cancel ? null : error);
                     return;
                 }
@@ -289,8 +283,11 @@ namespace Zenvitor.AudioEditor
             thread.Start();
         }
 
-        /// <summary>Decodes to interleaved stereo 16-bit PCM with progress; null (and Failed/Canceled raised) on failure.</summary>
-        private short[] Decode(string path)
+        /// <summary>
+        /// Decodes to interleaved stereo 16-bit PCM with progress, calling decoding (if any) once
+        /// the file is known to hold audio; null (and Failed/Canceled raised) on failure.
+        /// </summary>
+        private short[] Decode(string path, Action decoding)
         {
             var info = MediaInfo.GetInfo(path);
             if (info == null)
@@ -298,11 +295,15 @@ namespace Zenvitor.AudioEditor
                 Fail(path, "No audio in the file.");
                 return null;
             }
+            if (decoding != null)
+            {
+                decoding();
+            }
             using (var ms = new MemoryStream())
             {
                 string error;
                 bool ok = FFmpeg.Run(string.Format("-i {0} -map 0:a:0 -f s16le -acodec pcm_s16le -ar {1} -ac {2} -",
-                    FFmpeg.Quote(path), SampleRate, Channels), t => Progress(Converter.Percent(t, info.Seconds)), () => cancel, out error, ms);
+                    FFmpeg.QuotePath(path), SampleRate, Channels), t => Progress(Converter.Percent(t, info.Seconds)), () => cancel, out error, ms);
                 if (!ok)
                 {
                     Fail(path, cancel ? null : error);
@@ -401,7 +402,6 @@ namespace Zenvitor.AudioEditor
                 data = new short[0];
                 blockMin = blockMax = new short[0];
                 selStart = selEnd = 0;
-                FileName = null;
                 IsLoaded = false;
                 IsModified = false;
             }

@@ -75,8 +75,8 @@ namespace Zenvitor.CDBurner
 
         /// <summary>
         /// Per file of an audio CD: bsConvert with percent, bsWrite with percent, then bsCompleted (or
-        /// bsError) naming the file; a data CD: bsWrite with the percent of all bytes. Every burn ends
-        /// with bsCompleted naming no file.
+        /// bsError) naming the file; a data CD: bsWrite with the percent of all bytes, and at the end
+        /// bsCompleted naming no file.
         /// </summary>
         public static event BurnStatusChangedEventHandler onBurnStatusChanged;
         public static event CDPlayerStatusChangedEventHandler onCDPlayerStatusChanged;
@@ -198,7 +198,10 @@ namespace Zenvitor.CDBurner
                 {
                     burning = false;
                 }
-                Raise(enumBurnState.bsCompleted, "", 100);
+                if (type == enumDiscType.dtData)
+                {
+                    Raise(enumBurnState.bsCompleted, "", 100);
+                }
                 if (AutoEjectCD && !stopping)
                 {
                     // The tray opens, and a few seconds later closes on a new blank disc.
@@ -235,7 +238,7 @@ namespace Zenvitor.CDBurner
                     string error;
                     Raise(enumBurnState.bsConvert, file, 0);
                     bool ok = info != null && FFmpeg.Run(string.Format("-y -i {0} -map 0:a:0 -map_metadata -1 -ar 44100 -ac 2 -c:a pcm_s16le -f wav {1}",
-                        FFmpeg.Quote(file), FFmpeg.Quote(wav)),
+                        FFmpeg.QuotePath(file), FFmpeg.QuotePath(wav)),
                         t => Raise(enumBurnState.bsConvert, file, Converter.Percent(t, info.Seconds)), () => stopping, out error);
                     if (!ok)
                     {

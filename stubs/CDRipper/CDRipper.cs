@@ -296,6 +296,7 @@ namespace Zenvitor.CDRipper
             }
             stopping = false;
             ripping = true;
+            outputFolder = FFmpeg.LocalPath(outputFolder);
             var thread = new Thread(() =>
             {
                 try
@@ -340,7 +341,7 @@ namespace Zenvitor.CDRipper
                 double seconds = tracks.Sum(t => t.Seconds) + (tracks.Length - 1) * intervalMs / 1000.0;
                 string output = FFmpeg.NoDuplicateName(Path.Combine(folder, FFmpeg.SafeFileName(AlbumName()) + FFmpeg.Extension(format)));
                 double totalPercent = 0;
-                bool ok = FFmpeg.Run("-y " + Converter.ConcatArgs(tracks.Select(t => t.FileName), intervalMs) + " -map_metadata 0 " + codec + " " + FFmpeg.Quote(output), time =>
+                bool ok = FFmpeg.Run("-y " + Converter.ConcatArgs(tracks.Select(t => t.FileName), intervalMs) + " -map_metadata 0 " + codec + " " + FFmpeg.QuotePath(output), time =>
                 {
                     totalPercent = Math.Min(99, Converter.Percent(time, seconds));
                     Raise(args(enumRipState.Ripping, tracks[0].Index, totalPercent, totalPercent));
@@ -363,7 +364,7 @@ namespace Zenvitor.CDRipper
                     string.Format("{0:00} {1}{2}", track.Index, FFmpeg.SafeFileName(track.Title), FFmpeg.Extension(format))));
                 double trackPercent = 0, totalPercent = done * 100 / all;
                 Raise(args(enumRipState.Ripping, track.Index, 0, totalPercent));
-                bool ok = !stopping && FFmpeg.Run(string.Format("-y -i {0} -map 0:a:0 -map_metadata 0 {1} {2}", FFmpeg.Quote(track.FileName), codec, FFmpeg.Quote(output)), time =>
+                bool ok = !stopping && FFmpeg.Run(string.Format("-y -i {0} -map 0:a:0 -map_metadata 0 {1} {2}", FFmpeg.QuotePath(track.FileName), codec, FFmpeg.QuotePath(output)), time =>
                 {
                     trackPercent = Math.Min(99, Converter.Percent(time, track.Seconds));
                     totalPercent = Math.Min(99, (done + Math.Min(time, track.Seconds)) * 100 / all);

@@ -80,7 +80,8 @@ namespace System.Speech.Synthesis
 
         public void SetOutputToWaveFile(string path)
         {
-            waveFile = path;
+            // espeak-ng is a native program: the program's backslash paths are turned into Unix ones.
+            waveFile = Path.DirectorySeparatorChar == '/' ? path.Replace('\\', '/') : path;
         }
 
         public void SetOutputToDefaultAudioDevice()

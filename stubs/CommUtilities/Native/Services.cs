@@ -1,9 +1,11 @@
 // Replaces the maker's feedback, usage-statistics and bundle-launcher services and its log
 // settings (Zenvitor.CommUtilities.Native Config, Feedback, SubmitUserBehaviorService, Unlimited).
-// Plain stand-ins: feedback and statistics are written to the log instead of being sent; the
-// program is never reported as launched by a bundle host.
+// Plain stand-ins: feedback (asked for in a small window) and statistics are written to the log
+// instead of being sent; the program is never reported as launched by a bundle host.
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
 using log4net;
 using log4net.Appender;
 
@@ -40,11 +42,23 @@ namespace Zenvitor.CommUtilities.Native
         }
 
         /// <summary>
-        /// Writes the feedback request and the attached log files to the log; nothing is sent.
+        /// Asks for the feedback text and writes it with the attached log files to the log;
+        /// nothing is sent.
         /// </summary>
         public static void SubmitFeedback()
         {
-            log.InfoFormat("Feedback submitted (stand-in, not sent). Log files: {0}", string.Join(", ", logFiles));
+            using (var form = new Form { Text = "Feedback", ClientSize = new Size(400, 220), StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false })
+            {
+                var text = new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, Bounds = new Rectangle(10, 10, 380, 165) };
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Bounds = new Rectangle(230, 185, 75, 25) };
+                var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(315, 185, 75, 25) };
+                form.Controls.AddRange(new Control[] { text, ok, cancel });
+                form.CancelButton = cancel;
+                if (form.ShowDialog() == DialogResult.OK && text.Text.Trim().Length > 0)
+                {
+                    log.InfoFormat("Feedback submitted (stand-in, not sent): {0} Log files: {1}", text.Text.Trim(), string.Join(", ", logFiles));
+                }
+            }
             logFiles.Clear();
         }
     }
