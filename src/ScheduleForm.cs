@@ -240,8 +240,9 @@ namespace Zenvitor.AudioRecorder
             }
 
             // Column 0 holds the task name, which is the key used for every ScheduleTaskHelper
-            // lookup. AddTaskIntoList must keep the name first.
-            var task = ScheduleTaskHelper.GetTask(dgvTasks.SelectedRows[0].Cells[0].Value.ToString());
+            // lookup. AddTaskIntoList must keep the name first. Mono selects a new row before its
+            // values are set, so the name may still be null here.
+            var task = ScheduleTaskHelper.GetTask(Convert.ToString(dgvTasks.SelectedRows[0].Cells[0].Value));
             lblDetail.Text = (null != task ? GetTaskDetails(task) : "");
         }
 

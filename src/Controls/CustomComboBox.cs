@@ -16,6 +16,8 @@ namespace Zenvitor.AudioRecorder.Controls
         public CustomComboBox()
         {
             this.Font = Fonts.Font12;
+            // Mono sizes the drop-down list from ItemHeight, not from OnMeasureItem.
+            this.ItemHeight = itemHeight;
         }
 
         /// <summary>

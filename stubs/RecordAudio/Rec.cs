@@ -1,7 +1,8 @@
 // Replaces the maker's recording library (Zenvitor.RecordAudio): the recorder itself. Stand-in for
 // the sound card: the input is silence. Start/Pause/Resume/Stop keep the state and raise the events
-// from the recorder's own thread; at stop the recording (silence of the recorded length) is written
-// in the chosen format: WAV by this code, MP3/OGG/WMA/FLAC by the machine's ffmpeg. It stops by
+// from the recorder's own thread, whose clock stands still while a handler runs (a dialog shown
+// from a stop is not recorded time); at stop the recording (silence of the recorded length) is
+// written in the chosen format: WAV by this code, MP3/OGG/WMA/FLAC by the machine's ffmpeg. It stops by
 // itself at StopForDuration and starts a new file each split interval. As the input is never
 // audible, skip silence keeps nothing and split by silence never splits.
 using System;
@@ -96,6 +97,8 @@ namespace Zenvitor.RecordAudio
             public volatile bool Discard;
             public volatile bool Released;
             public Thread Thread;
+            /// <summary>Milliseconds spent in event handlers, left out of the recorded time.</summary>
+            public long Held;
         }
 
         public static RecOptions Options { get; } = new RecOptions();
@@ -225,7 +228,7 @@ namespace Zenvitor.RecordAudio
             while (true)
             {
                 Thread.Sleep(100);
-                long now = clock.ElapsedMilliseconds;
+                long now = clock.ElapsedMilliseconds - s.Held;
                 long delta = now - last;
                 last = now;
                 if (s.PauseWanted != paused)
@@ -451,8 +454,8 @@ namespace Zenvitor.RecordAudio
         }
 
         /// <summary>
-        /// Handlers run on the recorder thread; one that throws is logged. Nothing is raised after
-        /// Release.
+        /// Handlers run on the recorder thread; one that throws is logged, and the time they take is
+        /// held off the recording's clock. Nothing is raised after Release.
         /// </summary>
         static void Raise(Session s, Action raise)
         {
@@ -460,6 +463,7 @@ namespace Zenvitor.RecordAudio
             {
                 return;
             }
+            var held = Stopwatch.StartNew();
             try
             {
                 raise();
@@ -468,6 +472,7 @@ namespace Zenvitor.RecordAudio
             {
                 log.ErrorFormat("Rec event handler failed, {0}.", e);
             }
+            s.Held += held.ElapsedMilliseconds;
         }
     }
 }
