@@ -121,7 +121,13 @@ namespace Zenvitor.AudioRecorder
         {
             try
             {
-                if (!string.IsNullOrEmpty(targetFile) && File.Exists(targetFile))
+                // Off Windows there is no explorer.exe: the folder opens in the desktop's file manager
+                // (a trailing backslash would escape the closing quote, so separators become '/').
+                if (Environment.OSVersion.Platform == PlatformID.Unix && Directory.Exists(dirPath))
+                {
+                    Process.Start("xdg-open", string.Format("\"{0}\"", dirPath.Replace('\\', '/')));
+                }
+                else if (!string.IsNullOrEmpty(targetFile) && File.Exists(targetFile))
                 {
                     // The /select switch opens the parent folder with the file highlighted; the
                     // quotes keep paths with spaces or commas intact.

@@ -430,6 +430,8 @@ namespace Zenvitor.AudioRecorder.Controls
                 // Columns are read-only by default; only this cell is opened for the edit, and it
                 // shows the title rather than the file name.
                 cell.ReadOnly = false;
+                // Mono's BeginEdit also refuses a cell whose row or column is read-only.
+                Rows[index].ReadOnly = colFileName.ReadOnly = false;
                 CurrentCell = cell;
                 CurrentCell.Value = track.FileTitle;
                 BeginEdit(true);

@@ -269,7 +269,10 @@ namespace Zenvitor.AudioLibrary
                 {
                     info.Size = new FileInfo(path).Length;
                     info.Tag = Tag.GetTag(path, false);
-                    info.Duration = (int)Math.Round(AudioDuration.Get(path, false).TotalSeconds);
+                    // TagLibSharp takes an MP3's bitrate from its first frame, which in ffmpeg's (and
+                    // the recorder's) files is the header frame, and is then off by up to a second.
+                    bool mp3 = Path.GetExtension(path).Equals(".mp3", StringComparison.OrdinalIgnoreCase);
+                    info.Duration = (int)Math.Round(AudioDuration.Get(path, mp3).TotalSeconds);
                 }
             }
             catch (Exception e)

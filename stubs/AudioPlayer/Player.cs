@@ -1,6 +1,6 @@
 // Replaces the maker's playback library (Zenvitor.AudioPlayer). Stand-in for the sound output: it
-// plays nothing aloud but keeps a real clock. The duration is read from the file (TagLibSharp, else
-// ffprobe), the position advances on the player's own thread, pause/resume/seek/stop work, and the
+// plays nothing aloud but keeps a real clock. The duration is read from the file (ffprobe, else
+// TagLibSharp), the position advances on the player's own thread, pause/resume/seek/stop work, and the
 // end of a track raises ConnectionLost (what PlayerHelper goes on to the next track at), then
 // Stopped if nothing new was started. Streams (http urls) have no end.
 using System;
