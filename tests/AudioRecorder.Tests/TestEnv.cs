@@ -22,6 +22,11 @@ namespace Zenvitor.AudioRecorder.Tests
         {
             Directory.CreateDirectory(DataDir);
             Environment.SetEnvironmentVariable("AudioRecorderUserAppDataPath", DataDir);
+            // A main form that tests show must open no first-run guide or update dialog on its own:
+            // a modal one would block the UI thread for the tests after it.
+            AppConfig.AppShowNewerGuide = false;
+            AppConfig.AppCheckUdpateStartup = false;
+            AppConfig.SaveConfigs();
         }
 
         public static string NewFolder()
