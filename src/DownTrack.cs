@@ -248,7 +248,6 @@ namespace Zenvitor.AudioRecorder
             {
                 return;
             }
-            DownloadState = e.State;
 
             if (e.State == enumDownloadState.Paused)
             {
@@ -264,6 +263,8 @@ namespace Zenvitor.AudioRecorder
 
                 GetInfoFormFile();
             }
+            // Set after the file's size and length are read: the queue hands a Completed track on at once.
+            DownloadState = e.State;
 
             DownloadStateChanged(this, EventArgs.Empty);
         }

@@ -69,7 +69,8 @@ namespace Zenvitor.AudioRecorder
             // The worker is created once and loops forever. This null check runs outside the lock.
             if (listMgrThd == null)
             {
-                listMgrThd = new Thread(ListMgrProc);
+                // A background thread: the endless loop must not keep the process alive.
+                listMgrThd = new Thread(ListMgrProc) { IsBackground = true };
                 listMgrThd.Start();
             }
         }
