@@ -1,59 +1,31 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace Zenvitor.AudioRecorder.Controls
 {
     /// <summary>
     /// Round image button: the image (ImageSize, centred) changes on hover and press, and
-    /// RegionClick is raised only for clicks inside the circle.
+    /// RegionClick is raised only for clicks inside the circle. Images, tooltip and pressed
+    /// state are ImageButton's.
     /// </summary>
     [DefaultEvent("RegionClick")]
-    public class CircleButton : UserControl
+    public class CircleButton : ImageButton
     {
-        private Image normalImage;
-        private Image hoverImage;
-        private Image downImage;
         private Size imageSize = DpiHelper.GetScaledSize(34, 34);
-        private string toolTipText = "";
         private bool mouseInRegion;
-        private bool mouseDown;
-        private readonly ToolTip toolTip = new ToolTip();
 
         public event EventHandler RegionClick = (c, e) => { };
 
         public CircleButton()
         {
-            this.SetStyle(ControlStyles.UserPaint
-                          | ControlStyles.AllPaintingInWmPaint
-                          | ControlStyles.OptimizedDoubleBuffer
-                          | ControlStyles.ResizeRedraw
-                          | ControlStyles.SupportsTransparentBackColor, true);
-            this.BackColor = Color.Transparent;
+            // The hand shows only over the circle (OnMouseMove); elsewhere the parent's cursor.
+            this.Cursor = null;
             this.Size = imageSize;
         }
 
         #region Properties
-        public Image NormalImage
-        {
-            get { return normalImage; }
-            set { normalImage = value; Invalidate(); }
-        }
-
-        public Image HoverImage
-        {
-            get { return hoverImage; }
-            set { hoverImage = value; Invalidate(); }
-        }
-
-        public Image DownImage
-        {
-            get { return downImage; }
-            set { downImage = value; Invalidate(); }
-        }
-
         public Size ImageSize
         {
             get { return imageSize; }
@@ -62,22 +34,16 @@ namespace Zenvitor.AudioRecorder.Controls
 
         public string ToolTipText
         {
-            get { return toolTipText; }
-            set
-            {
-                toolTipText = value ?? "";
-                toolTip.SetToolTip(this, toolTipText);
-            }
+            get { return TooltipText; }
+            set { TooltipText = value; }
         }
-        #endregion
 
-        public void SetImages(Image normal, Image hover, Image down)
-        {
-            normalImage = normal;
-            hoverImage = hover;
-            downImage = down;
-            Invalidate();
-        }
+        /// <summary>
+        /// Kept for the designers that set it; the button never sizes itself (AutoSize is off).
+        /// </summary>
+        [DefaultValue(AutoSizeMode.GrowOnly)]
+        public AutoSizeMode AutoSizeMode { get; set; } = AutoSizeMode.GrowOnly;
+        #endregion
 
         /// <summary>
         /// The circle of diameter ImageSize centred in the control.
@@ -100,12 +66,14 @@ namespace Zenvitor.AudioRecorder.Controls
             return dx * dx + dy * dy <= 1.0;
         }
 
-        protected override void OnPaint(PaintEventArgs e)
+        /// <summary>
+        /// Hover and pressed images only while the pointer is in the circle; disabled, the image is greyed.
+        /// </summary>
+        protected override void PaintImage(Graphics g)
         {
-            base.OnPaint(e);
-            var image = mouseDown && mouseInRegion && downImage != null ? downImage
-                      : mouseInRegion && hoverImage != null ? hoverImage
-                      : normalImage;
+            var image = MouseIsDown && mouseInRegion && DownImage != null ? DownImage
+                      : mouseInRegion && HoverImage != null ? HoverImage
+                      : NormalImage;
             var rect = ImageRect;
             if (image == null)
             {
@@ -113,12 +81,12 @@ namespace Zenvitor.AudioRecorder.Controls
             }
             if (Enabled)
             {
-                e.Graphics.DrawImage(image, rect);
+                g.DrawImage(image, rect);
             }
             else
             {
                 using (var bmp = new Bitmap(image, rect.Size))
-                    ControlPaint.DrawImageDisabled(e.Graphics, bmp, rect.X, rect.Y, Color.Transparent);
+                    ControlPaint.DrawImageDisabled(g, bmp, rect.X, rect.Y, Color.Transparent);
             }
         }
 
@@ -138,25 +106,7 @@ namespace Zenvitor.AudioRecorder.Controls
         {
             base.OnMouseLeave(e);
             mouseInRegion = false;
-            mouseDown = false;
-            Invalidate();
-        }
-
-        protected override void OnMouseDown(MouseEventArgs e)
-        {
-            base.OnMouseDown(e);
-            if (e.Button == MouseButtons.Left)
-            {
-                mouseDown = true;
-                Invalidate();
-            }
-        }
-
-        protected override void OnMouseUp(MouseEventArgs e)
-        {
-            base.OnMouseUp(e);
-            mouseDown = false;
-            Invalidate();
+            MouseIsDown = false;
         }
 
         protected override void OnMouseClick(MouseEventArgs e)
@@ -166,21 +116,6 @@ namespace Zenvitor.AudioRecorder.Controls
             {
                 RegionClick(this, EventArgs.Empty);
             }
-        }
-
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-            Invalidate();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                toolTip.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

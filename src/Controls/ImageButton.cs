@@ -7,7 +7,8 @@ namespace Zenvitor.AudioRecorder.Controls
 {
     /// <summary>
     /// Button drawn as one image filling the control: normal, hover, pressed and disabled images,
-    /// a tooltip, and the control's Click event.
+    /// a tooltip, and the control's Click event. CircleButton keeps the images, tooltip and
+    /// pressed state of this class and draws and hit-tests its own way.
     /// </summary>
     [DefaultEvent("Click")]
     public class ImageButton : Control
@@ -18,7 +19,6 @@ namespace Zenvitor.AudioRecorder.Controls
         private Image disabledImage;
         private string tooltipText = "";
         private bool mouseOn;
-        private bool mouseDown;
         private readonly ToolTip toolTip = new ToolTip();
 
         public ImageButton()
@@ -66,6 +66,11 @@ namespace Zenvitor.AudioRecorder.Controls
                 toolTip.SetToolTip(this, tooltipText);
             }
         }
+
+        /// <summary>
+        /// True from a left press until the button is released (or the control is disabled).
+        /// </summary>
+        protected bool MouseIsDown { get; set; }
         #endregion
 
         public void SetImages(Image normal, Image hover, Image down)
@@ -88,19 +93,27 @@ namespace Zenvitor.AudioRecorder.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            PaintImage(e.Graphics);
+        }
+
+        /// <summary>
+        /// Draws the image of the current state over the whole control.
+        /// </summary>
+        protected virtual void PaintImage(Graphics g)
+        {
             Image image;
             if (!Enabled)
                 image = disabledImage ?? normalImage;
-            else if (mouseDown && downImage != null)
+            else if (MouseIsDown && downImage != null)
                 image = downImage;
-            else if ((mouseOn || mouseDown) && hoverImage != null)
+            else if ((mouseOn || MouseIsDown) && hoverImage != null)
                 image = hoverImage;
             else
                 image = normalImage;
 
             if (image != null)
             {
-                e.Graphics.DrawImage(image, this.ClientRectangle);
+                g.DrawImage(image, this.ClientRectangle);
             }
         }
 
@@ -123,7 +136,7 @@ namespace Zenvitor.AudioRecorder.Controls
             base.OnMouseDown(e);
             if (e.Button == MouseButtons.Left)
             {
-                mouseDown = true;
+                MouseIsDown = true;
                 Invalidate();
             }
         }
@@ -131,14 +144,14 @@ namespace Zenvitor.AudioRecorder.Controls
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
-            mouseDown = false;
+            MouseIsDown = false;
             Invalidate();
         }
 
         protected override void OnEnabledChanged(EventArgs e)
         {
             base.OnEnabledChanged(e);
-            mouseDown = false;
+            MouseIsDown = false;
             Invalidate();
         }
 
