@@ -40,23 +40,8 @@ namespace Zenvitor.AudioRecorder.Tests
 
         private static DownloadContent DownloadPage()
         {
-            return TestEnv.OnUI(() =>
-            {
-                RecordEnv.InitRecorder();
-                DownloadHelper.Initialize();
-                var form = AudioRecorderForm.Instance;
-                if (!form.Visible && !form.IsHandleCreated)
-                {
-                    bool guide = AppConfig.AppShowNewerGuide, update = AppConfig.AppCheckUdpateStartup;
-                    AppConfig.AppShowNewerGuide = AppConfig.AppCheckUdpateStartup = false;
-                    form.Show();
-                    form.Hide();
-                    ((NotifyIcon)typeof(AudioRecorderForm).GetField("notifyIcon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Visible = false;
-                    AppConfig.AppShowNewerGuide = guide;
-                    AppConfig.AppCheckUdpateStartup = update;
-                }
-                return Field<DownloadContent>(form, "contentDownload");
-            });
+            TestEnv.OnUI(() => DownloadHelper.Initialize());
+            return TestEnv.OnUI(() => Field<DownloadContent>(TestEnv.MainForm(), "contentDownload"));
         }
 
         /// <summary>The files of the page's finished list.</summary>

@@ -25,26 +25,6 @@ namespace Zenvitor.AudioRecorder.Tests
             outDir = TestEnv.NewFolder();
         }
 
-        private static AudioRecorderForm MainForm()
-        {
-            return TestEnv.OnUI(() =>
-            {
-                RecordEnv.InitRecorder();
-                var form = AudioRecorderForm.Instance;
-                if (!form.Visible && !form.IsHandleCreated)
-                {
-                    bool guide = AppConfig.AppShowNewerGuide, update = AppConfig.AppCheckUdpateStartup;
-                    AppConfig.AppShowNewerGuide = AppConfig.AppCheckUdpateStartup = false;
-                    form.Show();
-                    form.Hide();
-                    ((NotifyIcon)typeof(AudioRecorderForm).GetField("notifyIcon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Visible = false;
-                    AppConfig.AppShowNewerGuide = guide;
-                    AppConfig.AppCheckUdpateStartup = update;
-                }
-                return form;
-            });
-        }
-
         /// <summary>
         /// Closes the trial reminders that are open; returns how many.
         /// </summary>
@@ -131,7 +111,7 @@ namespace Zenvitor.AudioRecorder.Tests
         [Fact]
         public void RecordingStartedAndStoppedGivesAFileOfThatLengthInTheRecordingsList()
         {
-            var form = MainForm();
+            var form = TestEnv.MainForm();
             var restore = UseSettings("OGG");
             try
             {
@@ -171,7 +151,7 @@ namespace Zenvitor.AudioRecorder.Tests
         public void UnregisteredRecordingsStopByThemselvesAtMost61SecondsIn()
         {
             Assert.False(RegisterMgr.IsRegistered);
-            var form = MainForm();
+            var form = TestEnv.MainForm();
             var restore = UseSettings("WAV");
             try
             {
@@ -210,7 +190,7 @@ namespace Zenvitor.AudioRecorder.Tests
         [Fact]
         public void PauseAndResumeKeepOneFileWithoutThePausedTime()
         {
-            var form = MainForm();
+            var form = TestEnv.MainForm();
             var restore = UseSettings("MP3");
             try
             {
@@ -244,7 +224,7 @@ namespace Zenvitor.AudioRecorder.Tests
         [Fact]
         public void ScheduledTaskDueNowRecordsAndRepeatsAsSet()
         {
-            MainForm();
+            TestEnv.MainForm();
             var restore = UseSettings("FLAC");
             var task = new ScheduledTask { Name = "rectest", Duration = 1, RepeatEnabled = true, RepeatStopCount = 2 };
             try

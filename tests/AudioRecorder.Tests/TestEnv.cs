@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -22,10 +23,12 @@ namespace Zenvitor.AudioRecorder.Tests
         {
             Directory.CreateDirectory(DataDir);
             Environment.SetEnvironmentVariable("AudioRecorderUserAppDataPath", DataDir);
-            // A main form that tests show must open no first-run guide or update dialog on its own:
-            // a modal one would block the UI thread for the tests after it.
+            // A main form that tests show must open no first-run guide, update dialog or hotkey
+            // message on its own (the main forms of several tests would claim the same keys): a
+            // modal one would block the UI thread for the tests after it.
             AppConfig.AppShowNewerGuide = false;
             AppConfig.AppCheckUdpateStartup = false;
+            AppConfig.HotkeyEnabled = false;
             AppConfig.SaveConfigs();
         }
 
@@ -65,6 +68,26 @@ namespace Zenvitor.AudioRecorder.Tests
         public static void OnUI(Action a)
         {
             OnUI<object>(() => { a(); return null; });
+        }
+
+        /// <summary>
+        /// The program's main form, made with the recorder ready, shown once and hidden (as in the
+        /// tray), its tray icon off.
+        /// </summary>
+        public static AudioRecorderForm MainForm()
+        {
+            return OnUI(() =>
+            {
+                RecordEnv.InitRecorder();
+                var form = AudioRecorderForm.Instance;
+                if (!form.Visible && !form.IsHandleCreated)
+                {
+                    form.Show();
+                    form.Hide();
+                    ((NotifyIcon)typeof(AudioRecorderForm).GetField("notifyIcon", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Visible = false;
+                }
+                return form;
+            });
         }
 
         /// <summary>
