@@ -233,6 +233,18 @@ namespace Zenvitor.AudioRecorder.Controls
                     ClearSelection();
                     row.Selected = true;
                 }
+                else
+                {
+                    // Mono's grid selects the pressed row alone; the menu is for all the selected rows.
+                    var selected = new List<DataGridViewRow>();
+                    foreach (DataGridViewRow r in this.SelectedRows)
+                    {
+                        selected.Add(r);
+                    }
+                    base.OnMouseDown(e);
+                    selected.ForEach(r => r.Selected = true);
+                    return;
+                }
             }
 
             base.OnMouseDown(e);

@@ -20,11 +20,11 @@ namespace Zenvitor.AudioRecorder.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        private static void Press(DataGridView grid, Rectangle cell)
+        private static void Press(DataGridView grid, Rectangle cell, MouseButtons button = MouseButtons.Left)
         {
             var onMouseDown = typeof(DataGridViewWithCustomSelect).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
             var center = new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
-            onMouseDown.Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0) });
+            onMouseDown.Invoke(grid, new object[] { new MouseEventArgs(button, 1, center.X, center.Y, 0) });
         }
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace Zenvitor.AudioRecorder.Tests
             {
                 using (var form = new Form { Size = new Size(500, 400) })
                 {
-                    var grid = new DataGridViewWithCustomSelect { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false };
+                    var grid = new DataGridViewWithCustomSelect { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false, SelectRowOnRightClick = true };
                     grid.Columns.Add(new DataGridViewCustomCheckColumn { Width = 40 });
                     grid.Columns.Add(new DataGridViewTextBoxColumn { Width = 200 });
                     grid.CheckColumnIndex = 0;
@@ -88,6 +88,10 @@ namespace Zenvitor.AudioRecorder.Tests
                     Press(grid, box(2));
                     grid.Rows.RemoveAt(3);
                     Assert.True(grid.HeaderChecked);
+
+                    // A right press on a ticked row (a playlist's context menu) keeps the others.
+                    Press(grid, grid.GetCellDisplayRectangle(1, 1, false), MouseButtons.Right);
+                    Assert.Equal(new[] { 0, 1, 2 }, grid.GetSelectedRowsIndexOrdered());
                     form.Close();
                 }
             });
