@@ -208,8 +208,8 @@ namespace Zenvitor.Utils.ID3
         {
             try
             {
-                var psi = new ProcessStartInfo("ffprobe", "-v error -show_entries format=duration -of default=nw=1:nk=1 \""
-                    + Zenvitor.RecordAudio.Rec.ExternalPath(file) + "\"")
+                var psi = new ProcessStartInfo("ffprobe", "-v error -show_entries format=duration -of default=nw=1:nk=1 "
+                    + Zenvitor.AudioConverter.FFmpeg.QuotePath(file))
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,

@@ -223,8 +223,7 @@ namespace Zenvitor.MusicDownloader
                 name = Path.GetFileNameWithoutExtension(Uri.TryCreate(path, UriKind.Absolute, out uri) ? Uri.UnescapeDataString(uri.AbsolutePath) : path);
             }
             string folder = string.IsNullOrEmpty(OutputFolder) ? Environment.GetFolderPath(Environment.SpecialFolder.MyMusic) : OutputFolder;
-            // The program names its folders with '\'; ffmpeg takes the path as it is given.
-            folder = Path.DirectorySeparatorChar == '/' ? folder.Replace('\\', '/') : folder;
+            folder = FFmpeg.LocalPath(folder);
             Directory.CreateDirectory(folder);
             outputFile = FFmpeg.NoDuplicateName(Path.Combine(folder, FFmpeg.SafeFileName(name) + FFmpeg.Extension(OutputFormat)));
             partFile = outputFile + ".part";

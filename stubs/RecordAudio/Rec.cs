@@ -354,8 +354,8 @@ namespace Zenvitor.RecordAudio
                     break;
             }
             string args = string.Format(CultureInfo.InvariantCulture,
-                "-y -hide_banner -loglevel error -f lavfi -i anullsrc=r=44100:cl=stereo -t {0:0.000} -c:a {1}{2} -f {3} \"{4}\"",
-                durationMs / 1000.0, codec, rate, container, ExternalPath(file));
+                "-y -hide_banner -loglevel error -f lavfi -i anullsrc=r=44100:cl=stereo -t {0:0.000} -c:a {1}{2} -f {3} {4}",
+                durationMs / 1000.0, codec, rate, container, Zenvitor.AudioConverter.FFmpeg.QuotePath(file));
             var psi = new ProcessStartInfo("ffmpeg", args)
             {
                 UseShellExecute = false,
@@ -370,14 +370,6 @@ namespace Zenvitor.RecordAudio
                 p.WaitForExit();
                 return p.ExitCode == 0 ? null : "ffmpeg: " + err.Trim();
             }
-        }
-
-        /// <summary>
-        /// The path as another program must see it: the program's backslashes are separators here too.
-        /// </summary>
-        internal static string ExternalPath(string file)
-        {
-            return Path.DirectorySeparatorChar == '/' ? file.Replace('\\', '/') : file;
         }
 
         /// <summary>

@@ -80,8 +80,7 @@ namespace System.Speech.Synthesis
 
         public void SetOutputToWaveFile(string path)
         {
-            // espeak-ng is a native program: the program's backslash paths are turned into Unix ones.
-            waveFile = Path.DirectorySeparatorChar == '/' ? path.Replace('\\', '/') : path;
+            waveFile = Zenvitor.AudioConverter.FFmpeg.LocalPath(path);
         }
 
         public void SetOutputToDefaultAudioDevice()
