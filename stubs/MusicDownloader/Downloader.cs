@@ -2,7 +2,8 @@
 // bytes of a URL (http/https, a file:// url or a file path) into the output folder with progress,
 // pause and resume, then converts them with ffmpeg to the chosen format and quality. A video link of
 // a supported site is the one stand-in part: it resolves to a file of the catalogue folder that
-// stands in for the online music service (see SearchMusic/Catalogue.cs).
+// stands in for the online music service (see SearchMusic/Catalogue.cs); the finish sound is only
+// logged (no speaker).
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -195,7 +196,7 @@ namespace Zenvitor.MusicDownloader
                 SetState(enumDownloadState.Completed);
                 if (PlaySoundWhenDownloadCompleted)
                 {
-                    PlaySound();
+                    log.Info("Download finished sound (no speaker).");
                 }
             }
             catch (Exception e)
@@ -355,18 +356,6 @@ namespace Zenvitor.MusicDownloader
                 State = enumDownloadState.Waitting;
             }
             OnDownloadStateChanged(this, new DownloaderEventArgs(enumDownloadState.Paused, outputFile, imageUrl));
-        }
-
-        static void PlaySound()
-        {
-            try
-            {
-                System.Media.SystemSounds.Asterisk.Play();
-            }
-            catch (Exception e)
-            {
-                log.WarnFormat("Failed to play the completion sound, {0}.", e.Message);
-            }
         }
 
         void SetState(enumDownloadState state)
