@@ -89,7 +89,8 @@ namespace Zenvitor.AudioRecorder.Controls
             var textHeadMarginWidth = DpiHelper.GetScaledValue(4, ScaleXY.X);
             var width = ImageSize.Width;
             width += textHeadMarginWidth;
-            using (var g = this.CreateGraphics())
+            using (var bmp = new Bitmap(1, 1))
+            using (var g = Graphics.FromImage(bmp))
             {
                 var size = g.MeasureString(this.CustomText, this.Font, 1000, textStrFormat).ToSize();
                 width += size.Width + this.Font.Height;

@@ -110,12 +110,30 @@ namespace Zenvitor.AudioRecorder.Controls
         protected bool editing;
         #endregion
 
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            base.OnCellBeginEdit(e);
+            this.editing = !e.Cancel;
+        }
+
+        protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
+        {
+            this.editing = false;
+            base.OnCellEndEdit(e);
+        }
+
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // While editing, every key goes to normal grid handling so the editor receives Delete,
             // F2 and the rest.
             if (this.editing)
             {
+                // Mono's CancelEdit raises no CellEndEdit; it is raised here, as .NET does on Escape.
+                if (keyData == Keys.Escape && this.CancelEdit())
+                {
+                    this.OnCellEndEdit(new DataGridViewCellEventArgs(this.CurrentCell.ColumnIndex, this.CurrentCell.RowIndex));
+                    return true;
+                }
                 return base.ProcessCmdKey(ref msg, keyData);
             }
             switch (keyData)
@@ -124,7 +142,7 @@ namespace Zenvitor.AudioRecorder.Controls
                 case Keys.F2:
                 // These combinations are consumed: the event is raised and the base never sees
                 // them, so Ctrl+A does not run the built-in select-all.
-                case Keys.Shift | Keys.Insert:
+                case Keys.Shift | Keys.Delete:
                 case Keys.Control | Keys.A:
                     this.HotKeyEvent(this, new HotKeyEventArgs(keyData));
                     return true;

@@ -348,7 +348,7 @@ namespace Zenvitor.AudioRecorder.Controls
                         break;
                     default:
                         process.Status = DataGridViewProcessCell.CellStatus.Waiting;
-                        process.Percent = dtrack.DownloadProcess;
+                        process.Percent = dtrack.DownloadProcess >= 100 ? dtrack.ConvertProcess : dtrack.DownloadProcess;
                         break;
                 }
             }
