@@ -443,7 +443,7 @@ namespace Zenvitor.AudioRecorder {
 						if (current >= 0 && current < this.dgvTracks.Rows.Count) {
 							DataGridViewProcessCell dataGridViewProcessCell = this.dgvTracks.Rows[current].Cells[4] as DataGridViewProcessCell;
 							if (dataGridViewProcessCell != null) {
-								dataGridViewProcessCell.Status = DataGridViewProcessCell.CellStatus.Processing;
+								dataGridViewProcessCell.Status = ((e.TotalPercent < 100) ? DataGridViewProcessCell.CellStatus.Processing : DataGridViewProcessCell.CellStatus.Completed);
 								dataGridViewProcessCell.Percent = (double)e.TotalPercent;
 							}
 						}

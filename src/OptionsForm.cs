@@ -99,9 +99,9 @@ namespace Zenvitor.AudioRecorder
 
         private void btnResetDlgWarning_Click(object sender, EventArgs e)
         {
-            // This sets the flags straight on AppConfig, apart from OK. They are written to disk
-            // only by a later AppConfig.SaveConfigs.
-            AppConfig.AppExitConfirm = true;
+            // This sets the flags straight on AppConfig, apart from OK, and ticks the exit-confirm
+            // box so that OK keeps it. They are written to disk only by a later AppConfig.SaveConfigs.
+            AppConfig.AppExitConfirm = chkExitConfirm.IsChecked = true;
             AppConfig.ConvertShowFinishTip = true;
             AppConfig.DownShowLogCopyTip = true;
             AppConfig.CDBurnRemindSelect = true;

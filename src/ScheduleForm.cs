@@ -478,7 +478,7 @@ namespace Zenvitor.AudioRecorder
                 task.Duration = (int)duration.TotalSeconds;
             }
 
-            task.RepeatEnabled = chkRepeatRec.Checked;
+            task.RepeatEnabled = rbtnDuration.Checked && chkRepeatRec.Checked;
             if (task.RepeatEnabled)
             {
                 if (rbtnStopManual.Checked)

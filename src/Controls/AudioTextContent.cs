@@ -240,7 +240,7 @@ namespace Zenvitor.AudioRecorder.Controls
             {
                 // With no time left there is nothing to confirm, so every answer returns 0. Buying
                 // opens the purchase page but does not start a conversion.
-                DialogResult res = MessageBox2Form.Show(this.FindForm(), content, LangEx.Get("popupTips"), ButtonsForConvert.Only);
+                DialogResult res = MessageBox2Form.Show(this.FindForm(), content, LangEx.Get("popupTips"), ButtonsForConvert.BuyAndCancel);
                 if (res == DialogResult.Yes)
                 {
                     Account.DisplayPurchase("VipForTextAudioConvert");

@@ -92,8 +92,8 @@ namespace Zenvitor.CDRipper
         public enumRipType RipType { get; internal set; }
         /// <summary>Index (1-based) of the track being ripped.</summary>
         public int TrackIndex { get; internal set; }
-        public double TrackPercent { get; internal set; }
-        public double TotalPercent { get; internal set; }
+        public int TrackPercent { get; internal set; }
+        public int TotalPercent { get; internal set; }
         public string OutputFolder { get; internal set; }
         public string ErrorMessage { get; internal set; }
     }
@@ -327,7 +327,7 @@ namespace Zenvitor.CDRipper
             Func<enumRipState, int, double, double, CDRipperEventArgs> args = (state, index, track, total) => new CDRipperEventArgs
             {
                 Device = dev, State = state, RipType = ripType, TrackIndex = index,
-                TrackPercent = track, TotalPercent = total, OutputFolder = folder
+                TrackPercent = (int)track, TotalPercent = (int)total, OutputFolder = folder
             };
             foreach (var t in tracks)
             {
