@@ -15,8 +15,7 @@ namespace Zenvitor.AudioRecorder
     /// The settings, kept in AudioRecorder.ini under UserAppDataPath. Each typed setting lives in
     /// section [Settings] under its own name; a setting not in the file has its default. Setters
     /// raise PropertyChanged with the setting's name when the value changes; SaveConfigs writes
-    /// the file. The first commit's Ini class reads the same format through kernel32, which Mono
-    /// does not have, so the file is read and written here.
+    /// the file.
     /// </summary>
     public static class AppConfig
     {

@@ -121,11 +121,10 @@ namespace Zenvitor.AudioRecorder
         {
             try
             {
-                // Off Windows there is no explorer.exe: the folder opens in the desktop's file manager
-                // (a trailing backslash would escape the closing quote, so separators become '/').
+                // Off Windows there is no explorer.exe: the folder opens in the desktop's file manager.
                 if (Environment.OSVersion.Platform == PlatformID.Unix && Directory.Exists(dirPath))
                 {
-                    Process.Start("xdg-open", string.Format("\"{0}\"", dirPath.Replace('\\', '/')));
+                    FileManager.OpenLocalUrl(dirPath);
                 }
                 else if (!string.IsNullOrEmpty(targetFile) && File.Exists(targetFile))
                 {

@@ -1,26 +1,6 @@
 // Replaces the maker's audio editing library (Zenvitor.AudioEditor). Does the real work: ffmpeg decodes
 // a file to 44.1 kHz 16-bit stereo PCM held in memory, the edits work on sample ranges of it, the
 // waveform view gets min/max peaks, and ffmpeg encodes the export.
-//
-// API summary (positions and lengths are in frames: one frame = one stereo sample, 44100 per second)
-//   Editor.ExportFormats, Editor.ExportQualitys ("High", "Standard", "Low")   formats/qualities for Export
-//   SampleRate (44100), Channels (2), Length (frames), IsLoaded, IsBusy, IsModified
-//   MsToFrames(ms), FramesToMs(frames)
-//   SelectionStart, SelectionEnd, HasSelection, Select(start, end), SelectAll()
-//       An empty selection (start == end) is the caret: Paste/InsertSilence/ApplyFile insert there.
-//   HasClipboard
-//   Asynchronous (worker thread; onStateChanged/onProcessChanged report; Failed/Canceled carry Message):
-//     LoadFile(path)    Loading, Waveform, progress, Opened   (CancelLoadFile: Canceled)
-//         Waveform covers the decoding that yields the samples and peaks, the part the user may cancel.
-//     ApplyFile(path, mode)   Processing, progress, Opened   (mode: Append/Insert/Mix/Overwrite)
-//     Export(path, format, quality)   Exporting, progress, Exported
-//     Export(path, format, quality, from, to)   the same for frames [from, to) only
-//     SaveAs(path)      as Export with the format from the extension at High quality, ending in Saved
-//   Synchronous (return false when nothing was done): Copy(), Cut(), Paste(mode), Delete(),
-//     Trim() (reduce to the selection), InsertSilence(ms)
-//     After an insert/paste the inserted range is selected; after a cut/delete the caret is at its start.
-//   Peaks(from, to, width): float[2 * width], for column i [2i] = min and [2i+1] = max in -1..1
-//   Close(): drops the audio.
 using System;
 using System.Collections.Generic;
 using System.IO;
