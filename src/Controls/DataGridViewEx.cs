@@ -128,10 +128,12 @@ namespace Zenvitor.AudioRecorder.Controls
             // F2 and the rest.
             if (this.editing)
             {
-                // Mono's CancelEdit raises no CellEndEdit; it is raised here, as .NET does on Escape.
+                // Mono's CancelEdit raises no CellEndEdit and leaves the focus on the dropped
+                // editor; the event is raised and the grid focused here, as .NET does on Escape.
                 if (keyData == Keys.Escape && this.CancelEdit())
                 {
                     this.OnCellEndEdit(new DataGridViewCellEventArgs(this.CurrentCell.ColumnIndex, this.CurrentCell.RowIndex));
+                    this.Focus();
                     return true;
                 }
                 return base.ProcessCmdKey(ref msg, keyData);
