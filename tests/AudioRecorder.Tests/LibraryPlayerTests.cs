@@ -286,6 +286,111 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
+        /// L4: the playlist keys as the grid receives them. F2 opens the name editor on the title;
+        /// while it is open Delete and F2 are the editor's (no question), Escape ends the edit with
+        /// the file name back and the grid focused, Enter after a new name renames the file.
+        /// Shift+Delete asks and sends the selected files to the trash, as the Delete button does.
+        /// </summary>
+        [Fact]
+        public void PlaylistKeysRenameInTheEditorAndShiftDeleteSendsToTheTrash()
+        {
+            string name = "Keys " + Guid.NewGuid().ToString("N");
+            var files = new[] { "one.mp3", "two.ogg", "three.wav" }.Select(f => MakeAudio(dir, f, 1)).ToArray();
+            Assert.True(Library.CreatePlaylist(name));
+            Assert.True(Library.AppendFiles(files, name));
+            const string xdg = "XDG_DATA_HOME";
+            string dataHome = Environment.GetEnvironmentVariable(xdg);
+            string trash = TestEnv.NewFolder();
+            Environment.SetEnvironmentVariable(xdg, trash);
+            var questions = new List<string>();
+            Timer answerer = null;
+            try
+            {
+                using (var host = new Host())
+                {
+                    var grid = host.Grid(name);
+                    Assert.True(TestEnv.WaitFor(() => TestEnv.OnUI(() => grid.Count) == 3, 5000));
+                    Func<Keys, bool> press = keys => TestEnv.OnUI(() =>
+                        (bool)Call(grid, "ProcessCmdKey", Message.Create(grid.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero), keys));
+                    Func<string, int> rowOf = file => TestEnv.OnUI(() => grid.Rows.Cast<DataGridViewRow>().Single(r => ((Track)r.Tag).FullPath == file).Index);
+                    Action<string[]> select = chosen => TestEnv.OnUI(() =>
+                    {
+                        grid.ClearSelection();
+                        foreach (var f in chosen)
+                        {
+                            grid.Rows[rowOf(f)].Selected = true;
+                        }
+                    });
+                    TestEnv.OnUI(() =>
+                    {
+                        answerer = AnswerDialogs(f =>
+                        {
+                            if (f is MessageBoxForm)
+                            {
+                                questions.Add(f.Text);
+                                f.DialogResult = DialogResult.Yes;
+                                return true;
+                            }
+                            return false;
+                        });
+                        var button = Field<List<RoundButton>>(host.Lib, "playlistBtns").Single(b => b.Tag == grid);
+                        Call(host.Lib, "OnPlaylistButtonClick", button, EventArgs.Empty);
+                    });
+
+                    // The grid shows the last added first: one.mp3 is the last row.
+                    select(new[] { files[0] });
+                    Assert.True(press(Keys.F2));
+                    Assert.True(TestEnv.OnUI(() => grid.IsCurrentCellInEditMode));
+                    Assert.Equal("one", TestEnv.OnUI(() => grid.EditingControl.Text));
+                    // Not taken by the list: the message goes on to the editor.
+                    Assert.False(press(Keys.Delete));
+                    Assert.False(press(Keys.F2));
+                    Assert.True(TestEnv.OnUI(() => grid.IsCurrentCellInEditMode));
+                    Assert.Empty(questions);
+
+                    Assert.True(press(Keys.Escape));
+                    TestEnv.OnUI(() =>
+                    {
+                        Assert.False(grid.IsCurrentCellInEditMode);
+                        Assert.Equal("one.mp3", grid.Rows[rowOf(files[0])].Cells[1].Value);
+                        Assert.True(grid.Focused);
+                    });
+                    Assert.True(File.Exists(files[0]));
+
+                    Assert.True(press(Keys.F2));
+                    TestEnv.OnUI(() => grid.EditingControl.Text = "first");
+                    // Enter is no command key: from the editor it reaches the grid as a dialog key.
+                    Assert.False(press(Keys.Enter));
+                    TestEnv.OnUI(() => Call(grid, "ProcessDialogKey", Keys.Enter));
+                    string renamed = Path.Combine(dir, "first.mp3");
+                    Assert.False(TestEnv.OnUI(() => grid.IsCurrentCellInEditMode));
+                    Assert.Equal("first.mp3", TestEnv.OnUI(() => grid.Rows[rowOf(renamed)].Cells[1].Value));
+                    Assert.True(File.Exists(renamed));
+                    Assert.False(File.Exists(files[0]));
+                    Assert.Empty(questions);
+
+                    select(new[] { files[1], files[2] });
+                    Assert.True(press(Keys.Shift | Keys.Delete));
+                    Assert.Single(questions);
+                    Assert.Equal(1, TestEnv.OnUI(() => grid.Count));
+                    Assert.Equal(new[] { renamed }, Library.GetFilesFromPlaylist(name).Select(f => f.FileName));
+                    foreach (var f in files.Skip(1))
+                    {
+                        Assert.False(File.Exists(f));
+                        Assert.True(File.Exists(Path.Combine(trash, "Trash", "files", Path.GetFileName(f))));
+                    }
+                }
+            }
+            finally
+            {
+                TestEnv.OnUI(() => answerer?.Dispose());
+                Environment.SetEnvironmentVariable(xdg, dataHome);
+                string msg = "";
+                Library.DeletePlaylist(name, ref msg);
+            }
+        }
+
+        /// <summary>
         /// P1-P3: a double-click plays the row and makes its grid the playing list; pause and
         /// resume mark the track (what the Record page's thumbnails follow); at the end of each
         /// track the next row plays in sequential mode, and after the last one playing stops.
