@@ -60,6 +60,62 @@ namespace Zenvitor.AudioRecorder.Tests
             }
         }
 
+        /// <summary>
+        /// Options' "Reset warnings" turns the warnings back on, the exit confirmation too, and OK
+        /// afterwards keeps them (OK saves what the boxes show).
+        /// </summary>
+        [Fact]
+        public void ResetWarningsInOptionsIsKeptByOk()
+        {
+            // OK registers the hotkeys again through the main form; the settings file is put back
+            // afterwards, as OK writes every page of the dialog.
+            TestEnv.MainForm();
+            AppConfig.SaveConfigs();
+            byte[] kept = File.ReadAllBytes(AppConfig.IniFilePath);
+            const BindingFlags hidden = BindingFlags.Instance | BindingFlags.NonPublic;
+            Action<OptionsForm, string> click = (form, handler) => typeof(OptionsForm).GetMethod(handler, hidden).Invoke(form, new object[] { null, EventArgs.Empty });
+            OptionsForm options = null;
+            Timer answer = null;
+            int told = 0;
+            try
+            {
+                AppConfig.AppExitConfirm = false;
+                AppConfig.ConvertShowFinishTip = false;
+                TestEnv.OnUI(() =>
+                {
+                    answer = new Timer { Interval = 50 };
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (var box in Application.OpenForms.OfType<MessageBoxForm>().Where(f => f.Visible).ToList())
+                        {
+                            told++;
+                            box.Close();
+                        }
+                    };
+                    answer.Start();
+                    options = (OptionsForm)Activator.CreateInstance(typeof(OptionsForm), true);
+                    options.Show();
+                    click(options, "btnResetDlgWarning_Click");
+                    click(options, "btnOK_Click");
+                });
+                Assert.Equal(1, told);
+                Assert.True(AppConfig.AppExitConfirm);
+                Assert.True(AppConfig.ConvertShowFinishTip);
+                AppConfig.LoadConfigs();
+                Assert.True(AppConfig.AppExitConfirm);
+            }
+            finally
+            {
+                TestEnv.OnUI(() =>
+                {
+                    answer?.Dispose();
+                    options?.Dispose();
+                });
+                File.WriteAllBytes(AppConfig.IniFilePath, kept);
+                AppConfig.LoadConfigs();
+            }
+        }
+
         [Fact]
         public void DamagedOrMissingSettingsGiveTheDefaults()
         {
