@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Zenvitor.AudioRecorder.Tests
@@ -41,6 +43,59 @@ namespace Zenvitor.AudioRecorder.Tests
             finally
             {
                 ScheduleTaskHelper.RemoveTask("morning");
+            }
+        }
+
+        /// <summary>
+        /// ScheduleForm's Create: Repeat with a count is kept only with the duration trigger; a task
+        /// ending at a stop time runs once although the repeat box stays ticked (greyed).
+        /// </summary>
+        [Fact]
+        public void ScheduleFormRepeatsOnlyTasksWithADuration()
+        {
+            DateTime start = DateTime.Today.AddDays(4).AddHours(20);
+            string stopped = "stop time " + Guid.NewGuid().ToString("N"), timed = "duration " + Guid.NewGuid().ToString("N");
+            ScheduleForm form = null;
+            Func<string, object> field = name => typeof(ScheduleForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            Action<string> create = name =>
+            {
+                ((TextBox)field("txtTaskName")).Text = name;
+                typeof(ScheduleForm).GetMethod("btnCreate_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+            };
+            try
+            {
+                TestEnv.OnUI(() =>
+                {
+                    form = (ScheduleForm)Activator.CreateInstance(typeof(ScheduleForm), true);
+                    form.Show();
+                    ((CheckBox)field("chkRepeatRec")).Checked = true;
+                    ((RadioButton)field("rbtnTimes")).Checked = true;
+                    ((NumericUpDown)field("numTimes")).Value = 3;
+                    ((DateTimePicker)field("dtpStart")).Value = start;
+                    ((DateTimePicker)field("dtpStop")).Value = start.AddMinutes(30);
+                    ((RadioButton)field("rbtnStopTime")).Checked = true;
+                    create(stopped);
+                    ((DateTimePicker)field("dtpStart")).Value = start.AddHours(1);
+                    ((RadioButton)field("rbtnDuration")).Checked = true;
+                    create(timed);
+                });
+                foreach (var tasks in new[] { ScheduleTaskHelper.TaskList, TaskIO.ReadTaskListFormXml() })
+                {
+                    var once = tasks.Single(t => t.Name == stopped);
+                    Assert.False(once.RepeatEnabled);
+                    Assert.Equal(1800, once.Duration);
+                    var repeated = tasks.Single(t => t.Name == timed);
+                    Assert.True(repeated.RepeatEnabled);
+                    Assert.False(repeated.RepeatStopManually);
+                    Assert.Equal(3, repeated.RepeatStopCount);
+                    Assert.Equal(600, repeated.Duration);
+                }
+            }
+            finally
+            {
+                TestEnv.OnUI(() => form?.Dispose());
+                ScheduleTaskHelper.RemoveTask(stopped);
+                ScheduleTaskHelper.RemoveTask(timed);
             }
         }
 
