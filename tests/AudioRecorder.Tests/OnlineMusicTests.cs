@@ -329,6 +329,48 @@ namespace Zenvitor.AudioRecorder.Tests
             }
         }
 
+        /// <summary>
+        /// A download paused while it converts shows on its row how far the conversion came, not
+        /// the 100% of its finished transfer.
+        /// </summary>
+        [Fact]
+        public void ADownloadPausedWhileConvertingShowsTheConversionProgress()
+        {
+            var page = DownloadPage();
+            // Ten minutes of sound keep the converter busy for seconds: time to pause it midway.
+            string source = Path.Combine(outDir, "long.flac");
+            Run("ffmpeg", "-v error -y -f lavfi -i sine=frequency=440:duration=600 -ac 1 \"" + source + "\"");
+            string format = AppConfig.DownOutputFormat, folder = Downloader.OutputFolder;
+            AppConfig.DownOutputFormat = "MP3";
+            Downloader.OutputFolder = outDir;
+            DownTrack dtrack = null;
+            try
+            {
+                dtrack = new DownTrack(source, Path.Combine(outDir, "long.mp3"));
+                TestEnv.OnUI(() => DownloadHelper.AddToDownload(dtrack, true));
+                Assert.True(TestEnv.WaitFor(() => dtrack.DownloadState == enumDownloadState.Converting && dtrack.ConvertProcess >= 1, 10000));
+
+                // The page's pause button on a running row.
+                dtrack.StopDownload();
+                Assert.True(TestEnv.WaitFor(() => dtrack.DownloadState == enumDownloadState.Paused, 5000));
+                Assert.Equal(100, dtrack.DownloadProcess);
+                Assert.InRange(dtrack.ConvertProcess, 1, 99);
+                Func<double> shown = () => TestEnv.OnUI(() =>
+                {
+                    var row = Field<DataGridViewWithCustomSelect>(page, "dgvDownloading").Rows.Cast<DataGridViewRow>().Single(r => r.Tag == dtrack);
+                    return ((DataGridViewProcessCell)row.Cells[Field<DataGridViewColumn>(page, "colProgress").Index]).Percent;
+                });
+                // The rows are read twice a second.
+                Assert.True(TestEnv.WaitFor(() => shown() == dtrack.ConvertProcess, 2000), "shown: " + shown());
+            }
+            finally
+            {
+                DownloadHelper.RemoveFromDownload(dtrack, DownTrack.RemovingTpye.Manual);
+                AppConfig.DownOutputFormat = format;
+                Downloader.OutputFolder = folder;
+            }
+        }
+
         [Fact]
         public void BothListsSurviveASaveAndLoad()
         {
