@@ -303,13 +303,43 @@ namespace Zenvitor.AudioRecorder.Tests
             }
         }
 
+        /// <summary>
+        /// RegisterForm (job A9): an e-mail and a code typed and Register pressed; the licence
+        /// stand-in refuses the code, so the form says the code is invalid, stays open and the
+        /// program stays unregistered.
+        /// </summary>
         [Fact]
-        public void RegisterRefusesCodesAndStaysUnregistered()
+        public void RegisterFormRefusesACodeWithTheInvalidCodeMessage()
         {
-            Assert.False(RegisterMgr.Register("user@example.com", "ABCD-EFGH-IJKL-MNOP"));
-            Assert.False(RegisterMgr.Register("", ""));
-            Assert.False(RegisterMgr.IsRegistered);
-            Assert.Equal("", RegisterMgr.GetRegisteredEmailShown());
+            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            RegisterForm form = null;
+            using (var answerer = new DialogAnswerer())
+            {
+                try
+                {
+                    TestEnv.OnUI(() =>
+                    {
+                        form = new RegisterForm();
+                        form.Show();
+                        ((TextBox)typeof(RegisterForm).GetField("txtEmail", hidden).GetValue(form)).Text = "user@example.com";
+                        ((TextBox)typeof(RegisterForm).GetField("txtCode", hidden).GetValue(form)).Text = "ABCD-EFGH-IJKL-MNOP";
+                        var register = (Button)typeof(RegisterForm).GetField("btnRegister", hidden).GetValue(form);
+                        Assert.True(register.Enabled);
+                        register.PerformClick();
+                    });
+                    Assert.Equal(new[] { LangEx.Get("InvalidCode") }, answerer.Messages);
+                    Assert.True(TestEnv.OnUI(() => form.Visible));
+                    Assert.False(RegisterMgr.IsRegistered);
+                    Assert.Equal("", RegisterMgr.GetRegisteredEmailShown());
+                }
+                finally
+                {
+                    if (form != null)
+                    {
+                        TestEnv.OnUI(() => form.Close());
+                    }
+                }
+            }
         }
 
         [Fact]

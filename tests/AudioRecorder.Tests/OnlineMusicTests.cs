@@ -413,35 +413,20 @@ namespace Zenvitor.AudioRecorder.Tests
             }
         }
 
+        /// <summary>
+        /// An untagged copy of a catalogue song is identified with the catalogue's tags, a file
+        /// that matches nothing is not and uses no trial; unregistered, three songs may be
+        /// identified over all starts (the count is kept).
+        /// </summary>
         [Fact]
-        public void AnUntaggedCopyIsIdentifiedWithTheCatalogueTagsAndAnUnknownFileIsNot()
+        public void AnUntaggedCopyIsIdentifiedUntilTheThreeTrialsAreUsedAndAnUnknownFileIsNot()
         {
+            Assert.False(RegisterMgr.IsRegistered);
             string copy = Path.Combine(outDir, "take.mp3"), unknown = Path.Combine(outDir, "beep.mp3");
             Run("ffmpeg", "-v error -y -i \"" + CatalogueFile("night-drive") + "\" -map 0:a -map_metadata -1 -b:a 96k \"" + copy + "\"");
             Run("ffmpeg", "-v error -y -f lavfi -i sine=frequency=523:duration=8 \"" + unknown + "\"");
             var own = Tag.GetTag(copy, false);
             Assert.True(own == null || string.IsNullOrEmpty(own.Title));
-            KeepingDataFile("identified-count.txt", () =>
-            {
-                File.Delete(Path.Combine(AppConfig.UserAppDataPath, "data", "identified-count.txt"));
-                Assert.Null(MusicIdentifyHelper.IdentifyMusicFile(unknown));
-                var tag = MusicIdentifyHelper.IdentifyMusicFile(copy);
-                Assert.NotNull(tag);
-                Assert.Equal(new[] { "Night Drive", "Neon Avenue", "City Lines" }, new[] { tag.Title, tag.Performer, tag.Album });
-            });
-        }
-
-        /// <summary>
-        /// Unregistered, three songs may be identified over all starts (the count is kept); a file
-        /// that matches nothing uses no trial.
-        /// </summary>
-        [Fact]
-        public void IdentificationStopsAfterThreeTrials()
-        {
-            Assert.False(RegisterMgr.IsRegistered);
-            string copy = Path.Combine(outDir, "take.mp3"), unknown = Path.Combine(outDir, "beep.mp3");
-            Run("ffmpeg", "-v error -y -i \"" + CatalogueFile("morning-bells") + "\" -map 0:a -map_metadata -1 -ar 22050 \"" + copy + "\"");
-            Run("ffmpeg", "-v error -y -f lavfi -i sine=frequency=300:duration=8 \"" + unknown + "\"");
             KeepingDataFile("identified-count.txt", () =>
             {
                 File.Delete(Path.Combine(AppConfig.UserAppDataPath, "data", "identified-count.txt"));
@@ -451,7 +436,8 @@ namespace Zenvitor.AudioRecorder.Tests
                 for (int left = 2; left >= 0; left--)
                 {
                     Assert.True(MusicIdentifyHelper.CanIdentify);
-                    Assert.Equal("Morning Bells", MusicIdentifyHelper.IdentifyMusicFile(copy).Title);
+                    var tag = MusicIdentifyHelper.IdentifyMusicFile(copy);
+                    Assert.Equal(new[] { "Night Drive", "Neon Avenue", "City Lines" }, new[] { tag.Title, tag.Performer, tag.Album });
                     Assert.Equal(left, MusicIdentifyHelper.TrialLeftTimes);
                 }
                 Assert.False(MusicIdentifyHelper.CanIdentify);

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -105,6 +107,56 @@ namespace Zenvitor.AudioRecorder.Tests
                 Thread.Sleep(50);
             }
             return condition();
+        }
+    }
+
+    /// <summary>
+    /// While open, answers on the UI thread the modal dialogs the program shows, as an
+    /// unregistered user does, so that none blocks the thread: the trial reminder by its Evaluate
+    /// button, a message box by its first button (OK or Yes), its text noted.
+    /// </summary>
+    internal sealed class DialogAnswerer : IDisposable
+    {
+        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+        private readonly List<string> messages = new List<string>();
+        private readonly System.Windows.Forms.Timer timer;
+
+        public DialogAnswerer()
+        {
+            timer = TestEnv.OnUI(() =>
+            {
+                var t = new System.Windows.Forms.Timer { Interval = 50 };
+                t.Tick += (s, e) => Answer();
+                t.Start();
+                return t;
+            });
+        }
+
+        /// <summary>The texts of the message boxes answered so far.</summary>
+        public string[] Messages
+        {
+            get { return TestEnv.OnUI(() => messages.ToArray()); }
+        }
+
+        private void Answer()
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.DialogResult == DialogResult.None).ToList())
+            {
+                if (dialog is TrialReminderForm)
+                {
+                    typeof(TrialReminderForm).GetMethod("btnEvaluate_Click", Hidden).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                }
+                else if (dialog is MessageBoxForm)
+                {
+                    messages.Add(((Label)typeof(MessageBoxForm).GetField("lblMessage", Hidden).GetValue(dialog)).Text);
+                    ((Button)typeof(MessageBoxForm).GetField("btnOk", Hidden).GetValue(dialog)).PerformClick();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            TestEnv.OnUI(() => timer.Dispose());
         }
     }
 }

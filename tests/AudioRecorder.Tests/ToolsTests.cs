@@ -10,13 +10,12 @@ using Xunit;
 using Zenvitor.AudioConverter;
 using Zenvitor.AudioRecorder.Controls;
 using Zenvitor.CDBurner;
-using Zenvitor.CDRipper;
 
 namespace Zenvitor.AudioRecorder.Tests
 {
     /// <summary>
-    /// Converter, CD ripper and CD burner (jobs C1-C3), called the way ConvertorForm, CDRipperForm
-    /// and CDBurnerForm call them.
+    /// Converter, CD ripper and CD burner (jobs C1-C3) through their windows ConvertorForm,
+    /// CDRipperForm and CDBurnerForm, shown as the program shows them.
     /// </summary>
     public class ToolsTests
     {
@@ -27,11 +26,16 @@ namespace Zenvitor.AudioRecorder.Tests
             folder = TestEnv.NewFolder();
         }
 
-        private string MakeTone(string name, double seconds, int frequency = 440, string dir = null)
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private string MakeTone(string name, double seconds, int frequency = 440, string dir = null, string tags = "")
         {
             string path = Path.Combine(dir ?? folder, name);
             var psi = new ProcessStartInfo("ffmpeg", string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                "-v error -y -f lavfi -i sine=frequency={0}:duration={1} -metadata album=Tones \"{2}\"", frequency, seconds, path))
+                "-v error -y -f lavfi -i sine=frequency={0}:duration={1} -metadata album=Tones {2} \"{3}\"", frequency, seconds, tags, path))
             {
                 UseShellExecute = false
             };
@@ -51,127 +55,257 @@ namespace Zenvitor.AudioRecorder.Tests
             Assert.InRange(info.Seconds, seconds - 0.1, seconds + 0.15);
         }
 
+        /// <summary>The states of the grid's progress cells, row by row.</summary>
+        private static DataGridViewProcessCell.CellStatus[] Statuses(DataGridView grid)
+        {
+            return TestEnv.OnUI(() => grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataGridViewProcessCell)r.Cells[4]).Status).ToArray());
+        }
+
         /// <summary>
-        /// Runs a Converter as ConvertorForm.StartConverting does, until it stops or has ended
-        /// (Converted or Error) for the given number of outputs; returns the state events.
+        /// Shows a tool's form (made by make) on the UI thread as the program does, waits until its
+        /// grid lists the given number of rows and runs test with the form, the grid and the
+        /// answerer of the dialogs the form opens meanwhile; then closes the form.
         /// </summary>
-        private static List<ConverterEventArgs> Convert(Converter converter, int outputs, Action<Converter, ConverterEventArgs> onProgress = null)
+        private static void WithForm<T>(Func<T> make, string grid, int rows, Action<T, DataGridViewWithCustomSelect, DialogAnswerer> test) where T : Form
         {
-            var states = new ConcurrentQueue<ConverterEventArgs>();
-            converter.onConvertStateChanged += (s, e) => states.Enqueue(e);
-            if (onProgress != null)
+            T form = null;
+            using (var answerer = new DialogAnswerer())
             {
-                converter.onConvertProgressChanged += (s, e) => onProgress(s, e);
+                try
+                {
+                    form = TestEnv.OnUI(() =>
+                    {
+                        var f = make();
+                        f.Show();
+                        return f;
+                    });
+                    var list = Field<DataGridViewWithCustomSelect>(form, grid);
+                    Assert.True(TestEnv.WaitFor(() => TestEnv.OnUI(() => list.RowCount) == rows, 10000));
+                    test(form, list, answerer);
+                }
+                finally
+                {
+                    if (form != null)
+                    {
+                        TestEnv.OnUI(() => form.Close());
+                    }
+                }
             }
-            converter.StartConvert(false, true);
-            Assert.True(TestEnv.WaitFor(() => states.Any(e => e.State == enumConvertState.Stopped)
-                || states.Count(e => e.State == enumConvertState.Converted || e.State == enumConvertState.Error) == outputs, 30000));
-            return states.ToList();
         }
 
-        [Fact]
-        public void ConvertTwoFilesToMp3KeepsTheirLengthsAndMergingSumsThem()
+        /// <summary>Presses the form's Start button (Stop while it works) as the user does.</summary>
+        private static void PressStart(Form form)
         {
-            string a = MakeTone("a.wav", 2), b = MakeTone("b.ogg", 3, 660);
-            string outDir = Path.Combine(folder, "out"), mergeDir = Path.Combine(folder, "merged");
-
-            var states = Convert(new Converter(new[] { a, b }, outDir, "MP3", enumOutputQuality.Standard, false), 2);
-            Assert.Equal(new[] { a, b }, states.Where(e => e.State == enumConvertState.Converted).Select(e => e.FileName));
-            AssertLength(2.0, Path.Combine(outDir, "a.mp3"));
-            AssertLength(3.0, Path.Combine(outDir, "b.mp3"));
-
-            states = Convert(new Converter(new[] { a, b }, mergeDir, "MP3", enumOutputQuality.Standard, true), 1);
-            Assert.All(states, e => Assert.True(e.IsMerging));
-            Assert.Equal(enumConvertState.Converted, states.Last().State);
-            string merged = Assert.Single(Directory.GetFiles(mergeDir));
-            Assert.Equal(merged, states.Last().OutputFile);
-            Assert.Equal(".mp3", Path.GetExtension(merged));
-            AssertLength(5.0, merged);
+            TestEnv.OnUI(() =>
+            {
+                var start = Field<RoundButton2>(form, "btnStart");
+                Assert.True(start.Enabled);
+                start.PerformClick();
+            });
         }
 
+        /// <summary>
+        /// Runs test with the virtual CD drive at the folder drive (when given), then puts back the
+        /// drive and the named AppConfig settings (which the forms save) as they were.
+        /// </summary>
+        private static void KeepingSettings(string drive, Action test, params string[] settings)
+        {
+            string old = Environment.GetEnvironmentVariable("ZENVITOR_CD_DRIVE");
+            var properties = settings.Select(typeof(AppConfig).GetProperty).ToArray();
+            var kept = properties.Select(p => p.GetValue(null)).ToArray();
+            if (drive != null)
+            {
+                Environment.SetEnvironmentVariable("ZENVITOR_CD_DRIVE", drive);
+            }
+            try
+            {
+                test();
+            }
+            finally
+            {
+                for (int i = 0; i < properties.Length; i++)
+                {
+                    properties[i].SetValue(null, kept[i]);
+                }
+                Environment.SetEnvironmentVariable("ZENVITOR_CD_DRIVE", old);
+            }
+        }
+
+        /// <summary>
+        /// ConvertorForm with the files listed as the Library's Convert passes them, the finish
+        /// prompt off; the converter settings the form saves are put back afterwards.
+        /// </summary>
+        private static void WithConvertorForm(string[] files, Action<ConvertorForm, DataGridViewWithCustomSelect, DialogAnswerer> test)
+        {
+            KeepingSettings(null, () =>
+            {
+                AppConfig.ConvertShowFinishTip = false;
+                WithForm(() => new ConvertorForm { PreAddFiles = files.ToList() }, "dgvFiles", files.Length, test);
+            }, nameof(AppConfig.ConvertOutputDir), nameof(AppConfig.ConvertOutputFormat), nameof(AppConfig.ConvertOutputQuality),
+                nameof(AppConfig.ConvertInsertID3), nameof(AppConfig.ConvertShowFinishTip));
+        }
+
+        /// <summary>
+        /// Sets the convertor's inputs as the user does (every row ticked, MP3, the output folder,
+        /// merge or not, copy tags) and presses Start, which converts after the trial reminder.
+        /// </summary>
+        private static void StartConverting(ConvertorForm form, string outDir, bool merge)
+        {
+            TestEnv.OnUI(() =>
+            {
+                Field<DataGridViewWithCustomSelect>(form, "dgvFiles").HeaderChecked = true;
+                Field<RoundDropDownList>(form, "cboAudioFormats").ComboBox.SelectedIndex = Array.IndexOf(Converter.OutputFormats, "MP3");
+                Field<RoundLabel>(form, "txtOutputDir").Text = outDir;
+                Field<CustomCheckBox>(form, "chkMerge").IsChecked = merge;
+                Field<CustomCheckBox>(form, "chkInsertID3").IsChecked = true;
+            });
+            PressStart(form);
+        }
+
+        private static bool Converting(ConvertorForm form)
+        {
+            return TestEnv.OnUI(() => Field<bool>(form, "converting"));
+        }
+
+        private static void Convert(ConvertorForm form, string outDir, bool merge)
+        {
+            StartConverting(form, outDir, merge);
+            Assert.True(TestEnv.WaitFor(() => !Converting(form), 30000));
+        }
+
+        /// <summary>
+        /// ConvertorForm (job C1) converts the ticked files to MP3, keeping the lengths and the
+        /// title and artist of an Ogg file (tags copied as the form's box asks), and merges them
+        /// into one MP3 of their summed length; every row ends Completed.
+        /// </summary>
         [Fact]
-        public void StopEndsARunningConversionAndLeavesNoPartFile()
+        public void ConvertFromTheFormWritesMp3sWithTheirTagsAndMergingSumsThem()
+        {
+            string a = MakeTone("a.wav", 2), b = MakeTone("b.ogg", 3, 660, tags: "-metadata title=Second -metadata artist=Tester");
+            string outDir = Path.Combine(folder, "out"), mergeDir = Path.Combine(folder, "merged");
+            var completed = new[] { DataGridViewProcessCell.CellStatus.Completed, DataGridViewProcessCell.CellStatus.Completed };
+            WithConvertorForm(new[] { a, b }, (form, grid, answerer) =>
+            {
+                Convert(form, outDir, false);
+                Assert.Equal(completed, Statuses(grid));
+                AssertLength(2.0, Path.Combine(outDir, "a.mp3"));
+                string mp3 = Path.Combine(outDir, "b.mp3");
+                AssertLength(3.0, mp3);
+                var tag = Zenvitor.Utils.ID3.Tag.GetTag(mp3, false);
+                Assert.Equal(new[] { "Second", "Tester" }, new[] { tag.Title, tag.Performer });
+
+                Convert(form, mergeDir, true);
+                Assert.Equal(completed, Statuses(grid));
+                string merged = Assert.Single(Directory.GetFiles(mergeDir));
+                Assert.Equal(".mp3", Path.GetExtension(merged));
+                AssertLength(5.0, merged);
+                Assert.Empty(answerer.Messages);
+            });
+        }
+
+        /// <summary>
+        /// Start is Stop while the form converts: the file under way and the next go back to
+        /// Waiting and no part file is left.
+        /// </summary>
+        [Fact]
+        public void StopFromTheFormEndsARunningConversionAndLeavesNoPartFile()
         {
             string longFile = MakeTone("long.wav", 300), next = MakeTone("next.wav", 1);
             string outDir = Path.Combine(folder, "out");
-            var converter = new Converter(new[] { longFile, next }, outDir, "MP3", enumOutputQuality.High, false);
-
-            var states = Convert(converter, 2, (c, e) =>
+            WithConvertorForm(new[] { longFile, next }, (form, grid, answerer) =>
             {
-                if (e.Progress > 0)
-                {
-                    c.StopConvert();
-                }
+                StartConverting(form, outDir, false);
+                Assert.True(TestEnv.WaitFor(() => TestEnv.OnUI(() => ((DataGridViewProcessCell)grid.Rows[0].Cells[4]).Percent) > 0, 30000));
+                PressStart(form);
+                Assert.True(TestEnv.WaitFor(() => !Converting(form), 30000));
+
+                Assert.Equal(new[] { DataGridViewProcessCell.CellStatus.Waiting, DataGridViewProcessCell.CellStatus.Waiting }, Statuses(grid));
+                Assert.Empty(Directory.GetFiles(outDir));
             });
-
-            Assert.Equal(enumConvertState.Stopped, states.Last().State);
-            Assert.Equal(longFile, states.Last().FileName);
-            Assert.DoesNotContain(states, e => e.State == enumConvertState.Converted);
-            Assert.Empty(Directory.GetFiles(outDir));
         }
 
+        /// <summary>
+        /// A listed file that is no audio any more fails its row with the form's message, and the
+        /// next file is still converted and ends the job.
+        /// </summary>
         [Fact]
-        public void AFileThatIsNoAudioFailsAndTheNextIsStillConverted()
+        public void AFileThatIsNoAudioFailsItsRowWithAMessageAndTheNextIsStillConverted()
         {
-            string bad = Path.Combine(folder, "bad.mp3");
-            File.WriteAllText(bad, "not audio");
-            string good = MakeTone("good.wav", 1);
+            string bad = MakeTone("bad.wav", 1), good = MakeTone("good.wav", 1);
             string outDir = Path.Combine(folder, "out");
+            WithConvertorForm(new[] { bad, good }, (form, grid, answerer) =>
+            {
+                File.WriteAllText(bad, "not audio");
+                Convert(form, outDir, false);
 
-            var states = Convert(new Converter(new[] { bad, good }, outDir, "MP3", enumOutputQuality.Low, false), 2);
-
-            Assert.Contains(states, e => e.FileName == bad && e.State == enumConvertState.Error);
-            Assert.Contains(states, e => e.FileName == good && e.State == enumConvertState.Converted);
-            Assert.Equal(new[] { Path.Combine(outDir, "good.mp3") }, Directory.GetFiles(outDir));
+                Assert.Equal(new[] { DataGridViewProcessCell.CellStatus.Failed, DataGridViewProcessCell.CellStatus.Completed }, Statuses(grid));
+                Assert.Equal(new[] { LangEx.Get("ConvertFailed") + "\n" + bad }, answerer.Messages);
+                Assert.Equal(new[] { Path.Combine(outDir, "good.mp3") }, Directory.GetFiles(outDir));
+            });
         }
 
+        /// <summary>
+        /// CDRipperForm (job C3) lists the disc's tracks and rips the ticked ones to separate files,
+        /// then into one file with the gap set in the form; either way every ripped row ends
+        /// Completed, the status shows whole percents and no finish prompt shows with the finish
+        /// tip and eject off.
+        /// </summary>
         [Fact]
-        public void RipTwoTracksToSeparateFilesAndToOneMergedFile()
+        public void RipFromTheFormWritesSeparateFilesAndOneMergedFileAndCompletesTheRows()
         {
             string drive = Path.Combine(folder, "drive");
             Directory.CreateDirectory(drive);
             MakeTone("01 one.mp3", 2, 440, drive);
             MakeTone("02 two.wav", 1, 550, drive);
             MakeTone("03 three.flac", 3, 660, drive);
-            string old = Environment.GetEnvironmentVariable("ZENVITOR_CD_DRIVE");
-            Environment.SetEnvironmentVariable("ZENVITOR_CD_DRIVE", drive);
-            var events = new ConcurrentQueue<CDRipperEventArgs>();
-            CDRipper.CDRipper.onRippingEventHandler handler = e => events.Enqueue(e);
-            CDRipper.CDRipper.Init();
-            CDRipper.CDRipper.onRipping += handler;
-            try
+            var ripped = new[] { DataGridViewProcessCell.CellStatus.Completed, DataGridViewProcessCell.CellStatus.None, DataGridViewProcessCell.CellStatus.Completed };
+            KeepingSettings(drive, () =>
             {
-                var device = CDRipper.CDRipper.GetDevices()[0];
-                Assert.Equal(enumCdStatus.Ok, CDRipper.CDRipper.DetectDeviceState(device));
-                var tracks = CDRipper.CDRipper.GetTracks(device);
-                Assert.Equal(new[] { 1, 2, 3 }, tracks.Select(t => t.Index));
-                var chosen = new[] { tracks[0], tracks[2] };
+                AppConfig.CDRipperAutoEject = false;
+                AppConfig.CDRipperShowFinishTip = false;
+                WithForm(() => new CDRipperForm(), "dgvTracks", 3, (form, grid, answerer) =>
+                {
+                    var status = new List<string>();
+                    TestEnv.OnUI(() =>
+                    {
+                        var label = Field<Label>(form, "lblStatus");
+                        label.TextChanged += (s, e) => status.Add(label.Text);
+                        grid.Rows[0].Selected = true;
+                        grid.Rows[2].Selected = true;
+                        Assert.Equal(new[] { 0, 2 }, grid.GetSelectedRowsIndexOrdered());
+                    });
+                    Action<string, bool> rip = (outDir, merge) =>
+                    {
+                        TestEnv.OnUI(() =>
+                        {
+                            Field<RoundDropDownList>(form, "cboAudioFormats").ComboBox.SelectedIndex = Array.IndexOf(CDRipper.CDRipper.OutputFormats, "MP3");
+                            Field<RoundLabel>(form, "txtOutputDir").Text = outDir;
+                            Field<RadioButton>(form, merge ? "rbtnOneFile" : "rbtnSepFiles").Checked = true;
+                            Field<NumericUpDown>(form, "nudInterval").Value = 500;
+                        });
+                        PressStart(form);
+                        Assert.True(TestEnv.WaitFor(() => !CDRipper.CDRipper.IsRipping && !TestEnv.OnUI(() => Field<bool>(form, "rippingTracks")), 30000));
+                        Assert.Equal(ripped, Statuses(grid));
+                    };
 
-                string sepDir = Path.Combine(folder, "separate");
-                CDRipper.CDRipper.StartRip(device, chosen, "MP3", "Standard", sepDir, enumRipType.SeperateFile, 0);
-                Assert.True(TestEnv.WaitFor(() => events.Any(e => e.State == enumRipState.Completed || e.State == enumRipState.Failed), 30000));
-                Assert.Equal(100, events.Last().TotalPercent);
-                Assert.Equal(enumRipState.Completed, events.Last().State);
-                var files = Directory.GetFiles(sepDir).OrderBy(f => f).ToArray();
-                Assert.Equal(2, files.Length);
-                AssertLength(2.0, files[0]);
-                AssertLength(3.0, files[1]);
+                    string sepDir = Path.Combine(folder, "separate"), mergeDir = Path.Combine(folder, "merged");
+                    rip(sepDir, false);
+                    var files = Directory.GetFiles(sepDir).OrderBy(f => f).ToArray();
+                    Assert.Equal(2, files.Length);
+                    AssertLength(2.0, files[0]);
+                    AssertLength(3.0, files[1]);
 
-                while (events.TryDequeue(out _)) { }
-                Assert.True(TestEnv.WaitFor(() => !CDRipper.CDRipper.IsRipping, 5000));
-                string mergeDir = Path.Combine(folder, "merged");
-                CDRipper.CDRipper.StartRip(device, chosen, "MP3", "Standard", mergeDir, enumRipType.MergeFile, 500);
-                Assert.True(TestEnv.WaitFor(() => events.Any(e => e.State == enumRipState.Completed || e.State == enumRipState.Failed), 30000));
-                Assert.Equal(enumRipState.Completed, events.Last().State);
-                Assert.Equal(100, events.Last().TotalPercent);
-                string merged = Assert.Single(Directory.GetFiles(mergeDir));
-                AssertLength(5.5, merged);
-            }
-            finally
-            {
-                CDRipper.CDRipper.onRipping -= handler;
-                Environment.SetEnvironmentVariable("ZENVITOR_CD_DRIVE", old);
-            }
+                    rip(mergeDir, true);
+                    string merged = Assert.Single(Directory.GetFiles(mergeDir));
+                    AssertLength(5.5, merged);
+
+                    var percents = TestEnv.OnUI(() => status.Where(t => t.EndsWith("%")).ToList());
+                    Assert.NotEmpty(percents);
+                    Assert.All(percents, t => Assert.Matches(@"\s\d+%$", t));
+                    Assert.Empty(answerer.Messages);
+                });
+            }, nameof(AppConfig.CDRipperOutputDir), nameof(AppConfig.CDRipperOutputFormat), nameof(AppConfig.CDRipperOutputQuality),
+                nameof(AppConfig.CDRipperInterval), nameof(AppConfig.CDRipperAutoEject), nameof(AppConfig.CDRipperShowFinishTip));
         }
 
         /// <summary>
@@ -184,38 +318,29 @@ namespace Zenvitor.AudioRecorder.Tests
         {
             string drive = Path.Combine(folder, "drive");
             string a = MakeTone("a.mp3", 2), b = MakeTone("b.ogg", 3, 660), gone = MakeTone("gone.wav", 1);
-            string old = Environment.GetEnvironmentVariable("ZENVITOR_CD_DRIVE");
-            bool oldEject = AppConfig.CDBurnAutoEject;
-            Environment.SetEnvironmentVariable("ZENVITOR_CD_DRIVE", drive);
-            AppConfig.CDBurnAutoEject = false;
             var events = new ConcurrentQueue<CDBurnerEventArgs>();
             BurnStatusChangedEventHandler handler = e => events.Enqueue(e);
             CDBurner.CDBurner.onBurnStatusChanged += handler;
-            CDBurnerForm form = null;
-            const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
             try
             {
-                form = TestEnv.OnUI(() =>
+                KeepingSettings(drive, () =>
                 {
-                    var f = new CDBurnerForm { PreAddFiles = new List<string> { a, b, gone } };
-                    f.Show();
-                    return f;
-                });
-                var grid = (DataGridView)typeof(CDBurnerForm).GetField("dgvFiles", hidden).GetValue(form);
-                Assert.True(TestEnv.WaitFor(() => TestEnv.OnUI(() => grid.RowCount) == 3, 10000));
-                File.Delete(gone);
+                    AppConfig.CDBurnAutoEject = false;
+                    WithForm(() => new CDBurnerForm { PreAddFiles = new List<string> { a, b, gone } }, "dgvFiles", 3, (form, grid, answerer) =>
+                    {
+                        File.Delete(gone);
+                        TestEnv.OnUI(() => typeof(CDBurnerForm).GetMethod("StartBuring", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+                        Func<bool> burning = () => TestEnv.OnUI(() => Field<bool>(form, "burning"));
+                        Assert.True(burning());
+                        Assert.True(TestEnv.WaitFor(() => !burning(), 30000));
 
-                TestEnv.OnUI(() => typeof(CDBurnerForm).GetMethod("StartBuring", hidden).Invoke(form, null));
-                Func<bool> burning = () => TestEnv.OnUI(() => (bool)typeof(CDBurnerForm).GetField("burning", hidden).GetValue(form));
-                Assert.True(burning());
-                Assert.True(TestEnv.WaitFor(() => !burning(), 30000));
-
-                var last = events.GroupBy(e => e.WritingFile).ToDictionary(g => g.Key, g => g.Last().State);
-                Assert.Equal(enumBurnState.bsCompleted, last[a]);
-                Assert.Equal(enumBurnState.bsCompleted, last[b]);
-                Assert.Equal(enumBurnState.bsError, last[gone]);
-                var statuses = TestEnv.OnUI(() => grid.Rows.Cast<DataGridViewRow>().Select(r => ((DataGridViewProcessCell)r.Cells[4]).Status).ToArray());
-                Assert.Equal(new[] { DataGridViewProcessCell.CellStatus.Completed, DataGridViewProcessCell.CellStatus.Completed, DataGridViewProcessCell.CellStatus.Failed }, statuses);
+                        var last = events.GroupBy(e => e.WritingFile).ToDictionary(g => g.Key, g => g.Last().State);
+                        Assert.Equal(enumBurnState.bsCompleted, last[a]);
+                        Assert.Equal(enumBurnState.bsCompleted, last[b]);
+                        Assert.Equal(enumBurnState.bsError, last[gone]);
+                        Assert.Equal(new[] { DataGridViewProcessCell.CellStatus.Completed, DataGridViewProcessCell.CellStatus.Completed, DataGridViewProcessCell.CellStatus.Failed }, Statuses(grid));
+                    });
+                }, nameof(AppConfig.CDBurnAutoEject));
 
                 var tracks = Directory.GetFiles(drive).OrderBy(f => f).ToArray();
                 Assert.Equal(new[] { "01 a.wav", "02 b.wav" }, tracks.Select(Path.GetFileName));
@@ -236,13 +361,7 @@ namespace Zenvitor.AudioRecorder.Tests
             }
             finally
             {
-                if (form != null)
-                {
-                    TestEnv.OnUI(() => form.Close());
-                }
                 CDBurner.CDBurner.onBurnStatusChanged -= handler;
-                AppConfig.CDBurnAutoEject = oldEject;
-                Environment.SetEnvironmentVariable("ZENVITOR_CD_DRIVE", old);
             }
         }
     }
