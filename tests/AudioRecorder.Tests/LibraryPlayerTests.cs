@@ -78,26 +78,6 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
-        /// Answers the modal dialogs the code under test opens; answer returns true when it handled one.
-        /// </summary>
-        private static Timer AnswerDialogs(Func<Form, bool> answer)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (var form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (form.Visible && form.Modal)
-                    {
-                        answer(form);
-                    }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
-        /// <summary>
         /// The Library page inside a shown window, initialised as the main window does it; on
         /// dispose the statics it set and the handlers it hooked are taken back.
         /// </summary>
@@ -223,7 +203,7 @@ namespace Zenvitor.AudioRecorder.Tests
             {
                 try
                 {
-                    TestEnv.OnUI(() => answerer = AnswerDialogs(f =>
+                    TestEnv.OnUI(() => answerer = TestEnv.AnswerDialogs(f =>
                     {
                         if (f is PlaylistNamingForm && typed != null)
                         {
@@ -323,7 +303,7 @@ namespace Zenvitor.AudioRecorder.Tests
                     });
                     TestEnv.OnUI(() =>
                     {
-                        answerer = AnswerDialogs(f =>
+                        answerer = TestEnv.AnswerDialogs(f =>
                         {
                             if (f is MessageBoxForm)
                             {
@@ -523,7 +503,7 @@ namespace Zenvitor.AudioRecorder.Tests
             {
                 TestEnv.OnUI(() =>
                 {
-                    answerer = AnswerDialogs(f =>
+                    answerer = TestEnv.AnswerDialogs(f =>
                     {
                         if (f is TrialReminderForm)
                         {

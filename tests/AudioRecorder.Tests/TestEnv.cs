@@ -93,6 +93,27 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
+        /// Answers, on the UI thread where it is made, the modal dialogs the code under test opens;
+        /// answer returns true when it handled one.
+        /// </summary>
+        public static System.Windows.Forms.Timer AnswerDialogs(Func<Form, bool> answer)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.Visible && form.Modal)
+                    {
+                        answer(form);
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
         /// Waits up to ms milliseconds for the condition, letting the UI thread work meanwhile.
         /// </summary>
         public static bool WaitFor(Func<bool> condition, int ms)
@@ -123,13 +144,7 @@ namespace Zenvitor.AudioRecorder.Tests
 
         public DialogAnswerer()
         {
-            timer = TestEnv.OnUI(() =>
-            {
-                var t = new System.Windows.Forms.Timer { Interval = 50 };
-                t.Tick += (s, e) => Answer();
-                t.Start();
-                return t;
-            });
+            timer = TestEnv.OnUI(() => TestEnv.AnswerDialogs(Answer));
         }
 
         /// <summary>The texts of the message boxes answered so far.</summary>
@@ -138,20 +153,24 @@ namespace Zenvitor.AudioRecorder.Tests
             get { return TestEnv.OnUI(() => messages.ToArray()); }
         }
 
-        private void Answer()
+        private bool Answer(Form dialog)
         {
-            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.DialogResult == DialogResult.None).ToList())
+            if (dialog.DialogResult != DialogResult.None)
             {
-                if (dialog is TrialReminderForm)
-                {
-                    typeof(TrialReminderForm).GetMethod("btnEvaluate_Click", Hidden).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
-                }
-                else if (dialog is MessageBoxForm)
-                {
-                    messages.Add(((Label)typeof(MessageBoxForm).GetField("lblMessage", Hidden).GetValue(dialog)).Text);
-                    ((Button)typeof(MessageBoxForm).GetField("btnOk", Hidden).GetValue(dialog)).PerformClick();
-                }
+                return false;
             }
+            if (dialog is TrialReminderForm)
+            {
+                typeof(TrialReminderForm).GetMethod("btnEvaluate_Click", Hidden).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+                return true;
+            }
+            if (dialog is MessageBoxForm)
+            {
+                messages.Add(((Label)typeof(MessageBoxForm).GetField("lblMessage", Hidden).GetValue(dialog)).Text);
+                ((Button)typeof(MessageBoxForm).GetField("btnOk", Hidden).GetValue(dialog)).PerformClick();
+                return true;
+            }
+            return false;
         }
 
         public void Dispose()
