@@ -101,6 +101,22 @@ namespace Zenvitor.AudioRecorder.AudioText
             return true;
         }
 
+        private void DeleteTempFiles(params string[] files)
+        {
+            foreach (var f in files)
+            {
+                try
+                {
+                    if (File.Exists(f))
+                        File.Delete(f);
+                }
+                catch (Exception ex)
+                {
+                    log.WarnFormat("Failed to delete temp file {0}: {1}", f, ex.Message);
+                }
+            }
+        }
+
         private string[] ConvertProc(long duration)
         {
             Progress = 1;
@@ -130,25 +146,31 @@ namespace Zenvitor.AudioRecorder.AudioText
                 return null;
 
             // create temp file
-            string tempFile = Path.GetTempFileName() + ".mp3";
+            string baseTempFile = Path.GetTempFileName();
+            string tempFile = baseTempFile + ".mp3";
             log.Info("Create temp file: " + tempFile);
             var converter = new TempAudioConverter();
             if (!converter.StartConvertFile(this.SourceFile, tempFile, duration))
             {
                 log.ErrorFormat("Failed to create temp file.");
+                DeleteTempFiles(baseTempFile, tempFile);
                 return null;
             }
 
             Progress = 20;
 
             if (Canceled)
+            {
+                DeleteTempFiles(baseTempFile, tempFile);
                 return null;
+            }
 
             string fileName = WebServer.UploadFile(token, tempFile, (p) =>
             {
                 // Maps upload progress p from 0..100 onto 20..30, e.g. p 50 gives 25.
                 Progress = 20 + p / 10;
             });
+            DeleteTempFiles(baseTempFile, tempFile);
             if (string.IsNullOrEmpty(fileName))
             {
                 log.Error("Failed to upload source file.");
