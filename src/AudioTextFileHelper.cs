@@ -227,10 +227,20 @@ namespace Zenvitor.AudioRecorder
                     task.Status = (int)Status.Processing;
                     break;
                 case (int)Status.Finished:
+                    var texts = taskResult.sentences.Select(item => item.Text).ToArray();
+                    // The result is written locally before the server copy is deleted; if writing
+                    // fails the task stays pending and is queried again on the next refresh.
+                    var textFile = SaveTextsToFile(task.Id, texts);
+                    if (texts.Length > 0 && string.IsNullOrEmpty(textFile))
+                    {
+                        break;
+                    }
                     task.Status = (int)Status.Finished;
-                    // The result is written locally before the server copy is deleted.
-                    task.TextFile = SaveTextsToFile(task.Id, taskResult.sentences.Select(item => item.Text).ToArray());
+                    task.TextFile = textFile;
                     WebServer.DeleteTaskOnServer(task.Id);
+                    break;
+                case (int)Status.Failed:
+                    task.Status = (int)Status.Failed;
                     break;
                 // Outdate and unknown statuses leave the local task unchanged.
                 case (int)Status.Outdate:
