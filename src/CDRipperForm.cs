@@ -100,6 +100,7 @@ namespace Zenvitor.AudioRecorder {
 		private ILog log = LogManager.GetLogger(typeof(CDRipperForm));
 		private Dictionary<int, DataGridViewRow> rowIndexes = new Dictionary<int, DataGridViewRow>();
 		private int curRipperIndex = -1;
+		private int trackLoadVersion;
 		private Pen seperatorPen = new Pen(ResMgr.Table.ContentSeperatorDarkColor);
 		private Zenvitor.CDRipper.DeviceInfo SelectedDevice {
 			get {
@@ -628,6 +629,7 @@ namespace Zenvitor.AudioRecorder {
 			}
 			this.btnRefresh.Enabled = false;
 			this.ClearAllTracks();
+			int loadVersion = ++this.trackLoadVersion;
 			// With no device, Refresh is re-enabled at once, because no background load will do
 			// it.
 			if (this.SelectedDevice == null) {
@@ -649,8 +651,9 @@ namespace Zenvitor.AudioRecorder {
 				// An empty or failed read leaves the grid empty and Refresh disabled.
 				if (currentTracks != null && currentTracks.Length > 0) {
 					ControlExtensions.SafeInvokeCallback(this, delegate {
-						// Tracks from a drive that is no longer selected are discarded.
-						if (curDevice == this.SelectedDevice) {
+						// Tracks from a drive that is no longer selected, or from a load that a
+						// newer load has replaced, are discarded.
+						if (curDevice == this.SelectedDevice && loadVersion == this.trackLoadVersion) {
 							Zenvitor.CDRipper.TrackInfo[] array = currentTracks;
 							for (int i = 0; i < array.Length; i++) {
 								Zenvitor.CDRipper.TrackInfo track = array[i];
