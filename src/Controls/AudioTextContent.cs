@@ -450,8 +450,8 @@ namespace Zenvitor.AudioRecorder.Controls
         /// </summary>
         private void SetText()
         {
-            int textLimit = 2000;
-            if (!chkUseCloud.IsChecked)
+            int textLimit = AudioTextContent.textLimit;
+            if (!chkUseCloud.IsChecked && TextToAudioLocalConverter.HasValidVoice)
             {
                 textLimit = 2000;
             }
