@@ -72,25 +72,41 @@ namespace Zenvitor.AudioRecorder.Controls
             get { return this.DataGridView as DataGridViewEx; }
         }
 
+        private DataGridView subscribedGrid;
+        private ScrollEventHandler scrollHandler;
+        private MouseEventHandler mouseMoveHandler;
+        private EventHandler mouseLeaveHandler;
+
         protected override void OnDataGridViewChanged()
         {
             base.OnDataGridViewChanged();
+            if (this.subscribedGrid != null)
+            {
+                this.subscribedGrid.Scroll -= this.scrollHandler;
+                this.subscribedGrid.MouseMove -= this.mouseMoveHandler;
+                this.subscribedGrid.MouseLeave -= this.mouseLeaveHandler;
+                this.subscribedGrid = null;
+            }
             if (this.DataGridView != null)
             {
-                // The handlers are added each time the grid changes and are never removed, so they
-                // capture this cell for as long as the grid lives.
-                this.DataGridView.Scroll += (sender, e) =>
+                // The handlers are added each time the grid changes and are removed from the
+                // previous grid first, so they only live while the cell belongs to a grid.
+                this.scrollHandler = (sender, e) =>
                 {
                     this.Invalidate();
                 };
-                this.DataGridView.MouseMove += (sender, e) =>
+                this.mouseMoveHandler = (sender, e) =>
                 {
                     this.OnDataGridViewMouseMove(e.Location);
                 };
-                this.DataGridView.MouseLeave += (c, e) =>
+                this.mouseLeaveHandler = (c, e) =>
                 {
                     this.MouseInRow = false;
                 };
+                this.DataGridView.Scroll += this.scrollHandler;
+                this.DataGridView.MouseMove += this.mouseMoveHandler;
+                this.DataGridView.MouseLeave += this.mouseLeaveHandler;
+                this.subscribedGrid = this.DataGridView;
             }
         }
 
