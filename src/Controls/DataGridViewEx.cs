@@ -30,7 +30,7 @@ namespace Zenvitor.AudioRecorder.Controls
             // cnt counts only visible columns, so hidden columns are skipped without using up the
             // displayed count. i starts at the first displayed scrolling column, so frozen columns
             // are not tested.
-            for (int cnt = 1; cnt <= displayedCount; )
+            for (int cnt = 1; cnt <= displayedCount && i < this.Columns.Count; )
             {
                 if (this.Columns[i].Visible)
                 {
@@ -63,7 +63,7 @@ namespace Zenvitor.AudioRecorder.Controls
             int i = this.FirstDisplayedScrollingRowIndex;
 
             var displayedCount = this.DisplayedRowCount(true);
-            for (int cnt = 1; cnt <= displayedCount; )
+            for (int cnt = 1; cnt <= displayedCount && i < this.Rows.Count; )
             {
                 if (this.Rows[i].Visible)
                 {
