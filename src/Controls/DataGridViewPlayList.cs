@@ -257,6 +257,10 @@ namespace Zenvitor.AudioRecorder.Controls
                 return;
             }
 
+            if (currentIndex >= 0) {
+                currentIndex++;
+            }
+
             // Saved before the insert, so an empty selection can be restored afterwards.
             int selectCount = SelectedRows.Count;
 
