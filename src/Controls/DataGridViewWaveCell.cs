@@ -134,8 +134,8 @@ namespace Zenvitor.AudioRecorder.Controls
         {
             if (Value == PLAYING)
             {
-                // The timer is created lazily once per cell and reused; NONE leaves it in whatever
-                // state it was in.
+                // The timer is created lazily and reused while PLAYING or PAUSED; any other value
+                // releases it.
                 if (timer == null)
                 {
                     timer = new System.Windows.Forms.Timer();
@@ -147,12 +147,26 @@ namespace Zenvitor.AudioRecorder.Controls
                 }
                 timer.Start();
             }
-            else if (Value == PAUSED)
+            else if (timer != null)
             {
-                if (timer != null)
+                timer.Stop();
+                if (Value != PAUSED)
                 {
-                    timer.Stop();
+                    timer.Dispose();
+                    timer = null;
                 }
+            }
+        }
+
+        protected override void OnDataGridViewChanged()
+        {
+            base.OnDataGridViewChanged();
+            if (timer != null)
+            {
+                if (this.DataGridView == null)
+                    timer.Stop();
+                else if (Value == PLAYING)
+                    timer.Start();
             }
         }
 
