@@ -177,13 +177,15 @@ namespace Zenvitor.AudioRecorder.Controls
 
         public void StopRotation()
         {
-            // This assumes StartRotation has already run; with no timer created it throws.
-            rotateTimer.Stop();
+            // Before StartRotation has run there is no timer, so there is nothing to stop.
+            if (rotateTimer != null)
+                rotateTimer.Stop();
         }
 
         public void ResetRotation()
         {
-            rotateTimer.Stop();
+            if (rotateTimer != null)
+                rotateTimer.Stop();
             // The timer is dropped without being disposed, and the next StartRotation creates a
             // new one.
             rotateTimer = null;
