@@ -66,8 +66,8 @@ namespace Zenvitor.AudioRecorder.Controls
             for (int i = 0; i < musicSingles.Count; i++)
                 SetSingleLocation(musicSingles[i], i);
 
-            // Handlers are only hooked when a track exists; DeleteSingle later reads ms.Track
-            // without a null check.
+            // Handlers are only hooked when a track exists; DeleteSingle checks ms.Track before
+            // unhooking.
             if (ms.Track != null)
             {
                 ms.Track.Deleting += OnTrackDeleting;
@@ -537,7 +537,8 @@ namespace Zenvitor.AudioRecorder.Controls
 
                 // Only the Deleting handler is unhooked here; the playing and paused handlers stay
                 // attached.
-                ms.Track.Deleting -= OnTrackDeleting;
+                if (ms.Track != null)
+                    ms.Track.Deleting -= OnTrackDeleting;
 
                 for (int i = 0; i < musicSingles.Count; i++)
                     SetSingleLocation(musicSingles[i], i);
