@@ -89,6 +89,7 @@ namespace Zenvitor.AudioRecorder.Controls
                     image = value;
                     if (AutoWidth)
                         UpdateWidth();
+                    this.Invalidate();
                 }
             }
         }
@@ -156,7 +157,7 @@ namespace Zenvitor.AudioRecorder.Controls
         private Color normalBackColor = Color.Transparent;
         private Color checkedBackColor = ResMgr.Table.RoundButtonCheckedBackColor;
         private Color hoverBackColor = ResMgr.Table.RoundButtonHoverBackColor;
-        private bool autoWidth;
+        private bool autoWidth = true;
         private string text = "";
         private Image image;
         private bool isChecked;
