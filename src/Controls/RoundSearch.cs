@@ -254,7 +254,7 @@ namespace Zenvitor.AudioRecorder.Controls
             var isFocus = MouseInEdit || mouseInTxtBox || textBoxFocused;
 
             if (isFocus && HoverEditBorderColor == Color.Transparent
-                || (!isFocus && NormalButtonBackColor == Color.Transparent))
+                || (!isFocus && NormalEditBorderColor == Color.Transparent))
                 return;
 
             // FillRegion is not antialiased. The white stroke that follows smooths its jagged edge
