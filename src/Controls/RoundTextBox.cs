@@ -132,9 +132,13 @@ namespace Zenvitor.AudioRecorder.Controls
 
             // The inner box follows the control font now and on every later change.
             textBox.Font = this.Font;
+            textBox.Height = (int)textBox.Font.GetHeight() + DpiHelper.GetScaledValue(4, ScaleXY.Y);
+            SetTextBoxLayout();
             this.FontChanged += (c, y) =>
             {
                 textBox.Font = this.Font;
+                textBox.Height = (int)textBox.Font.GetHeight() + DpiHelper.GetScaledValue(4, ScaleXY.Y);
+                SetTextBoxLayout();
             };
         }
 
