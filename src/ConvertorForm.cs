@@ -199,24 +199,34 @@ namespace Zenvitor.AudioRecorder
             this.SuspendLayout();
 
             // Walking in ascending order means a row moved up never lands on a selected row that
-            // has not been processed yet. A row at index 0 stays where it is.
+            // has not been processed yet. Selected rows packed at the top stay where they are.
+            int top = 0;
             foreach (int index in indexList)
             {
-                if (index > 0)
+                if (index > top)
                 {
                     DataGridViewRow row = dgvFiles.Rows[index];
                     dgvFiles.Rows.RemoveAt(index);
                     dgvFiles.Rows.Insert(index - 1, row);
                 }
+                else
+                {
+                    top++;
+                }
             }
             dgvFiles.ClearSelection();
             // Selection is restored on the new positions after the moves, because ClearSelection
             // dropped it.
+            top = 0;
             foreach (int index in indexList)
             {
-                if (index > 0)
+                if (index > top)
                 {
                     dgvFiles.Rows[index - 1].Selected = true;
+                }
+                else
+                {
+                    dgvFiles.Rows[top++].Selected = true;
                 }
             }
 
@@ -244,24 +254,34 @@ namespace Zenvitor.AudioRecorder
             this.SuspendLayout();
 
             // Walking from the bottom up lets each moved row pass rows that have already been
-            // handled. The last row is left in place.
+            // handled. Selected rows packed at the bottom are left in place.
+            int bottom = dgvFiles.RowCount - 1;
             for (int i = indexList.Count - 1; i >= 0; i--)
             {
                 int index = indexList[i];
-                if (index < dgvFiles.RowCount - 1)
+                if (index < bottom)
                 {
                     DataGridViewRow row = dgvFiles.Rows[index];
                     dgvFiles.Rows.RemoveAt(index);
                     dgvFiles.Rows.Insert(index + 1, row);
                 }
+                else
+                {
+                    bottom--;
+                }
             }
             dgvFiles.ClearSelection();
+            bottom = dgvFiles.RowCount - 1;
             for (int i = indexList.Count - 1; i >= 0; i--)
             {
                 int index = indexList[i];
-                if (index < dgvFiles.RowCount - 1)
+                if (index < bottom)
                 {
                     dgvFiles.Rows[index + 1].Selected = true;
+                }
+                else
+                {
+                    dgvFiles.Rows[bottom--].Selected = true;
                 }
             }
 
