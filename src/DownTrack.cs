@@ -286,6 +286,7 @@ namespace Zenvitor.AudioRecorder
             if (sender == downloader)
             {
                 ConvertProcess = process;
+                ConvertProgressChanged(this, EventArgs.Empty);
             }
         }
         #endregion
