@@ -514,7 +514,7 @@ namespace Zenvitor.AudioRecorder
         {
             // The hit-test LParam holds screen coordinates with x in the low word and y in the
             // high word.
-            int value = m.LParam.ToInt32();
+            int value = unchecked((int)m.LParam.ToInt64());
             Point mp = new Point(LOWORD(value), HIWORD(value));
             mp = this.PointToClient(mp);
 
