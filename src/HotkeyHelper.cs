@@ -178,8 +178,8 @@ namespace Zenvitor.AudioRecorder
 
                 if (modifiersString.ToLower().Contains("win"))
                 {
-                    // Only LWin is set; RegisterHotKey compares the whole value, so Win is only
-                    // sent when it is the sole modifier.
+                    // Only LWin is set; RegisterHotKey reads it from the key-code bits, so Win is
+                    // sent alongside any other modifiers.
                     keys |= Keys.LWin;
                 }
             }
@@ -242,7 +242,7 @@ namespace Zenvitor.AudioRecorder
                 modifier = modifier | (uint)Zenvitor.WinAPI.Modifiers.MOD_SHIFT;
             }
 
-            if (modifierKeyCode == Keys.LWin || modifierKeyCode == Keys.RWin)
+            if ((modifierKeyCode & Keys.KeyCode) == Keys.LWin || (modifierKeyCode & Keys.KeyCode) == Keys.RWin)
             {
                 modifier = modifier | (uint)Zenvitor.WinAPI.Modifiers.MOD_WIN;
             }
