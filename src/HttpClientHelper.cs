@@ -173,14 +173,14 @@ namespace Zenvitor.AudioRecorder
         }
 
         /// <summary>
-        /// Replacing the content type with bare multipart/form-data removes the boundary parameter
+        /// The media type is set to multipart/form-data while keeping the boundary parameter
         /// that MultipartFormDataContent generated.
         /// </summary>
         public static async Task<string> HttpClientPostAsync(string url, MultipartFormDataContent content)
         {
             try
             {
-                content.Headers.ContentType = new MediaTypeHeaderValue("multipart/form-data");
+                content.Headers.ContentType.MediaType = "multipart/form-data";
 
                 HttpResponseMessage response = await HttpClient.PostAsync(url, content);
                 if (response.StatusCode == HttpStatusCode.OK)
@@ -280,7 +280,7 @@ namespace Zenvitor.AudioRecorder
         {
             try
             {
-                content.Headers.ContentType = new MediaTypeHeaderValue("multipart/form-data");
+                content.Headers.ContentType.MediaType = "multipart/form-data";
                 Task<HttpResponseMessage> task = HttpClient.PostAsync(url, content);
                 if (task.Result.StatusCode == HttpStatusCode.OK)
                 {
