@@ -176,9 +176,15 @@ namespace Zenvitor.AudioRecorder
                 return;
             }
 
+            //need to stop player, otherwise it will cause error, and can't remove tag from file.
+            if (PlayerHelper.PlayingTrack != null && PlayerHelper.PlayingTrack.FullPath == TrackFile.FullPath)
+            {
+                PlayerHelper.Stop();
+            }
             if (!Zenvitor.Utils.ID3.Tag.RemoveTag(TrackFile.FullPath))
             {
                 log.ErrorFormat("Failed to clear id3 tag of file, {0}.",TrackFile.FullPath);
+                return;
             }
 
             // Blanks the track's cached values to match the removed tag.
