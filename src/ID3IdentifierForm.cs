@@ -591,6 +591,16 @@ namespace Zenvitor.AudioRecorder
         {
             if (track == null || !track.FileExists || !track.CanIdentify || !track.CanOperate)
             {
+                if (track != null)
+                {
+                    this.identifyingTracksMap.Remove(track.FullPath);
+                }
+
+                if (this.identifyingTracksMap.Count == 0)
+                {
+                    this.Identifying = false;
+                }
+
                 return;
             }
 
