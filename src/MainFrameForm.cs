@@ -314,7 +314,7 @@ namespace Zenvitor.AudioRecorder
             {
                 this.OnMessageButtonClicked();
             }
-            else if(this.GetAccountButtonRect().Contains(e.Location))
+            else if(this.ShowAccountButton && this.GetAccountButtonRect().Contains(e.Location))
             {
                 this.OnAccountBuutonClicked();
             }
