@@ -412,7 +412,7 @@ namespace Zenvitor.AudioRecorder
                 PlayingStation = station;
                 // Stations set IngorePlayingProcess to true and tracks to false; this assignment
                 // runs last, so when a station is set or cleared it decides the final value.
-                IngorePlayingProcess = true;
+                IngorePlayingProcess = station != null;
                 fireEvent = true;
             }
             if (fireEvent)
