@@ -439,16 +439,18 @@ namespace Zenvitor.AudioRecorder
                         // Overwrite the same file name file
                         if (File.Exists(specifiedFilePath))
                         {
-                            // The recording goes ahead with the same path whichever button is
-                            // pressed; the answer only decides whether the log line is written.
+                            // The recording goes ahead with the same path only when replacing is
+                            // confirmed; otherwise it is treated as cancelled.
                             if (MessageBoxForm.Show(
                                 LangEx.Get("ReplaceFileConfirm"),
                                 LangEx.Get("Confirm"),
                                 MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Warning) != DialogResult.Yes)
                             {
-                                log.WarnFormat("Existing file replaced, {0}.", specifiedFilePath);
+                                canceled = true;
+                                return false;
                             }
+                            log.WarnFormat("Existing file replaced, {0}.", specifiedFilePath);
                         }
                     }
                 }
