@@ -296,7 +296,7 @@ namespace Zenvitor.AudioRecorder
 
             ScheduledTask runningTask = null;
             ScheduledTask waitingTask = null;
-            foreach (var task in taskList.Values)
+            foreach (var task in TaskList)
             {
                 if (task != null)
                 {
