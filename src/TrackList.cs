@@ -44,14 +44,14 @@ namespace Zenvitor.AudioRecorder
                 return null;
             }
 
-            int i = GetTrackIndex(id);
-            if (i < 0)
-            {
-                return null;
-            }
-
             lock (mutex)
             {
+                int i = GetTrackIndex(id);
+                if (i < 0)
+                {
+                    return null;
+                }
+
                 if (i < data.Count)
                 {
                     return data[i];
@@ -103,7 +103,7 @@ namespace Zenvitor.AudioRecorder
         }
 
         /// <summary>
-        /// The one-entry cache is read outside the lock, and RefreshIndex clears it whenever
+        /// The one-entry cache is read under the lock, and RefreshIndex clears it whenever
         /// positions shift.
         /// </summary>
         public int GetTrackIndex(string id)
@@ -113,13 +113,13 @@ namespace Zenvitor.AudioRecorder
                 return -1;
             }
 
-            if (id == lastQueryId)
-            {
-                return lastQueryIndex;
-            }
-
             lock (mutex)
             {
+                if (id == lastQueryId)
+                {
+                    return lastQueryIndex;
+                }
+
                 if (index.ContainsKey(id))
                 {
                     lastQueryId = id;
@@ -186,7 +186,10 @@ namespace Zenvitor.AudioRecorder
                 return;
             }
 
-            RemoveAt(GetTrackIndex(track.ID));
+            lock (mutex)
+            {
+                RemoveAt(GetTrackIndex(track.ID));
+            }
         }
 
         public void RemoveAt(int i)
