@@ -67,6 +67,7 @@ namespace Zenvitor.AudioRecorder
         private ILog log = LogManager.GetLogger(typeof(iTunesForm));
         private iTunesInfo iTunesInfo;
         private Converter convertor;
+        private bool transferring;
 
         public iTunesForm()
         {
@@ -137,7 +138,8 @@ namespace Zenvitor.AudioRecorder
                 dgvTasks.Rows.RemoveAt(selected[i]);
             }
 
-            btnRemove.Enabled = btnStart.Enabled = dgvTasks.RowCount > 0;
+            btnRemove.Enabled = dgvTasks.RowCount > 0;
+            btnStart.Enabled = !transferring && btnRemove.Enabled;
         }
 
         private void btnStart_Click(object sender, EventArgs e)
@@ -146,17 +148,24 @@ namespace Zenvitor.AudioRecorder
                 return;
 
             btnStart.Enabled = false;
+            transferring = true;
 
             List<int> selected = dgvTasks.GetSelectedRowsIndexOrdered();
+            List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
+            foreach (int index in selected)
+            {
+                if (index >= 0 && index < dgvTasks.RowCount)
+                    selectedRows.Add(dgvTasks.Rows[index]);
+            }
             // Rows are processed one after another on the UI thread; each Transfer blocks in its
             // own wait loop before the next selected row starts.
-            for (int i = 0; i < selected.Count; i++)
+            for (int i = 0; i < selectedRows.Count; i++)
             {
-                // Indexes are checked against RowCount because rows can be removed while earlier
-                // transfers are pumping messages.
-                if (selected[i] >= 0 && selected[i] < dgvTasks.RowCount)
+                // Rows are checked to still belong to the grid because rows can be removed while
+                // earlier transfers are pumping messages.
+                if (selectedRows[i].DataGridView == dgvTasks)
                 {
-                    DataGridViewRow row = dgvTasks.Rows[selected[i]] as DataGridViewRow;
+                    DataGridViewRow row = selectedRows[i];
                     MediaInfo info = row.Tag as MediaInfo;
                     if (info != null)
                     {
@@ -181,6 +190,7 @@ namespace Zenvitor.AudioRecorder
 
             // Re-enabled only if rows are still selected, since the selection may have changed
             // during the transfers.
+            transferring = false;
             btnStart.Enabled = dgvTasks.SelectedRows.Count > 0;
         }
 
@@ -200,7 +210,7 @@ namespace Zenvitor.AudioRecorder
 
         private void dgvTasks_SelectionChanged(object sender, EventArgs e)
         {
-            btnStart.Enabled = dgvTasks.SelectedRows.Count > 0;
+            btnStart.Enabled = !transferring && dgvTasks.SelectedRows.Count > 0;
             ShowTransferTrackInfo();
         }
 
