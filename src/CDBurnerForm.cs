@@ -175,25 +175,35 @@ namespace Zenvitor.AudioRecorder
             SuspendLayout();
 
             // Indices are processed in ascending order, so each row moves into a slot that was
-            // already handled. A row already at the top stays put.
+            // already handled. Selected rows packed at the top stay put.
+            int top = 0;
             foreach (var i in indices)
             {
-                if (i > 0)
+                if (i > top)
                 {
                     var row = dgvFiles.Rows[i];
                     dgvFiles.Rows.RemoveAt(i);
                     dgvFiles.Rows.Insert(i - 1, row);
+                }
+                else
+                {
+                    top++;
                 }
             }
 
             // Selection is rebuilt at the shifted positions so that repeated clicks keep moving
             // the same rows.
             dgvFiles.ClearSelection();
+            top = 0;
             foreach (var i in indices)
             {
-                if (i > 0)
+                if (i > top)
                 {
                     dgvFiles.Rows[i - 1].Selected = true;
+                }
+                else
+                {
+                    dgvFiles.Rows[top++].Selected = true;
                 }
             }
 
@@ -222,26 +232,36 @@ namespace Zenvitor.AudioRecorder
 
             SuspendLayout();
 
-            // Indices are processed in descending order for the same reason as move up. A row
-            // already at the bottom stays put.
+            // Indices are processed in descending order for the same reason as move up.
+            // Selected rows packed at the bottom stay put.
+            int bottom = dgvFiles.RowCount - 1;
             for (int j = indices.Count - 1; j >= 0; j--)
             {
                 var i = indices[j];
-                if (i < dgvFiles.RowCount - 1)
+                if (i < bottom)
                 {
                     var row = dgvFiles.Rows[i];
                     dgvFiles.Rows.RemoveAt(i);
                     dgvFiles.Rows.Insert(i + 1, row);
                 }
+                else
+                {
+                    bottom--;
+                }
             }
 
             dgvFiles.ClearSelection();
+            bottom = dgvFiles.RowCount - 1;
             for (var j = indices.Count - 1; j >= 0; j--)
             {
                 var i = indices[j];
-                if (i < dgvFiles.RowCount - 1)
+                if (i < bottom)
                 {
                     dgvFiles.Rows[i + 1].Selected = true;
+                }
+                else
+                {
+                    dgvFiles.Rows[bottom--].Selected = true;
                 }
             }
 
