@@ -109,18 +109,27 @@ namespace Zenvitor.AudioRecorder.Controls
             this.MouseInIcon = false;
         }
 
+        private DataGridView subscribedGrid;
+
         protected override void OnDataGridViewChanged()
         {
             base.OnDataGridViewChanged();
-            if (this.DataGridView != null)
+            // The handler is moved from the previous grid, so it lives only while the cell
+            // belongs to a grid.
+            if (this.subscribedGrid != null)
             {
-                // Each time the cell joins a grid it adds another handler, and none is ever
-                // removed.
-                this.DataGridView.Scroll += (sender, e) =>
-                {
-                    this.Invalidate();
-                };
+                this.subscribedGrid.Scroll -= OnGridScroll;
             }
+            this.subscribedGrid = this.DataGridView;
+            if (this.subscribedGrid != null)
+            {
+                this.subscribedGrid.Scroll += OnGridScroll;
+            }
+        }
+
+        private void OnGridScroll(object sender, ScrollEventArgs e)
+        {
+            this.Invalidate();
         }
         #endregion
         #region paint
