@@ -90,16 +90,27 @@ namespace Zenvitor.AudioRecorder.Controls
             }
         }
 
+        private DataGridView subscribedGrid;
+
         protected override void OnDataGridViewChanged()
         {
             base.OnDataGridViewChanged();
 
-            // A new Scroll handler is added each time the cell joins a grid, and it is never
-            // removed.
-            if (this.DataGridView != null) {
-                // 滚动后也要重绘//
-                DataGridView.Scroll += (sender, e) => { Invalidate(); };
+            // The Scroll handler is moved from the previous grid, so it lives only while the
+            // cell belongs to a grid.
+            if (subscribedGrid != null) {
+                subscribedGrid.Scroll -= OnGridScroll;
             }
+            subscribedGrid = DataGridView;
+            if (subscribedGrid != null) {
+                // 滚动后也要重绘//
+                subscribedGrid.Scroll += OnGridScroll;
+            }
+        }
+
+        private void OnGridScroll(object sender, ScrollEventArgs e)
+        {
+            Invalidate();
         }
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
