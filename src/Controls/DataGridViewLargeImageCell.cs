@@ -116,17 +116,28 @@ namespace Zenvitor.AudioRecorder.Controls
         }
 
         #region Mouse
+        private DataGridView hookedGrid;
+
         protected override void OnDataGridViewChanged()
         {
             base.OnDataGridViewChanged();
-            var grid = this.DataGridView;
-            if (grid != null)
+            // The handlers are moved from the previous grid, so they live only while the cell
+            // belongs to a grid.
+            if (hookedGrid != null)
+            {
+                hookedGrid.MouseMove -= OnGridMouseMove;
+                hookedGrid.MouseLeave -= OnGridMouseLeave;
+                hookedGrid.MouseDown -= OnGridMouseDown;
+                hookedGrid.MouseUp -= OnGridMouseUp;
+            }
+            hookedGrid = this.DataGridView;
+            if (hookedGrid != null)
             {
                 // Handled on the grid's own mouse events, whose locations are grid coordinates.
-                grid.MouseMove += (c, e) => OnGridMouseMove(grid, e);
-                grid.MouseLeave += (c, e) => SetHoverIndex(-1);
-                grid.MouseDown += (c, e) => OnGridMouseDown(grid, e);
-                grid.MouseUp += (c, e) => OnGridMouseUp(grid, e);
+                hookedGrid.MouseMove += OnGridMouseMove;
+                hookedGrid.MouseLeave += OnGridMouseLeave;
+                hookedGrid.MouseDown += OnGridMouseDown;
+                hookedGrid.MouseUp += OnGridMouseUp;
             }
         }
 
@@ -156,8 +167,9 @@ namespace Zenvitor.AudioRecorder.Controls
             return -1;
         }
 
-        private void OnGridMouseMove(DataGridView grid, MouseEventArgs e)
+        private void OnGridMouseMove(object sender, MouseEventArgs e)
         {
+            var grid = (DataGridView)sender;
             if (!IsLive(grid))
             {
                 return;
@@ -165,8 +177,14 @@ namespace Zenvitor.AudioRecorder.Controls
             SetHoverIndex(ButtonAt(grid, e.Location));
         }
 
-        private void OnGridMouseDown(DataGridView grid, MouseEventArgs e)
+        private void OnGridMouseLeave(object sender, EventArgs e)
         {
+            SetHoverIndex(-1);
+        }
+
+        private void OnGridMouseDown(object sender, MouseEventArgs e)
+        {
+            var grid = (DataGridView)sender;
             if (!IsLive(grid) || e.Button != MouseButtons.Left)
             {
                 return;
@@ -179,8 +197,9 @@ namespace Zenvitor.AudioRecorder.Controls
             }
         }
 
-        private void OnGridMouseUp(DataGridView grid, MouseEventArgs e)
+        private void OnGridMouseUp(object sender, MouseEventArgs e)
         {
+            var grid = (DataGridView)sender;
             if (!IsLive(grid) || downIndex < 0)
             {
                 return;
