@@ -245,6 +245,38 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
+        /// Move Up and Move Down in the convertor and the burner leave selected rows packed at the
+        /// top or bottom in place, move the other selected rows past their neighbours and keep
+        /// them all selected.
+        /// </summary>
+        [Fact]
+        public void MovingSelectedRowsKeepsThoseAtTheEdgeInPlace()
+        {
+            var files = new List<string> { MakeTone("a.wav", 1), MakeTone("b.wav", 1), MakeTone("c.wav", 1), MakeTone("d.wav", 1) };
+            Action<Form, DataGridViewWithCustomSelect, DialogAnswerer> test = (form, grid, answerer) => TestEnv.OnUI(() =>
+            {
+                Action<string, int[], string> move = (button, rows, expected) =>
+                {
+                    grid.ClearSelection();
+                    foreach (int row in rows)
+                    {
+                        grid.Rows[row].Selected = true;
+                    }
+                    var press = Field<RoundButton2>(form, button);
+                    Assert.True(press.Enabled);
+                    press.PerformClick();
+                    Assert.Equal(expected, string.Concat(grid.Rows.Cast<DataGridViewRow>().Select(r => Path.GetFileNameWithoutExtension(((MediaInfo)r.Tag).FileName))));
+                    Assert.Equal(rows.Length, grid.SelectedRows.Count);
+                };
+                move("btnMoveUp", new[] { 1, 0, 3 }, "abdc");
+                move("btnMoveUp", new[] { 0, 1, 2 }, "abdc");
+                move("btnMoveDown", new[] { 3, 2, 0 }, "badc");
+            });
+            WithConvertorForm(files.ToArray(), test);
+            WithForm(() => new CDBurnerForm { PreAddFiles = files }, "dgvFiles", files.Count, test);
+        }
+
+        /// <summary>
         /// CDRipperForm (job C3) lists the disc's tracks and rips the ticked ones to separate files,
         /// then into one file with the gap set in the form; either way every ripped row ends
         /// Completed, the status shows whole percents and no finish prompt shows with the finish
