@@ -195,6 +195,9 @@ namespace Zenvitor.AudioRecorder.Tests
                 TestEnv.OnUI(() =>
                 {
                     Field<CustomCheckBox>(page, "chkUseCloud").IsChecked = true;
+                    // The cloud takes at most 300 characters; a longer text is cut.
+                    Field<TextBox>(page, "txtTextToAudio").Text = new string('a', 400);
+                    Assert.Equal(300, Field<TextBox>(page, "txtTextToAudio").Text.Length);
                     Field<TextBox>(page, "txtTextToAudio").Text = "Nothing of this is sent.";
                 });
                 Click(page, "btnConvertTextToAudio_Click");
