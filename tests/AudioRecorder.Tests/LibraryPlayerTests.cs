@@ -423,6 +423,11 @@ namespace Zenvitor.AudioRecorder.Tests
                     Assert.True(TestEnv.WaitFor(() => PlayerHelper.PlayingTrack == null && Player.Status == enumPlayerState.Stopped, 4000));
                     Assert.False(rows[2].IsPlaying);
                     Assert.Equal(2, TestEnv.OnUI(() => grid.CurrentIndex));
+
+                    // A track added on top moves the mark down with its row.
+                    var added = new Track(MakeAudio(dir, "four.wav", 1));
+                    TestEnv.OnUI(() => grid.AddTrack(added));
+                    Assert.Same(rows[2], TestEnv.OnUI(() => grid.GetTrackOfRow(grid.CurrentIndex)));
                 }
             }
             finally
