@@ -433,6 +433,34 @@ namespace Zenvitor.AudioRecorder.Tests
                 Assert.Equal(3, MusicIdentifyHelper.TrialLeftTimes);
                 Assert.Null(MusicIdentifyHelper.IdentifyMusicFile(unknown));
                 Assert.Equal(3, MusicIdentifyHelper.TrialLeftTimes);
+
+                // In the identifier window, a listed file that is gone is skipped and the buttons
+                // come back.
+                string gone = Path.Combine(outDir, "gone.mp3");
+                File.Copy(unknown, gone);
+                TestEnv.MainForm();
+                using (new DialogAnswerer())
+                {
+                    var form = TestEnv.OnUI(() => new ID3IdentifierForm());
+                    try
+                    {
+                        var identify = TestEnv.OnUI(() =>
+                        {
+                            form.Show();
+                            typeof(ID3IdentifierForm).GetMethod("AddFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { new Track(gone) });
+                            Field<DataGridView>(form, "dgvFiles").Rows[0].Selected = true;
+                            return Field<RoundButton2>(form, "btnIdentify");
+                        });
+                        File.Delete(gone);
+                        TestEnv.OnUI(() => identify.PerformClick());
+                        Assert.True(TestEnv.OnUI(() => identify.Enabled));
+                    }
+                    finally
+                    {
+                        TestEnv.OnUI(() => form.Close());
+                    }
+                }
+                Assert.Equal(3, MusicIdentifyHelper.TrialLeftTimes);
                 for (int left = 2; left >= 0; left--)
                 {
                     Assert.True(MusicIdentifyHelper.CanIdentify);
