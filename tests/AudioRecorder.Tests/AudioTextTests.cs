@@ -153,6 +153,15 @@ namespace Zenvitor.AudioRecorder.Tests
                 Assert.Equal((int)AudioTextFileHelper.Status.Finished, task.Status);
                 Assert.Equal(text, AudioTextFileHelper.GetText(task));
 
+                // A task that the service fails is kept as Failed.
+                string notAudio = Path.Combine(dir, "not-audio.mp3");
+                File.WriteAllText(notAudio, "no sound here");
+                string failedId = WebServer.CreateAudioToTextTask(WebServer.UploadFile(WebServer.GetTokenFromServer(), notAudio, p => { }), "en", 1);
+                Assert.True(TestEnv.WaitFor(() => service.Output.Contains("Task " + failedId + ": status 3"), 10000));
+                AudioTextFileHelper.Update(failedId, new AudioTextFileHelper.TaskInfo { Id = failedId, Status = (int)AudioTextFileHelper.Status.Processing, AudioFile = notAudio });
+                AudioTextFileHelper.Refresh();
+                Assert.True(TestEnv.WaitFor(() => AudioTextFileHelper.GetTaskById(failedId).Status == (int)AudioTextFileHelper.Status.Failed, 10000));
+
                 // Silence is recognised as no text at all.
                 bool usedCache;
                 string[] none = new AudioToTextCloudConverter(silence) { Language = "en" }.StartConvert(out usedCache, 600);
