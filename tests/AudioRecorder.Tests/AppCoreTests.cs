@@ -304,7 +304,7 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
-        /// RegisterForm (job A9): an e-mail and a code typed and Register pressed; the licence
+        /// RegisterForm: an e-mail and a code typed and Register pressed; the licence
         /// stand-in refuses the code, so the form says the code is invalid, stays open and the
         /// program stays unregistered.
         /// </summary>

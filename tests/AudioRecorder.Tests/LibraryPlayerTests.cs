@@ -132,7 +132,7 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
-        /// L1/L2: files imported into a playlist land in its grid and in the library file, a file
+        /// Files imported into a playlist land in its grid and in the library file, a file
         /// already in the list is skipped, and after a reload a new page shows every track again
         /// with its length, also past the first hundred (the loader hands rows over in batches of
         /// 100).
@@ -189,7 +189,7 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
-        /// L3: a playlist made, renamed and deleted through the naming dialog and the confirmation,
+        /// A playlist made, renamed and deleted through the naming dialog and the confirmation,
         /// as the buttons and the playlist menu do; a name in use is refused.
         /// </summary>
         [Fact]
@@ -371,7 +371,7 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
-        /// P1-P3: a double-click plays the row and makes its grid the playing list; pause and
+        /// A double-click plays the row and makes its grid the playing list; pause and
         /// resume mark the track (what the Record page's thumbnails follow); at the end of each
         /// track the next row plays in sequential mode, and after the last one playing stops.
         /// </summary>
@@ -445,7 +445,7 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
-        /// P4: the index the player goes on to, in each mode (the codes PlayingModeForm stores), at
+        /// The index the player goes on to, in each mode (the codes PlayingModeForm stores), at
         /// the end of a track and when the user presses next or previous.
         /// </summary>
         [Fact]

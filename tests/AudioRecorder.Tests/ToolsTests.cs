@@ -14,7 +14,7 @@ using Zenvitor.CDBurner;
 namespace Zenvitor.AudioRecorder.Tests
 {
     /// <summary>
-    /// Converter, CD ripper and CD burner (jobs C1-C3) through their windows ConvertorForm,
+    /// Converter, CD ripper and CD burner through their windows ConvertorForm,
     /// CDRipperForm and CDBurnerForm, shown as the program shows them.
     /// </summary>
     public class ToolsTests
@@ -174,7 +174,7 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
-        /// ConvertorForm (job C1) converts the ticked files to MP3, keeping the lengths and the
+        /// ConvertorForm converts the ticked files to MP3, keeping the lengths and the
         /// title and artist of an Ogg file (tags copied as the form's box asks), and merges them
         /// into one MP3 of their summed length; every row ends Completed.
         /// </summary>
@@ -277,7 +277,7 @@ namespace Zenvitor.AudioRecorder.Tests
         }
 
         /// <summary>
-        /// CDRipperForm (job C3) lists the disc's tracks and rips the ticked ones to separate files,
+        /// CDRipperForm lists the disc's tracks and rips the ticked ones to separate files,
         /// then into one file with the gap set in the form; either way every ripped row ends
         /// Completed, the status shows whole percents and no finish prompt shows with the finish
         /// tip and eject off.
