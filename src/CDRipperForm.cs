@@ -256,13 +256,13 @@ namespace Zenvitor.AudioRecorder {
 			if (this.SelectedDevice == null || this.dgvTracks.SelectedRows.Count == 0) {
 				return;
 			}
-			List<Zenvitor.CDRipper.TrackInfo> list = new List<Zenvitor.CDRipper.TrackInfo>();
+			List<Zenvitor.CDRipper.TrackInfo> tracks = new List<Zenvitor.CDRipper.TrackInfo>();
 			// The ordered row indexes are kept so merge-mode progress can update every selected
 			// row.
 			this.rippingRows = this.dgvTracks.GetSelectedRowsIndexOrdered();
-			foreach (int current in this.rippingRows) {
-				DataGridViewRow dataGridViewRow = this.dgvTracks.Rows[current];
-				list.Add(dataGridViewRow.Tag as Zenvitor.CDRipper.TrackInfo);
+			foreach (int rowIndex in this.rippingRows) {
+				DataGridViewRow dataGridViewRow = this.dgvTracks.Rows[rowIndex];
+				tracks.Add(dataGridViewRow.Tag as Zenvitor.CDRipper.TrackInfo);
 				// Cell 4 is the status column, the fifth column added to the grid.
 				DataGridViewProcessCell dataGridViewProcessCell = dataGridViewRow.Cells[4] as DataGridViewProcessCell;
 				if (dataGridViewProcessCell != null) {
@@ -270,31 +270,30 @@ namespace Zenvitor.AudioRecorder {
 				}
 			}
 			Zenvitor.CDRipper.enumRipType ripType = (!this.rbtnOneFile.Checked) ? Zenvitor.CDRipper.enumRipType.SeperateFile : Zenvitor.CDRipper.enumRipType.MergeFile;
-			this.log.InfoFormat("Start ripping:{0}, {1}, {2}, {3}, {4}, {5}, {6}", new object[]{
+			this.log.InfoFormat("Start ripping:{0}, {1}, {2}, {3}, {4}, {5}, {6}",
 				this.SelectedDevice.ToString(),
-				list.Count,
+				tracks.Count,
 				AppConfig.CDRipperOutputFormat,
 				AppConfig.CDRipperOutputQuality,
 				AppConfig.CDRipperOutputDir,
 				ripType.ToString(),
-				AppConfig.CDRipperInterval
-			});
+				AppConfig.CDRipperInterval);
 			this.btnStart.CustomText = LangEx.Get("Stop");
 			try {
 				this.curRipperIndex = -1;
-				this.log.Info("Starting ripping, total count: " + list.Count.ToString());
+				this.log.Info("Starting ripping, total count: " + tracks.Count.ToString());
 				// Files go into a subfolder named after the album when there is one. For example,
 				// D:\Music with album "Live" gives D:\Music\Live. If the album text is empty after
 				// invalid characters are removed, the output folder itself is used.
-				string text = AppConfig.CDRipperOutputDir;
-				string text2 = FileNameHelper.RemoveErrorChars(this.txtCDAlbum.Text);
-				if (!string.IsNullOrEmpty(text2)) {
-					text = Path.Combine(AppConfig.CDRipperOutputDir, text2);
+				string outputDir = AppConfig.CDRipperOutputDir;
+				string album = FileNameHelper.RemoveErrorChars(this.txtCDAlbum.Text);
+				if (!string.IsNullOrEmpty(album)) {
+					outputDir = Path.Combine(AppConfig.CDRipperOutputDir, album);
 				}
 				// Set before StartRip so GetCDTracks refuses to rebuild the grid while the rip is
 				// writing progress into its rows.
 				this.RippingTracks = true;
-				Zenvitor.CDRipper.CDRipper.StartRip(this.SelectedDevice, list.ToArray(), AppConfig.CDRipperOutputFormat, AppConfig.CDRipperOutputQuality, text, ripType, AppConfig.CDRipperInterval);
+				Zenvitor.CDRipper.CDRipper.StartRip(this.SelectedDevice, tracks.ToArray(), AppConfig.CDRipperOutputFormat, AppConfig.CDRipperOutputQuality, outputDir, ripType, AppConfig.CDRipperInterval);
 			}
 			catch (Exception ex) {
 				this.log.ErrorFormat("Failed to start ripping, {0}.", ex.Message);
@@ -438,14 +437,14 @@ namespace Zenvitor.AudioRecorder {
 			if (e.RipType == Zenvitor.CDRipper.enumRipType.MergeFile) {
 				this.log.DebugFormat("Cd ripper ripping, type: {0}, progress: {1}.", e.RipType.ToString(), e.TotalPercent.ToString());
 				if (this.rippingRows != null) {
-					foreach (int current in this.rippingRows) {
+					foreach (int rowIndex in this.rippingRows) {
 						// Indexes outside the current row count are skipped, in case the grid has
 						// changed since the rip started.
-						if (current >= 0 && current < this.dgvTracks.Rows.Count) {
-							DataGridViewProcessCell dataGridViewProcessCell = this.dgvTracks.Rows[current].Cells[4] as DataGridViewProcessCell;
+						if (rowIndex >= 0 && rowIndex < this.dgvTracks.Rows.Count) {
+							DataGridViewProcessCell dataGridViewProcessCell = this.dgvTracks.Rows[rowIndex].Cells[4] as DataGridViewProcessCell;
 							if (dataGridViewProcessCell != null) {
 								dataGridViewProcessCell.Status = ((e.TotalPercent < 100) ? DataGridViewProcessCell.CellStatus.Processing : DataGridViewProcessCell.CellStatus.Completed);
-								dataGridViewProcessCell.Percent = (double)e.TotalPercent;
+								dataGridViewProcessCell.Percent = e.TotalPercent;
 							}
 						}
 					}
@@ -465,7 +464,7 @@ namespace Zenvitor.AudioRecorder {
 						// Exactly 100 or more marks the row as Completed. Anything lower keeps it
 						// Processing.
 						dataGridViewProcessCell.Status = ((e.TrackPercent < 100) ? DataGridViewProcessCell.CellStatus.Processing : DataGridViewProcessCell.CellStatus.Completed);
-						dataGridViewProcessCell.Percent = (double)e.TrackPercent;
+						dataGridViewProcessCell.Percent = e.TrackPercent;
 						if (e.TrackPercent >= 100) {
 							this.log.InfoFormat("Track {0} ripped done.", e.TrackIndex);
 						}
@@ -497,13 +496,13 @@ namespace Zenvitor.AudioRecorder {
 				Zenvitor.CDRipper.CDRipper.OpenDoor(e.Device);
 			}
 			if (AppConfig.CDRipperShowFinishTip) {
-				bool flag = false;
-				// The flag returns the "don't show again" choice. Once it is set, the prompt is
+				bool dontShowAgain = false;
+				// The box returns the "don't show again" choice. Once it is set, the prompt is
 				// turned off in the settings.
-				if (MessageBoxForm.Show(this, LangEx.Get("RippingFinishTip"), LangEx.Get("CDRipper"), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, true, ref flag) == DialogResult.Yes) {
+				if (MessageBoxForm.Show(this, LangEx.Get("RippingFinishTip"), LangEx.Get("CDRipper"), MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, true, ref dontShowAgain) == DialogResult.Yes) {
 					FileDirectoryHelper.OpenDirectory(e.OutputFolder, "");
 				}
-				if (flag) {
+				if (dontShowAgain) {
 					AppConfig.CDRipperShowFinishTip = false;
 				}
 			}
@@ -527,9 +526,7 @@ namespace Zenvitor.AudioRecorder {
 				Zenvitor.CDRipper.DeviceInfo[] devices = Zenvitor.CDRipper.CDRipper.GetDevices();
 				ControlExtensions.SafeInvokeCallback(this, delegate {
 					if (devices != null) {
-						Zenvitor.CDRipper.DeviceInfo[] array = devices;
-						for (int i = 0; i < array.Length; i++) {
-							Zenvitor.CDRipper.DeviceInfo item = array[i];
+						foreach (Zenvitor.CDRipper.DeviceInfo item in devices) {
 							this.cboDevices.ComboBox.Items.Add(item);
 						}
 					}
@@ -544,7 +541,7 @@ namespace Zenvitor.AudioRecorder {
 			});
 		}
 		private void LoadConfigs() {
-			ComboBox comboBox = this.cboAudioQuality.ComboBox;
+			ComboBox qualityBox = this.cboAudioQuality.ComboBox;
 			// The order High, Standard, Low must match SaveConfigs, which maps index 0 to High, 2
 			// to Low and anything else to Standard.
 			string[] fixedstrings = new string[]{
@@ -552,11 +549,11 @@ namespace Zenvitor.AudioRecorder {
 				LangEx.Get("AudioQualityStandard"),
 				LangEx.Get("AudioQualityLow")
 			};
-			AppConfig.CDRipperOutputQuality = OptionsForm.LoadItemsWithFix<string>(ref comboBox, Zenvitor.CDRipper.CDRipper.AudioQualitys, AppConfig.CDRipperOutputQuality, "Standard", fixedstrings, true);
-			comboBox.Enabled = (comboBox.Items.Count > 0);
-			ComboBox comboBox2 = this.cboAudioFormats.ComboBox;
-			AppConfig.CDRipperOutputFormat = OptionsForm.LoadItemsWithFix<string>(ref comboBox2, Zenvitor.CDRipper.CDRipper.OutputFormats, AppConfig.CDRipperOutputFormat, "MP3", null, true);
-			comboBox2.Enabled = (comboBox2.Items.Count > 0);
+			AppConfig.CDRipperOutputQuality = OptionsForm.LoadItemsWithFix<string>(ref qualityBox, Zenvitor.CDRipper.CDRipper.AudioQualitys, AppConfig.CDRipperOutputQuality, "Standard", fixedstrings, true);
+			qualityBox.Enabled = (qualityBox.Items.Count > 0);
+			ComboBox formatBox = this.cboAudioFormats.ComboBox;
+			AppConfig.CDRipperOutputFormat = OptionsForm.LoadItemsWithFix<string>(ref formatBox, Zenvitor.CDRipper.CDRipper.OutputFormats, AppConfig.CDRipperOutputFormat, "MP3", null, true);
+			formatBox.Enabled = (formatBox.Items.Count > 0);
 			this.txtOutputDir.Text = AppConfig.CDRipperOutputDir;
 			this.chkEject.IsChecked = AppConfig.CDRipperAutoEject;
 			// The stored interval is clamped to the control's 100 to 60000 range. Setting
@@ -573,10 +570,10 @@ namespace Zenvitor.AudioRecorder {
 			this.nudInterval.Value = AppConfig.CDRipperInterval;
 		}
 		private void SaveConfigs() {
-			ComboBox comboBox = this.cboAudioQuality.ComboBox;
-			AppConfig.CDRipperOutputQuality = ((comboBox.SelectedIndex == 0) ? "High" : ((comboBox.SelectedIndex == 2) ? "Low" : "Standard"));
-			ComboBox comboBox2 = this.cboAudioFormats.ComboBox;
-			AppConfig.CDRipperOutputFormat = ((comboBox2.SelectedItem != null) ? comboBox2.SelectedItem.ToString() : "MP3");
+			ComboBox qualityBox = this.cboAudioQuality.ComboBox;
+			AppConfig.CDRipperOutputQuality = ((qualityBox.SelectedIndex == 0) ? "High" : ((qualityBox.SelectedIndex == 2) ? "Low" : "Standard"));
+			ComboBox formatBox = this.cboAudioFormats.ComboBox;
+			AppConfig.CDRipperOutputFormat = ((formatBox.SelectedItem != null) ? formatBox.SelectedItem.ToString() : "MP3");
 			AppConfig.CDRipperOutputDir = this.txtOutputDir.Text;
 			AppConfig.CDRipperAutoEject = this.chkEject.IsChecked;
 			AppConfig.CDRipperInterval = (int)this.nudInterval.Value;
@@ -586,18 +583,17 @@ namespace Zenvitor.AudioRecorder {
 			this.ClearCDInfo();
 			// The device state is queried even when SelectedDevice is null. The null case is then
 			// reported as not ready.
-			Zenvitor.CDRipper.enumCdStatus enumCdStatus = Zenvitor.CDRipper.CDRipper.DetectDeviceState(this.SelectedDevice);
+			Zenvitor.CDRipper.enumCdStatus status = Zenvitor.CDRipper.CDRipper.DetectDeviceState(this.SelectedDevice);
 			if (this.SelectedDevice != null) {
-				this.log.InfoFormat("Device status: {0}, {1}, {2}.", new object[]{
+				this.log.InfoFormat("Device status: {0}, {1}, {2}.",
 					this.SelectedDevice.Desc,
 					this.SelectedDevice.Index,
-					enumCdStatus.ToString()
-				});
+					status.ToString());
 			}
 			else {
 				this.log.Info("Device selected is null.");
 			}
-			if (this.SelectedDevice != null && enumCdStatus == Zenvitor.CDRipper.enumCdStatus.Ok) {
+			if (this.SelectedDevice != null && status == Zenvitor.CDRipper.enumCdStatus.Ok) {
 				this.lblDriverStatus.Image = ResMgr.Table.Tick;
 				this.toolTip.SetToolTip(this.lblDriverStatus, "");
 			}
@@ -654,9 +650,7 @@ namespace Zenvitor.AudioRecorder {
 						// Tracks from a drive that is no longer selected, or from a load that a
 						// newer load has replaced, are discarded.
 						if (curDevice == this.SelectedDevice && loadVersion == this.trackLoadVersion) {
-							Zenvitor.CDRipper.TrackInfo[] array = currentTracks;
-							for (int i = 0; i < array.Length; i++) {
-								Zenvitor.CDRipper.TrackInfo track = array[i];
+							foreach (Zenvitor.CDRipper.TrackInfo track in currentTracks) {
 								this.AddTrackToList(track);
 							}
 							this.btnRefresh.Enabled = true;
@@ -672,7 +666,7 @@ namespace Zenvitor.AudioRecorder {
 			DataGridViewCustomSelectRow dataGridViewCustomSelectRow = new DataGridViewCustomSelectRow();
 			// Add returns the new row's index. That index is used below to refresh from that row
 			// onward.
-			int firstDisplayedScrollingRowIndex = this.dgvTracks.Rows.Add(dataGridViewCustomSelectRow);
+			int rowIndex = this.dgvTracks.Rows.Add(dataGridViewCustomSelectRow);
 			dataGridViewCustomSelectRow.CustomCheckCellIndex = 0;
 			dataGridViewCustomSelectRow.Cells[0].Value = DataGridViewCustomCheckCell.UNCHECKED;
 			dataGridViewCustomSelectRow.Cells[1].Value = track.Index.ToString();
@@ -688,25 +682,23 @@ namespace Zenvitor.AudioRecorder {
 			if (!this.rowIndexes.ContainsKey(track.Index)) {
 				this.rowIndexes.Add(track.Index, dataGridViewCustomSelectRow);
 			}
-			this.dgvTracks.RefreshFromIndex(firstDisplayedScrollingRowIndex);
+			this.dgvTracks.RefreshFromIndex(rowIndex);
 		}
 		private void UpdateSelectedInfo() {
-			int num = 0;
-			foreach (object current in this.dgvTracks.SelectedRows) {
-				DataGridViewRow dataGridViewRow = (DataGridViewRow)current;
+			int duration = 0;
+			foreach (DataGridViewRow dataGridViewRow in this.dgvTracks.SelectedRows) {
 				Zenvitor.CDRipper.TrackInfo trackInfo = dataGridViewRow.Tag as Zenvitor.CDRipper.TrackInfo;
 				if (trackInfo != null) {
-					num += trackInfo.Duration;
+					duration += trackInfo.Duration;
 				}
 			}
 			// Integer division truncates to whole minutes. For example, 150 s plus 100 s gives 250
 			// s, shown as 4 minutes.
-			num /= 60;
-			this.lblFiles.Text = LangEx.Get("CDBurnerItemsMinutes").Replace("[#items#]", this.dgvTracks.SelectedRows.Count.ToString()).Replace("[#mins#]", num.ToString());
+			duration /= 60;
+			this.lblFiles.Text = LangEx.Get("CDBurnerItemsMinutes").Replace("[#items#]", this.dgvTracks.SelectedRows.Count.ToString()).Replace("[#mins#]", duration.ToString());
 		}
 		private void ClearTracksRippingStatus() {
-			foreach (object current in this.dgvTracks.Rows) {
-				DataGridViewRow dataGridViewRow = (DataGridViewRow)current;
+			foreach (DataGridViewRow dataGridViewRow in this.dgvTracks.Rows) {
 				DataGridViewProcessCell dataGridViewProcessCell = dataGridViewRow.Cells[4] as DataGridViewProcessCell;
 				if (dataGridViewProcessCell != null) {
 					dataGridViewProcessCell.Status = DataGridViewProcessCell.CellStatus.None;
@@ -715,15 +707,8 @@ namespace Zenvitor.AudioRecorder {
 			}
 		}
 		private void ClearCDInfo() {
-			RoundTextBox roundTextBox = this.txtCDArtist;
-			RoundTextBox roundTextBox2 = this.txtCDAlbum;
-			string text;
 			// All four text fields and the cover are reset to empty.
-			this.txtCDGenre.Text = (text = (this.txtCDYear.Text = ""));
-			string text3;
-			string text2 = text3 = text;
-			roundTextBox2.Text = text3;
-			roundTextBox.Text = text2;
+			this.txtCDArtist.Text = this.txtCDAlbum.Text = this.txtCDGenre.Text = this.txtCDYear.Text = "";
 			this.picCDCover.Image = null;
 		}
 		private void CheckFetchingCDInfoAvaliable() {
@@ -761,28 +746,28 @@ namespace Zenvitor.AudioRecorder {
 			this.lblCDDBInfo.Height = this.dgvTracks.ColumnHeadersHeight - 1;
 			this.btnFetchCDInfo.ImageSize = this.btnBrowse.ImageSize = this.btnOpenFolder.ImageSize = DpiHelper.GetScaledSize(18, 18);
 			// Base 4-pixel gap, scaled with DPI, used between neighbouring controls.
-			int num = DpiHelper.GetScaledValue(4, ScaleXY.X);
+			int gap = DpiHelper.GetScaledValue(4, ScaleXY.X);
 			// Controls in the top panel are centred vertically on its midline.
-			int num2 = this.pnlTop.Height / 2;
-			this.lblSelectDriver.Top = num2 - this.lblSelectDriver.PreferredHeight / 2;
-			this.cboDevices.Top = num2 - this.cboDevices.Height / 2;
-			this.cboDevices.Left = this.lblSelectDriver.Right + num;
-			this.cboDevices.Width = this.lblDriverStatus.Left - num - this.cboDevices.Left;
+			int middle = this.pnlTop.Height / 2;
+			this.lblSelectDriver.Top = middle - this.lblSelectDriver.PreferredHeight / 2;
+			this.cboDevices.Top = middle - this.cboDevices.Height / 2;
+			this.cboDevices.Left = this.lblSelectDriver.Right + gap;
+			this.cboDevices.Width = this.lblDriverStatus.Left - gap - this.cboDevices.Left;
 			this.lblDriverStatus.Size = DpiHelper.GetScaledSize(20, 20);
 			this.lblFiles.Top = this.btnRefresh.Top + (this.btnRefresh.Height - this.lblFiles.PreferredHeight) / 2;
 			this.nudInterval.Top = this.lblInterval.Top + (this.lblInterval.PreferredHeight - this.nudInterval.PreferredHeight) / 2;
 			this.nudInterval.Left = this.lblInterval.Right;
-			num2 = this.btnBrowse.Top + this.btnBrowse.Height / 2;
-			this.lblOutDir.Top = num2 - this.lblOutDir.PreferredHeight / 2;
-			this.txtOutputDir.Top = num2 - this.txtOutputDir.Height / 2;
-			this.txtOutputDir.Left = this.lblOutDir.Right + num;
+			middle = this.btnBrowse.Top + this.btnBrowse.Height / 2;
+			this.lblOutDir.Top = middle - this.lblOutDir.PreferredHeight / 2;
+			this.txtOutputDir.Top = middle - this.txtOutputDir.Height / 2;
+			this.txtOutputDir.Left = this.lblOutDir.Right + gap;
 			// The path box stops three gaps short of the Browse button.
-			this.txtOutputDir.Width = this.btnBrowse.Left - this.txtOutputDir.Left - num * 3;
+			this.txtOutputDir.Width = this.btnBrowse.Left - this.txtOutputDir.Left - gap * 3;
 			this.lblStatus.Size = DpiHelper.GetScaledSize(400, 24);
 			// Both labels share the width of the wider one. They are right-aligned against the CD
 			// info panel, so the two combo boxes line up.
-			int num3 = (this.lblOutFormat.Width > this.lblAudioQuality.Width) ? this.lblOutFormat.Width : this.lblAudioQuality.Width;
-			this.lblAudioQuality.Left = (this.lblOutFormat.Left = this.pnlCDInfo.Left - num3 - num);
+			int labelWidth = (this.lblOutFormat.Width > this.lblAudioQuality.Width) ? this.lblOutFormat.Width : this.lblAudioQuality.Width;
+			this.lblAudioQuality.Left = (this.lblOutFormat.Left = this.pnlCDInfo.Left - labelWidth - gap);
 			this.lblOutFormat.Top = this.cboAudioFormats.Top + (this.cboAudioFormats.Height - this.lblOutFormat.PreferredHeight) / 2;
 			this.lblAudioQuality.Top = this.cboAudioQuality.Top + (this.cboAudioQuality.Height - this.lblAudioQuality.PreferredHeight) / 2;
 			base.ResumeLayout();
