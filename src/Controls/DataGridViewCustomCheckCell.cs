@@ -167,7 +167,7 @@ namespace Zenvitor.AudioRecorder.Controls
             }
             if (isChecked)
             {
-                var hookImgSize = DpiHelper.GetScaledSize(12, 12);
+                var hookImgSize = CheckIconSize;
                 graphics.DrawImage(checkedHookImg, checkImgRect.Left + checkImgRect.Width / 2 - hookImgSize.Width / 2, checkImgRect.Top + checkImgRect.Height / 2 - hookImgSize.Height / 2, hookImgSize.Width, hookImgSize.Height);
             }
         }

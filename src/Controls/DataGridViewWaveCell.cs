@@ -202,8 +202,7 @@ namespace Zenvitor.AudioRecorder.Controls
             float colWidth = WaveSize.Width / 14;
             for (int i = 0; i < FrameCount; i++)
             {
-                // Stride 5 equals ColumnCount; change both together.
-                int startIndex = i * 5;
+                int startIndex = i * ColumnCount;
                 colRects[i] = new RectangleF[ColumnCount];
                 for (int j = 0; j < ColumnCount; j++)
                 {
