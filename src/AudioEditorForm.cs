@@ -237,7 +237,7 @@ namespace Zenvitor.AudioRecorder
         {
             var button = (Control)sender;
             EditorMenuBase menu = sender == btnFile ? menuFile : sender == btnEdit ? menuEdit
-                : sender == btnTool ? (EditorMenuBase)menuTool : sender == btnZoom ? (EditorMenuBase)menuZoom : menuHelp;
+                : sender == btnTool ? menuTool : sender == btnZoom ? (EditorMenuBase)menuZoom : menuHelp;
             foreach (var other in Menus.Where(m => m != menu))
             {
                 other.DoClose();

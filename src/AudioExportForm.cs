@@ -189,7 +189,7 @@ namespace Zenvitor.AudioRecorder
             Size newSize;
             // The three caption labels share one DPI-scaled size so that the centring below lines
             // up on each row.
-            lblQuality.Size = lblDir.Size = lblFormat.Size = newSize = DpiHelper.GetScaledSize(92, 24);
+            lblQuality.Size = lblDir.Size = lblFormat.Size = DpiHelper.GetScaledSize(92, 24);
 
             // Centres each field vertically on its caption: (label height - field height) / 2,
             // e.g. (24 - 26) / 2 = -1.

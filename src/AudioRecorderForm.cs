@@ -834,9 +834,9 @@ namespace Zenvitor.AudioRecorder
             this.notifyIconMenu.ImageScalingSize = DpiHelper.GetScaledSize(18, 18);
             foreach(var item in this.notifyIconMenu.Items)
             {
-                if(item is ToolStripMenuItem)
+                if(item is ToolStripMenuItem menuItem)
                 {
-                    (item as ToolStripMenuItem).Padding = DpiHelper.GetScaledPadding(0,4,0,4);
+                    menuItem.Padding = DpiHelper.GetScaledPadding(0,4,0,4);
                 }
             }
         }

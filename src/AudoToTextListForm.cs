@@ -182,7 +182,7 @@ namespace Zenvitor.AudioRecorder
         private void OnRefreshingDone()
         {
             // Grid cells and the button are touched only inside SafeInvokeCallback.
-            this.SafeInvokeCallback((MethodInvoker)(() =>
+            this.SafeInvokeCallback(() =>
             {
                 foreach (DataGridViewRow r in dgvFiles.Rows)
                 {
@@ -196,12 +196,12 @@ namespace Zenvitor.AudioRecorder
                 }
 
                 btnRefresh.Enabled = true;
-            }));
+            });
         }
 
         private void OnStatusUpdated(string taskId)
         {
-            this.SafeInvokeCallback((MethodInvoker)(() =>
+            this.SafeInvokeCallback(() =>
             {
                 foreach (DataGridViewRow r in dgvFiles.Rows)
                 {
@@ -213,7 +213,7 @@ namespace Zenvitor.AudioRecorder
                         break;
                     }
                 }
-            }));
+            });
         }
 
         /// <summary>

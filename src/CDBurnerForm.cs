@@ -695,9 +695,9 @@ namespace Zenvitor.AudioRecorder
         {
             long capacity = 0;
             // Only selected rows count toward capacity, which matches what StartBuring burns.
-            foreach (var r in dgvFiles.SelectedRows)
+            foreach (DataGridViewRow r in dgvFiles.SelectedRows)
             {
-                if (((DataGridViewRow)r).Tag is MediaInfo info)
+                if (r.Tag is MediaInfo info)
                 {
                     capacity += rbtnAudioCD.Checked ? info.Duration : info.Size;
                 }
@@ -983,8 +983,7 @@ namespace Zenvitor.AudioRecorder
 
             // The labels are vertically centred on the drop-down, using the writer label's
             // preferred height.
-            var yCtl = lblMediaType.Top = (cboDevices.Top + (cboDevices.Height - lblWriter.PreferredHeight) / 2);
-            lblWriter.Top = yCtl;
+            lblWriter.Top = lblMediaType.Top = cboDevices.Top + (cboDevices.Height - lblWriter.PreferredHeight) / 2;
 
             // The volume box is right-aligned with a scaled margin, and Close is then aligned to
             // its right edge.

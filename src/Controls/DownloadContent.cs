@@ -490,9 +490,9 @@ namespace Zenvitor.AudioRecorder.Controls
                 var tracks = new List<DownTrack>();
                 foreach (DataGridViewRow row in dgvDownloading.SelectedRows)
                 {
-                    if (row.Tag is DownTrack)
+                    if (row.Tag is DownTrack downTrack)
                     {
-                        tracks.Add((DownTrack)row.Tag);
+                        tracks.Add(downTrack);
                     }
                 }
                 if (tracks.Count == 0 || !this.ConfirmRemove())

@@ -197,26 +197,25 @@ namespace Zenvitor.AudioRecorder.Controls
         {
             Image image = null;
             RectangleF rect = RectangleF.Empty;
-            int halfCount = imageAnimateCount;
             Rectangle imageRect = GetImageRect();
 
             // The tickCount > 0 test keeps the idle state (0) out of the shrinking phase.
-            if (tickCount <= halfCount / 2 && tickCount > 0)
+            if (tickCount <= imageAnimateCount / 2 && tickCount > 0)
             {
                 image = this.MouseIsOn ? this.hoverImage : (this.IsChecked ? this.hoverImageFlip : this.normalImageFlip);
                 // The left edge moves right by W*t/25 while the width shrinks by 2*W*t/25, so the
                 // image stays centred. With W = 32: at t = 1 the image is 29.44 wide at +1.28, and
                 // at t = 12 it is 1.28 wide at +15.36.
-                rect = new RectangleF(imageRect.Left + (float)imageRect.Width * tickCount / halfCount, imageRect.Top, (float)imageRect.Width * (halfCount - tickCount * 2) / halfCount, imageRect.Height);
+                rect = new RectangleF(imageRect.Left + (float)imageRect.Width * tickCount / imageAnimateCount, imageRect.Top, (float)imageRect.Width * (imageAnimateCount - tickCount * 2) / imageAnimateCount, imageRect.Height);
             }
-            else if (tickCount > halfCount / 2 + 1 && tickCount <= halfCount)
+            else if (tickCount > imageAnimateCount / 2 + 1 && tickCount <= imageAnimateCount)
             {
                 image = this.MouseIsOn ? this.hoverImageFlip : (this.IsChecked ? this.HoverImage : this.NormalImage);
                 // This mirrors the first half. With W = 32: at t = 14 the width is 3.84, and at t
                 // = 25 it is the full 32 at offset 0.
-                rect = new RectangleF(imageRect.Left + (float)imageRect.Width * (halfCount - tickCount) / halfCount, imageRect.Top, (float)imageRect.Width * (tickCount * 2 - halfCount) / halfCount, imageRect.Height);
+                rect = new RectangleF(imageRect.Left + (float)imageRect.Width * (imageAnimateCount - tickCount) / imageAnimateCount, imageRect.Top, (float)imageRect.Width * (tickCount * 2 - imageAnimateCount) / imageAnimateCount, imageRect.Height);
             }
-            else if (tickCount == halfCount / 2 + 1)
+            else if (tickCount == imageAnimateCount / 2 + 1)
             {
                 int middleX = imageRect.Left + imageRect.Width / 2;
                 graphics.DrawLine((MouseIsOn || IsChecked) ? hoverImageMiddlePen : normalImageMiddlePen, middleX, imageRect.Top, middleX, imageRect.Bottom);
