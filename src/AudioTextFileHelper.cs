@@ -195,10 +195,10 @@ namespace Zenvitor.AudioRecorder
 
         private static void Save()
         {
-            var list = data.Values.ToArray();
+            var tasks = data.Values.ToArray();
             try
             {
-                var json = JsonConvert.SerializeObject(list);
+                var json = JsonConvert.SerializeObject(tasks);
                 // The full JSON is logged at Info level on every save.
                 log.Info(string.Format("Saving tasks info: {0}", json));
                 File.WriteAllText(dataFile, json);

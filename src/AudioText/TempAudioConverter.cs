@@ -129,7 +129,7 @@ namespace Zenvitor.AudioRecorder.AudioText
             }
 
             log.InfoFormat("Converting file, {0}, {1} ", srcFileName, dstFileName);
-            bool fail = false;
+            bool succeeded = false;
             try
             {
                 UpdateState(ConvertState.STATE_CONVERTING);
@@ -161,21 +161,19 @@ namespace Zenvitor.AudioRecorder.AudioText
 
                 process.WaitForExit();
                 int exitCode = process.ExitCode;
-                // Despite the name, "fail" is true when the exit code is 0 and is what this method
-                // returns as success.
-                fail = exitCode == 0;
+                succeeded = exitCode == 0;
                 process.Dispose();
-                this.UpdateState(fail ? ConvertState.STATE_COMPLETED : ConvertState.STATE_ERROR);
+                this.UpdateState(succeeded ? ConvertState.STATE_COMPLETED : ConvertState.STATE_ERROR);
                 log.Info("Exit code: " + exitCode);
                 AudioToTextProcess = null;
             }
             catch (Exception e)
             {
                 log.ErrorFormat("Error: {0}", e.Message);
-                fail = false;
+                succeeded = false;
             }
 
-            return fail;
+            return succeeded;
         }
 
         public enum ConvertState

@@ -33,13 +33,13 @@ namespace Zenvitor.AudioRecorder.AudioText
 
         public TextToAudioCloudConverter(string sourceText)
         {
-            byte[] array = Encoding.UTF8.GetBytes(sourceText);
+            byte[] textBytes = Encoding.UTF8.GetBytes(sourceText);
             // Texts over 7000 UTF-8 bytes are cut to 7000 bytes plus a zero byte, so the text
             // passed on stays near that byte limit.
-            if (array.Length > 7000)
+            if (textBytes.Length > 7000)
             {
                 byte[] bytes = new byte[7001];
-                Array.Copy(array, bytes, 7000);
+                Array.Copy(textBytes, bytes, 7000);
                 bytes[7000] = 0;
                 this.SourceText = Encoding.UTF8.GetString(bytes);
             }

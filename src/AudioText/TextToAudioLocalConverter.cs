@@ -152,9 +152,9 @@ namespace Zenvitor.AudioRecorder.AudioText
             // The Chinese voice is preferred only when the app language is "ChineseSimplified";
             // every other setting looks for "en-us".
             string prefer = AppConfig.AppLanguage == "ChineseSimplified" ? "zh-cn" : "en-us";
-            var list = syner.GetInstalledVoices();
+            var voices = syner.GetInstalledVoices();
 
-            foreach (var voice in list)
+            foreach (var voice in voices)
             {
                 if (voice.Enabled && voice.VoiceInfo.Culture.Name.ToLower() == prefer)
                 {
@@ -168,9 +168,9 @@ namespace Zenvitor.AudioRecorder.AudioText
 
             // Without a matching enabled voice, the first installed one is used even if disabled,
             // and HasValidVoice stays false.
-            if (list.Count > 0)
+            if (voices.Count > 0)
             {
-                string defaultVoice = list[0].VoiceInfo.Name;
+                string defaultVoice = voices[0].VoiceInfo.Name;
                 log.InfoFormat("Using default voice: " + defaultVoice);
                 return defaultVoice;
             }

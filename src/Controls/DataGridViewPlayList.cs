@@ -580,14 +580,14 @@ namespace Zenvitor.AudioRecorder.Controls
                         }
 
                         var random = new Random();
-                        int ponyIndex = 0;
+                        int redraws = 0;
                         int newIndex = random.Next(count);
                         // Up to five redraws to avoid repeating the current track; if that fails a
                         // neighbour is taken, the one below at the end of the list. With count 3
                         // and current 2 the result is 1.
-                        while (newIndex == curIndex && ponyIndex < 5) {
+                        while (newIndex == curIndex && redraws < 5) {
                             newIndex = random.Next(count);
-                            ponyIndex++;
+                            redraws++;
                         }
                         if (newIndex == curIndex) {
                             newIndex = curIndex + 1 >= count ? curIndex - 1 : curIndex + 1;
@@ -646,11 +646,11 @@ namespace Zenvitor.AudioRecorder.Controls
                         }
 
                         var random = new Random();
-                        int ponyIndex = 0;
+                        int redraws = 0;
                         int newIndex = random.Next(count);
-                        while (newIndex == curIndex && ponyIndex < 5) {
+                        while (newIndex == curIndex && redraws < 5) {
                             newIndex = random.Next(count);
-                            ponyIndex++;
+                            redraws++;
                         }
                         if (newIndex == curIndex) {
                             newIndex = curIndex + 1 >= count ? curIndex - 1 : curIndex + 1;

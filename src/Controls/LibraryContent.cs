@@ -981,17 +981,17 @@ namespace Zenvitor.AudioRecorder.Controls
                 var tracks = this.ShowingPlaylist.SeletedTracks;
                 if (tracks != null && tracks.Count > 0)
                 {
-                    var trackList = new List<string>();
+                    var paths = new List<string>();
                     foreach (var track in tracks)
                     {
                         // Rows that are recording or identifying are left out.
                         if (track != null && track.CanOperate)
                         {
-                            trackList.Add(track.FullPath);
+                            paths.Add(track.FullPath);
                         }
                     }
 
-                    return trackList;
+                    return paths;
                 }
             }
 
@@ -1748,17 +1748,17 @@ namespace Zenvitor.AudioRecorder.Controls
 
             // Buttons are placed left to right from btnLeft, and each is hidden once it would
             // reach btnAddPlaylist. Slots 0 and 1 ignore the scroll offset.
-            int gap12 = DpiHelper.GetScaledValue(4, ScaleXY.X);
+            int gap = DpiHelper.GetScaledValue(4, ScaleXY.X);
 
-            this.btnLeft.Left = gap12;
-            this.btnRight.Left = this.pnlTop.Width - 1 - gap12 - this.btnRight.Width;
+            this.btnLeft.Left = gap;
+            this.btnRight.Left = this.pnlTop.Width - 1 - gap - this.btnRight.Width;
             this.btnAddPlaylist.UpdateWidth();
-            this.btnAddPlaylist.Left = this.btnRight.Left - gap12 - this.btnAddPlaylist.Width;
+            this.btnAddPlaylist.Left = this.btnRight.Left - gap - this.btnAddPlaylist.Width;
 
-            bool break1 = false;
+            bool overflowed = false;
 
             int midy = this.pnlTop.ClientRectangle.Top + this.pnlTop.ClientRectangle.Height / 2;
-            int lastRight = this.btnLeft.Right + gap12;
+            int lastRight = this.btnLeft.Right + gap;
             for (int i = 0; i < playlistBtns.Count; i++)
             {
                 RoundButton btn = playlistBtns[i];
@@ -1772,7 +1772,7 @@ namespace Zenvitor.AudioRecorder.Controls
 
                 // Once one button has overflowed, every button after the last shown index is
                 // hidden without being measured.
-                if (break1 && i > lastShownPlbuttonIndex)
+                if (overflowed && i > lastShownPlbuttonIndex)
                 {
                     btn.Visible = false;
                     continue;
@@ -1788,17 +1788,17 @@ namespace Zenvitor.AudioRecorder.Controls
                 {
                     btn.Visible = false;
                     this.LastShownPlbuttonIndex = i - 1;
-                    break1 = true;
+                    overflowed = true;
                     continue;
                 }
 
                 btn.Visible = true;
-                lastRight += (btn.Width + gap12);
+                lastRight += (btn.Width + gap);
 
                 if (lastRight >= this.btnAddPlaylist.Left)
                 {
                     this.LastShownPlbuttonIndex = i;
-                    break1 = true;
+                    overflowed = true;
                 } 
             }
 

@@ -86,7 +86,7 @@ namespace Zenvitor.AudioRecorder.Controls
         /// Identity color matrix; only entry [3][3], the alpha multiplier, is changed, and Draw
         /// also uses it as the scale factor.
         /// </summary>
-        private float[][] pointsArray = new float[][] {
+        private float[][] matrixItems = new float[][] {
             new float[] {1, 0, 0, 0, 0},
             new float[] {0, 1, 0, 0, 0},
             new float[] {0, 0, 1, 0, 0},
@@ -141,8 +141,8 @@ namespace Zenvitor.AudioRecorder.Controls
             // 800-wide region at the same left edge. A zero-width original region makes this a
             // division by zero.
             var pointX = (OriginalPoint.X - OriginalRegion.X) / OriginalRegion.Width * curRegion.Width + curRegion.X;
-            var pointY = (float)(OriginalPoint.Y - OriginalRegion.Y) / OriginalRegion.Height * curRegion.Height + curRegion.Y;
-            Origin = new PointF((float)pointX, (float)pointY);
+            var pointY = (OriginalPoint.Y - OriginalRegion.Y) / OriginalRegion.Height * curRegion.Height + curRegion.Y;
+            Origin = new PointF(pointX, pointY);
         }
 
         public void Draw(Graphics graphics)
@@ -156,14 +156,14 @@ namespace Zenvitor.AudioRecorder.Controls
             // its center.
             if (fading)
             {
-                float scale = pointsArray[3][3];
+                float scale = matrixItems[3][3];
                 int actureSizeWidth = (int)(Size.Width * scale);
                 int actureSizeHeigth = (int)(Size.Height * scale);
 
-                var attr = new System.Drawing.Imaging.ColorMatrix(pointsArray);
+                var colorMatrix = new System.Drawing.Imaging.ColorMatrix(matrixItems);
                 using (var imageAtt = new ImageAttributes())
                 {
-                    imageAtt.SetColorMatrix(attr);
+                    imageAtt.SetColorMatrix(colorMatrix);
 
                     graphics.DrawImage(image,
                         new Rectangle((int)Location.X - actureSizeWidth / 2, (int)Location.Y - actureSizeHeigth / 2, actureSizeWidth, actureSizeHeigth),
@@ -213,7 +213,7 @@ namespace Zenvitor.AudioRecorder.Controls
                 fading = true;
                 // Alpha rises linearly from 0 at the origin to 1 at fadingDistance. Example: 30
                 // pixels travelled gives 30 / 60 = 0.5.
-                pointsArray[3][3] = (float)distanceFromOrigin / fadingDistance;
+                matrixItems[3][3] = (float)distanceFromOrigin / fadingDistance;
             }
             else
             {
@@ -228,7 +228,7 @@ namespace Zenvitor.AudioRecorder.Controls
             if (distanceToFinal <= fadingDistance && distanceToFinal > 0)
             {
                 fading = true;
-                pointsArray[3][3] = (float)distanceToFinal / fadingDistance;
+                matrixItems[3][3] = (float)distanceToFinal / fadingDistance;
             }
             else
             {

@@ -101,7 +101,7 @@ namespace Zenvitor.AudioRecorder.Controls
         }
 
         private int tickCount;
-        private int num;
+        private int notesSpawned;
         private MusicSingleOperForm singleOperFrm;
         private MusicSingle operatingSingle;
 
@@ -305,7 +305,7 @@ namespace Zenvitor.AudioRecorder.Controls
             if (tickCount % spanCount == 0)
             {
                 musicals.Add(CreateNewMusical());
-                num++;
+                notesSpawned++;
             }
 
             this.SuspendLayout();
@@ -362,7 +362,7 @@ namespace Zenvitor.AudioRecorder.Controls
 
             // The upper bound of Random.Next is exclusive, so this picks indexes 0 to 6, matching
             // the seven images.
-            musical.ImageIndex = RandomIntNum(0, 7);
+            musical.ImageIndex = RandomIntNum(0, Musical.PresetSizes.Length);
             musical.Size = Musical.PresetSizes[musical.ImageIndex];
 
             musical.Velocity = DpiHelper.GetScaledValue(2f, ScaleXY.X);
@@ -385,10 +385,10 @@ namespace Zenvitor.AudioRecorder.Controls
         {
             int x, y;
 
-            // num cycles through eight sectors around the target so consecutive notes come from
-            // different directions. Every sector leaves out the central noNewZoneHalfSize box,
-            // except case 4.
-            switch (num % 8)
+            // notesSpawned cycles through eight sectors around the target so consecutive notes
+            // come from different directions. Every sector leaves out the central
+            // noNewZoneHalfSize box, except case 4.
+            switch (notesSpawned % 8)
             {
                 case 0:
                     x = RandomIntNum(FinalPoint.X - newZoneHalfSize.Width, FinalPoint.X - noNewZoneHalfSize.Width);

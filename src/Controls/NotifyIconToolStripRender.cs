@@ -26,22 +26,22 @@ namespace Zenvitor.AudioRecorder.Controls
 
         protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
         {
-            var value = e.Item as ToolStripMenuItem;
-            if (value == null)
+            var menuItem = e.Item as ToolStripMenuItem;
+            if (menuItem == null)
             {
                 base.OnRenderItemText(e);
                 return;
             }
 
-            using (Brush foreBrush = new SolidBrush(value.Enabled ? value.ForeColor : Color.Gray))
+            using (Brush foreBrush = new SolidBrush(menuItem.Enabled ? menuItem.ForeColor : Color.Gray))
             {
                 // Text starts past the border, the image margin and the spacing, so it aligns to
                 // the margin rather than the item's own text rectangle.
                 int left = 1 + imageMarginWidth + imageTextSpacing;//1是边框宽度
-                e.Graphics.DrawString(value.Text,
-                    value.Font,
+                e.Graphics.DrawString(menuItem.Text,
+                    menuItem.Font,
                     foreBrush,
-                    new Rectangle(left, value.ContentRectangle.Top, value.ContentRectangle.Width - left, value.ContentRectangle.Height),
+                    new Rectangle(left, menuItem.ContentRectangle.Top, menuItem.ContentRectangle.Width - left, menuItem.ContentRectangle.Height),
                     strFormat);
             }
         }

@@ -55,12 +55,12 @@ namespace Zenvitor.AudioRecorder.Controls
                 UpdatePlayModeButton();
                 PlayerHelper.PlayingPlaylistChanged += (c, g) =>
                 {
-                    SafeInvokeCallback((MethodInvoker)(() =>
+                    SafeInvokeCallback(() =>
                     {
                         // The loop-mode button is hidden for playlists that can't auto-advance.
                         // With no playlist it stays visible.
                         btnPlayMode.Visible = PlayerHelper.PlayingPlaylist == null || PlayerHelper.PlayingPlaylist.SupportAutoPlay;
-                    }), false);
+                    }, false);
                 };
                 OnLanguageChanged();
                 LangHelper.LanguageChanged += OnLanguageChanged;
@@ -225,19 +225,19 @@ namespace Zenvitor.AudioRecorder.Controls
 
         void OnPlayingStateConnection()
         {
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 btnPlay.Enabled = false;
                 picProgress.ProcessValue = 0;
                 picProgress.Enabled = false;
                 lblMusicTitle.Text = LangEx.Get("Connecting") + "...";
                 lblDuration.Text = "";
-            }), false);
+            }, false);
         }
 
         void OnPlayingStateBuffering()
         {
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 btnPlay.Enabled = false;
                 picProgress.ProcessValue = 0;
@@ -247,12 +247,12 @@ namespace Zenvitor.AudioRecorder.Controls
                 // Buffering overwrites the title with a status text, so the real title must be
                 // restored when playback resumes.
                 needUpdatePlayingTitle = true;
-            }), false);
+            }, false);
         }
 
         void OnPlayingStatePlaying()
         {
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 btnPlay.Enabled = true;
                 picProgress.Enabled = PlayerHelper.IngorePlayingProcess == false;
@@ -265,23 +265,23 @@ namespace Zenvitor.AudioRecorder.Controls
                     needUpdatePlayingTitle = false;
                 }
                 picDisk.StartRotation();
-            }), false);
+            }, false);
         }
 
         void OnPlayingStatePaused()
         {
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 btnPlay.Enabled = true;
                 picProgress.Enabled = true;
                 SetPlayButtonStyle(true, 3);
                 picDisk.StopRotation();
-            }), false);
+            }, false);
         }
 
         void OnPlayingStateStopped()
         {
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 btnPlay.Enabled = true;
                 picProgress.ProcessValue = 0;
@@ -294,14 +294,14 @@ namespace Zenvitor.AudioRecorder.Controls
                 picDisk.Image = ResMgr.Table.PlayingDiskCoverDefault;
                 needUpdatePlayingTitle = true;
                 picDisk.ResetRotation();
-            }), false);
+            }, false);
         }
 
         void OnPlayingStateError(enumPlayerErrorCode errCode, string errDesc)
         {
             // The error is logged before the dialog is shown, because the dialog is modal.
             log.ErrorFormat("Playing error: {0}, {1}", errCode.ToString(), errDesc);
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 MessageBoxForm.Show(FindForm(), errDesc, LangEx.Get("Error"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 btnPlay.Enabled = true;
@@ -309,12 +309,12 @@ namespace Zenvitor.AudioRecorder.Controls
                 picProgress.Enabled = false;
                 SetPlayButtonStyle(true, 3);
                 picDisk.ResetRotation();
-            }), false);
+            }, false);
         }
 
         void OnPlayPositionChanged(double currentPosition, double totalDuration)
         {
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 if (PlayerHelper.IngorePlayingProcess == false)
                 {
@@ -332,12 +332,12 @@ namespace Zenvitor.AudioRecorder.Controls
                 {
                     lblDuration.Text = TimeHelper.SecondToShortFormattedTime((long)currentPosition);
                 }
-            }), false);
+            }, false);
         }
 
         void OnPlayerProcessorPreparingChanged(object sender, EventArgs e)
         {
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 if (PlayerHelper.Preparing)
                 {
@@ -350,12 +350,12 @@ namespace Zenvitor.AudioRecorder.Controls
                 {
                     lblMusicTitle.Text = "";
                 }
-            }), false);
+            }, false);
         }
 
         void OnPlayerIngorePlayingProcessChanged(object sender, EventArgs e)
         {
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 if (PlayerHelper.IngorePlayingProcess)
                 {
@@ -366,7 +366,7 @@ namespace Zenvitor.AudioRecorder.Controls
                 {
                     picProgress.Enabled = true;
                 }
-            }), false);
+            }, false);
         }
 
         void OnPlayerPlayingItemChanged(object sender, EventArgs e)
@@ -374,7 +374,7 @@ namespace Zenvitor.AudioRecorder.Controls
             // This is set outside the UI callback so the next Playing state always refreshes the
             // title, even if that state arrives before the marshalled callback runs.
             needUpdatePlayingTitle = true;
-            SafeInvokeCallback((MethodInvoker)(() =>
+            SafeInvokeCallback(() =>
             {
                 picProgress.ProcessValue = 0;
                 picProgress.Enabled = false;
@@ -399,7 +399,7 @@ namespace Zenvitor.AudioRecorder.Controls
                     picProgress.ProcessValue = 0;
                     picProgress.Enabled = false;
                 }
-            }), false);
+            }, false);
         }
 
         void UpdateProcess(int cur, int total)
@@ -425,7 +425,7 @@ namespace Zenvitor.AudioRecorder.Controls
             {
                 return;
             }
-            SafeBeginInvokeCallback((MethodInvoker)(() =>
+            SafeBeginInvokeCallback(() =>
             {
                 // Tag data without pictures is re-read from the file once. After that the embedded
                 // picture wins, then a downloaded image file on disk, then the default cover.
@@ -445,7 +445,7 @@ namespace Zenvitor.AudioRecorder.Controls
                     return;
                 }
                 picDisk.Image = ResMgr.Table.PlayingDiskCoverDefault;
-            }));
+            });
         }
 
         void SetPlayingItemImage(TrackItem palyingTrackItem)
@@ -454,7 +454,7 @@ namespace Zenvitor.AudioRecorder.Controls
 
             // The image fetch for an online result runs on its own thread so the UI never waits on
             // it. Any exception is logged and treated as "no image", so the default cover is used.
-            var action = new Thread(() =>
+            var thread = new Thread(() =>
             {
                 Image img = null;
                 try
@@ -476,7 +476,7 @@ namespace Zenvitor.AudioRecorder.Controls
                 });
                 SafeInvokeCallback(cb, false);
             });
-            action.Start();
+            thread.Start();
         }
 
         void SetPlayingItemImage(StationInfo playingStation)
@@ -653,22 +653,22 @@ namespace Zenvitor.AudioRecorder.Controls
             /* control */
             int midSpace = DpiHelper.GetScaledValue(16, ScaleXY.X);
             // All of the row's controls are centered on this vertical midline.
-            int cy3 = ClientRectangle.Top + ClientRectangle.Height / 2;
+            int midY = ClientRectangle.Top + ClientRectangle.Height / 2;
             /*btns*/
             btnNext.Size = btnLast.Size = DpiHelper.GetScaledSize(33, 33);
-            btnLast.Top = cy3 - btnLast.Height / 2;
+            btnLast.Top = midY - btnLast.Height / 2;
             btnLast.Left = DpiHelper.GetScaledValue(28, ScaleXY.X); ;
 
             btnPlay.Size = DpiHelper.GetScaledSize(48, 48);
-            btnPlay.Top = cy3 - btnPlay.Height / 2;
+            btnPlay.Top = midY - btnPlay.Height / 2;
             btnPlay.Left = btnLast.Right + midSpace;
 
-            btnNext.Top = cy3 - btnNext.Height / 2;
+            btnNext.Top = midY - btnNext.Height / 2;
             btnNext.Left = btnPlay.Right + midSpace;
             /*disk*/
             picDisk.Size = DpiHelper.GetScaledSize(48, 48);
             picDisk.Left = DpiHelper.GetScaledValue(272, ScaleXY.X);
-            picDisk.Top = cy3 - picDisk.Height / 2;
+            picDisk.Top = midY - picDisk.Height / 2;
             /*play mode*/
             btnPlayMode.Size = DpiHelper.GetScaledSize(18, 18);
             // The loop-mode button is centered horizontally in the gap between the Next button and

@@ -288,8 +288,8 @@ namespace Zenvitor.AudioRecorder.Controls
                 // width minus the rounded end. For example, with Width 476, buttonWidth 76, Height
                 // 24 and a 16 px image: x = 400 + (76 - 12 - 16) / 2 = 424, and y = 4.
                 Size imgStandartSize = DpiHelper.GetScaledSize(16, 16);
-                float fScaleRatio = this.Height / 2.0f;
-                float xImg = this.Width - RoundSearch.buttonWidth + (RoundSearch.buttonWidth - fScaleRatio - imgStandartSize.Width) / 2;
+                float radius = this.Height / 2.0f;
+                float xImg = this.Width - RoundSearch.buttonWidth + (RoundSearch.buttonWidth - radius - imgStandartSize.Width) / 2;
                 float yImg = (this.Height - imgStandartSize.Height) / 2;
                 graphics.DrawImage(this.Image, new RectangleF(xImg, yImg, imgStandartSize.Width, imgStandartSize.Height));
             }
@@ -306,9 +306,9 @@ namespace Zenvitor.AudioRecorder.Controls
         {
             lock (this.outLineMutex)
             {
-                // s is half the height, the radius of the rounded ends. The straight edges start
-                // and stop at s so that they meet the arcs.
-                float s = Height / 2.0f;
+                // radius is half the height, the radius of the rounded ends. The straight edges
+                // start and stop at radius so that they meet the arcs.
+                float radius = Height / 2.0f;
                 //设置editOutLine的轮廓
                 if (editOutLine != null)
                     editOutLine.Dispose();
@@ -316,9 +316,9 @@ namespace Zenvitor.AudioRecorder.Controls
                 editOutLine = new GraphicsPath();
                 // Edit part: flat top, flat right edge at Width - 1 - buttonWidth, flat bottom,
                 // then a left semicircle of diameter Height - 1.
-                editOutLine.AddLine(s, 0, Width - 1 - RoundSearch.buttonWidth, 0);
+                editOutLine.AddLine(radius, 0, Width - 1 - RoundSearch.buttonWidth, 0);
                 editOutLine.AddLine(Width - 1 - RoundSearch.buttonWidth, 0, Width - 1 - RoundSearch.buttonWidth, Height - 1);
-                editOutLine.AddLine(Width - 1 - RoundSearch.buttonWidth, Height - 1, s, Height - 1);
+                editOutLine.AddLine(Width - 1 - RoundSearch.buttonWidth, Height - 1, radius, Height - 1);
                 // Starts at 90° (bottom) and sweeps 180° through the left side to the top.
                 editOutLine.AddArc(0, 0, Height - 1, Height - 1, 90f, 180f);
                 editOutLine.CloseAllFigures();
@@ -330,10 +330,10 @@ namespace Zenvitor.AudioRecorder.Controls
                 buttonOutLine = new GraphicsPath();
                 // Button part starts at Width - buttonWidth, one pixel right of the edit edge, so
                 // the two shapes touch without overlapping.
-                buttonOutLine.AddLine(Width - RoundSearch.buttonWidth, 0, Width - 1 - s, 0);
+                buttonOutLine.AddLine(Width - RoundSearch.buttonWidth, 0, Width - 1 - radius, 0);
                 // Starts at 270° (top) and sweeps 180° through the right side to the bottom.
                 buttonOutLine.AddArc(Width - 1 - Height, 0, Height - 1, Height - 1, 270f, 180f);
-                buttonOutLine.AddLine(Width - 1 - s, Height - 1, Width - RoundSearch.buttonWidth, Height - 1);
+                buttonOutLine.AddLine(Width - 1 - radius, Height - 1, Width - RoundSearch.buttonWidth, Height - 1);
                 buttonOutLine.AddLine(Width - RoundSearch.buttonWidth, Height - 1, Width - RoundSearch.buttonWidth, 0);
                 buttonOutLine.CloseAllFigures();
             }
@@ -345,9 +345,9 @@ namespace Zenvitor.AudioRecorder.Controls
             // The text box keeps a full Height of margin on the left and another Height before the
             // button. For example, Width 476, Height 24 and buttonWidth 76 give Left 24 and Width
             // 476 - 76 - 48 = 352.
-            int radius = this.Height;
-            textBox.Left = radius;
-            textBox.Width = this.Width - RoundSearch.buttonWidth - radius * 2;
+            int margin = this.Height;
+            textBox.Left = margin;
+            textBox.Width = this.Width - RoundSearch.buttonWidth - margin * 2;
             // Vertically centred using integer division.
             textBox.Top = (this.Height - textBox.Height) / 2;
             this.ResumeLayout();
