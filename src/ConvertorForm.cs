@@ -382,17 +382,17 @@ namespace Zenvitor.AudioRecorder
 
         private void pnlStatus_Paint(object sender, PaintEventArgs e)
         {
-            using (Pen redPen = new Pen(ResMgr.Table.ContentSeperatorDarkColor))
+            using (Pen separatorPen = new Pen(ResMgr.Table.ContentSeperatorDarkColor))
             {
-                e.Graphics.DrawLine(redPen, 0, 0, this.Width, 0);
+                e.Graphics.DrawLine(separatorPen, 0, 0, this.Width, 0);
             }
         }
 
         private void pnlOper_Paint(object sender, PaintEventArgs e)
         {
-            using (Pen redPen = new Pen(ResMgr.Table.ContentSeperatorDarkColor))
+            using (Pen separatorPen = new Pen(ResMgr.Table.ContentSeperatorDarkColor))
             {
-                e.Graphics.DrawLine(redPen, 0, pnlOper.ClientRectangle.Bottom - 1, pnlOper.ClientRectangle.Width, pnlOper.ClientRectangle.Bottom - 1);
+                e.Graphics.DrawLine(separatorPen, 0, pnlOper.ClientRectangle.Bottom - 1, pnlOper.ClientRectangle.Width, pnlOper.ClientRectangle.Bottom - 1);
             }
         }
 
@@ -761,13 +761,13 @@ namespace Zenvitor.AudioRecorder
                 }
             }
 
-            string fileName, file;
-            FileDirectoryHelper.GetFileDirAndName(info.FileName, out fileName, out file);
+            string folder, fileName;
+            FileDirectoryHelper.GetFileDirAndName(info.FileName, out folder, out fileName);
             int index = dgvFiles.Rows.Add(new DataGridViewCustomSelectRow());
             DataGridViewCustomSelectRow newRow = dgvFiles.Rows[index] as DataGridViewCustomSelectRow;
             newRow.CustomCheckCellIndex = 0;
             newRow.Cells[0].Value = DataGridViewCustomCheckCell.UNCHECKED;
-            newRow.Cells[1].Value = file;
+            newRow.Cells[1].Value = fileName;
             newRow.Cells[1].ToolTipText = info.FileName;
             newRow.Cells[2].Value = info.SizeString;
             newRow.Cells[3].Value = info.DurationString;

@@ -313,9 +313,9 @@ namespace Zenvitor.AudioRecorder
             }
 
             bool isInvalied = true;
-            foreach (string c in Downloader.OutputFormats)
+            foreach (string format in Downloader.OutputFormats)
             {
-                if (c == AppConfig.DownOutputFormat)
+                if (format == AppConfig.DownOutputFormat)
                 {
                     isInvalied = false;
                     break;

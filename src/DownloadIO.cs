@@ -34,10 +34,10 @@ namespace Zenvitor.AudioRecorder
                 {
                     // Entries that are not Track instances are dropped silently; only what
                     // survives the cast is written.
-                    Track task = completedList.GetTrack(i) as Track;
-                    if (task != null)
+                    Track track = completedList.GetTrack(i) as Track;
+                    if (track != null)
                     {
-                        items.Add(task);
+                        items.Add(track);
                     }
                 }
                 // The whole file is rewritten each time, so an empty list produces a file with no
@@ -85,10 +85,10 @@ namespace Zenvitor.AudioRecorder
                 {
                     // Only DownTrack entries carry the URL and quality needed to resume, so other
                     // track types are skipped.
-                    DownTrack task = downloadingList.GetTrack(i) as DownTrack;
-                    if (task != null)
+                    DownTrack track = downloadingList.GetTrack(i) as DownTrack;
+                    if (track != null)
                     {
-                        items.Add(task);
+                        items.Add(track);
                     }
                 }
                 // Pending downloads are stored through DownloadTask rather than the XML path
@@ -195,7 +195,7 @@ namespace Zenvitor.AudioRecorder
 
                 // A missing date becomes an empty string, and a missing or non-numeric duration or
                 // size stays 0 because TryParse writes 0 on failure.
-                string date = item.Attributes["date"] != null ? item.Attributes["date"].Value.ToString() : "";
+                string date = item.Attributes["date"] != null ? item.Attributes["date"].Value : "";
                 int duration = 0;
                 if (item.Attributes["duration"] != null)
                 {

@@ -404,8 +404,8 @@ namespace Zenvitor.AudioRecorder
             }
             else if (MaximizeBox && GetMaxButtonRect().Contains(e.Location))
             {
-                bool toMax = WindowState == FormWindowState.Maximized;
-                WindowState = toMax ? FormWindowState.Normal : FormWindowState.Maximized;
+                bool maximized = WindowState == FormWindowState.Maximized;
+                WindowState = maximized ? FormWindowState.Normal : FormWindowState.Maximized;
             }
             else if (MinimizeBox && GetMinButtonRect().Contains(e.Location))
             {

@@ -31,20 +31,20 @@ namespace Zenvitor.AudioRecorder
             }
             else
             {
-                string format = "";
+                string patterns = "";
                 for (int i = 0; i < id3Support.Length; i++)
                 {
-                    string f = id3Support[i].ToLower();
-                    format += ("*." + f);
+                    string ext = id3Support[i].ToLower();
+                    patterns += ("*." + ext);
                     if (i != id3Support.Length - 1)
                     {
-                        format += ";";
+                        patterns += ";";
                     }
-                    supportedFormats.Add(f);
+                    supportedFormats.Add(ext);
                 }
                 // Example: formats {"MP3","FLAC"} give "(*.mp3;*.flac)|*.mp3;*.flac" appended to
                 // the localized label.
-                filter += string.Format("({0})|{0}", format);
+                filter += string.Format("({0})|{0}", patterns);
             }
 
             id3SupportedFilesFilter = filter;

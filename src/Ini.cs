@@ -49,11 +49,11 @@ namespace Zenvitor.AudioRecorder {
             string ret = (InnerIni.GetINI(section, keyName, "", IniFilePath)).Trim();
             if (String.IsNullOrEmpty(ret))
                 return defaultValue;
-            int colorText;
+            int argb;
             // The value is a signed 32-bit ARGB integer. For example, -16777216 is 0xFF000000,
             // which is opaque black.
-            if (Int32.TryParse(ret, out colorText))
-                return Color.FromArgb(colorText);
+            if (Int32.TryParse(ret, out argb))
+                return Color.FromArgb(argb);
             return defaultValue;
         }
 
@@ -84,18 +84,18 @@ namespace Zenvitor.AudioRecorder {
                 // back to its own default.
                 if (File.Exists(FileName)) {
                     try {
-                        StringBuilder temp = null;
+                        StringBuilder buffer = null;
                         int length = 0;
                         int capacity = 1024;
                         do {
                             // The first buffer is 2048 characters. It doubles while the result may
                             // have been cut short, because a truncated read returns nSize - 1.
                             capacity *= 2;
-                            temp = new StringBuilder(capacity);
-                            length = Convert.ToInt32(GetPrivateProfileString(Section, Key, Value, temp, Convert.ToInt32(temp.Capacity), FileName));
+                            buffer = new StringBuilder(capacity);
+                            length = Convert.ToInt32(GetPrivateProfileString(Section, Key, Value, buffer, Convert.ToInt32(buffer.Capacity), FileName));
                         }
-                        while (length >= (temp.Capacity - 1));
-                        return temp.ToString();
+                        while (length >= (buffer.Capacity - 1));
+                        return buffer.ToString();
                     } catch {
                     }
                 }

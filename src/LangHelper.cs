@@ -153,13 +153,13 @@ namespace Zenvitor.AudioRecorder
             {
                 foreach (var item in langMenu.DropDownItems)
                 {
-                    var i = item as ToolStripMenuItem;
-                    if (i != null)
+                    var menuItem = item as ToolStripMenuItem;
+                    if (menuItem != null)
                     {
-                        var langInfo = i.Tag as LangInfo;
+                        var langInfo = menuItem.Tag as LangInfo;
                         // Assumes CurLangInfo is set by then. ChangeLanguage always sets it before
                         // raising the event.
-                        i.Checked = (langInfo != null && langInfo.LanguageName == LangHelper.CurLangInfo.LanguageName);
+                        menuItem.Checked = (langInfo != null && langInfo.LanguageName == LangHelper.CurLangInfo.LanguageName);
                     }
                 }
             };
@@ -224,9 +224,9 @@ namespace Zenvitor.AudioRecorder
             var menu = item.Owner as ContextMenuStrip;
             if (menu != null)
             {
-                foreach (var i in menu.Items)
+                foreach (var entry in menu.Items)
                 {
-                    var mi = i as ToolStripMenuItem;
+                    var mi = entry as ToolStripMenuItem;
                     if (mi != null)
                     {
                         mi.Checked = (mi == sender);

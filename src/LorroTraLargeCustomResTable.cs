@@ -1,5 +1,5 @@
 using System.Drawing;
-using ML = Zenvitor.AudioRecorder.Resource.ResourceLorroTra;
+using LorroTraRes = Zenvitor.AudioRecorder.Resource.ResourceLorroTra;
 
 namespace Zenvitor.AudioRecorder
 {
@@ -9,19 +9,19 @@ namespace Zenvitor.AudioRecorder
     /// </summary>
     internal class LorroTraLargeCustomResTable : NormalCustomResTable, IResTable
     {
-        public new Image HeaderIcon => ML.logo48;
+        public new Image HeaderIcon => LorroTraRes.logo48;
 
         /// <summary>
         /// Double-size image behind the 18 name.
         /// </summary>
-        public new Image Logo18 => ML.logo36;
+        public new Image Logo18 => LorroTraRes.logo36;
 
-        public new Icon AppIcon => ML.icon_lorrotra_yellow;
+        public new Icon AppIcon => LorroTraRes.icon_lorrotra_yellow;
 
-        public new Image AboutLogo => ML.about_logo_x2;
+        public new Image AboutLogo => LorroTraRes.about_logo_x2;
 
-        public new Icon RecordingIcon => ML.ico_rec_recording_yellow_gem;
+        public new Icon RecordingIcon => LorroTraRes.ico_rec_recording_yellow_gem;
 
-        public new Icon PausedIcon => ML.ico_rec_paused_gem;
+        public new Icon PausedIcon => LorroTraRes.ico_rec_paused_gem;
     }
 }

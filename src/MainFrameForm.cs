@@ -407,11 +407,11 @@ namespace Zenvitor.AudioRecorder
             // The message button is tied to Account.ShowAcountMessages, not to ShowAccountButton.
             if (Account.ShowAcountMessages)
             {
-                Image imgAccount = MouseDownBtnMessage ? ResMgr.Table.HeaderMessageDown : MouseHoverBtnMessage ? ResMgr.Table.HeaderMessageHover : ResMgr.Table.HeaderMessageNormal;
+                Image imgMessage = MouseDownBtnMessage ? ResMgr.Table.HeaderMessageDown : MouseHoverBtnMessage ? ResMgr.Table.HeaderMessageHover : ResMgr.Table.HeaderMessageNormal;
                 Rectangle r = GetMessageButtonRect();
-                if (imgAccount != null)
+                if (imgMessage != null)
                 {
-                    graphics.DrawImage(imgAccount, r);
+                    graphics.DrawImage(imgMessage, r);
                 }
 
                 if (NewMessageCount > 0)
@@ -465,16 +465,14 @@ namespace Zenvitor.AudioRecorder
         /// </summary>
         protected override Rectangle GetTitleRect()
         {
-            int left = 0;
-
-            left = DpiHelper.GetScaledValue(8, ScaleXY.X) + IconSize.Width;
+            int left = DpiHelper.GetScaledValue(8, ScaleXY.X) + IconSize.Width;
 
 
             Rectangle r = Account.UseAccount ? GetAccountButtonRect() : GetMenuButtonRect();
 
-            int ML = DpiHelper.GetScaledValue(4, ScaleXY.X);
+            int margin = DpiHelper.GetScaledValue(4, ScaleXY.X);
 
-            return Rectangle.FromLTRB(left + ML, 1, r.Left - ML, HEADER_HEIGHT - 2);
+            return Rectangle.FromLTRB(left + margin, 1, r.Left - margin, HEADER_HEIGHT - 2);
         }
 
         /// <summary>
@@ -506,10 +504,8 @@ namespace Zenvitor.AudioRecorder
         /// </summary>
         protected Rectangle GetMenuButtonRect()
         {
-            int spacing = DpiHelper.GetScaledValue(4, ScaleXY.X);
-
             Rectangle r = GetOptionsButtonRect();
-            r.X = r.X - ( spacing + buttonSize.Width);
+            r.X = r.X - ( topButtonInnerSpacing + buttonSize.Width);
             return r;
         }
 
@@ -519,9 +515,8 @@ namespace Zenvitor.AudioRecorder
         /// </summary>
         protected Rectangle GetAccountButtonRect()
         {
-            int spacing = DpiHelper.GetScaledValue(4, ScaleXY.X);
             Rectangle r = Account.ShowAcountMessages ? GetMessageButtonRect() : GetMenuButtonRect();
-            r.X = r.X - (spacing + buttonSize.Width);
+            r.X = r.X - (topButtonInnerSpacing + buttonSize.Width);
             return r;
         }
 
@@ -534,9 +529,8 @@ namespace Zenvitor.AudioRecorder
             {
                 return Rectangle.Empty;
             }
-            int spacing = DpiHelper.GetScaledValue(4, ScaleXY.X);
             Rectangle r = GetMenuButtonRect();
-            r.X = r.X - (spacing + buttonSize.Width);
+            r.X = r.X - (topButtonInnerSpacing + buttonSize.Width);
             return r;
         }
 
@@ -545,17 +539,17 @@ namespace Zenvitor.AudioRecorder
         /// edge. A number is printed only for 1 to 9. Larger counts show the badge alone, and 0
         /// shows the plain badge; the account alert passes 0.
         /// </summary>
-        private void DrawButtonAlert(Graphics graphics, Rectangle btnRect, Image img, int num)
+        private void DrawButtonAlert(Graphics graphics, Rectangle btnRect, Image img, int count)
         {
             Size s = DpiHelper.GetScaledSize(10, 10);
             Rectangle rect = new Rectangle(btnRect.Right - s.Width + DpiHelper.GetScaledValue(5, ScaleXY.X), btnRect.Bottom - s.Height, s.Width, s.Height);
             graphics.DrawImage(img, rect);
-            if (num > 0 && num < 10)
+            if (count > 0 && count < 10)
             {
                 // The font is created per draw and disposed right after.
                 using (Font font = new Font("Arial", 6, FontStyle.Bold, GraphicsUnit.Point))
                 {
-                    graphics.DrawString(num.ToString(), font, Brushes.White, rect, StrFormat.BothCentered);
+                    graphics.DrawString(count.ToString(), font, Brushes.White, rect, StrFormat.BothCentered);
                 }
             }
         }

@@ -38,9 +38,9 @@ namespace Zenvitor.AudioRecorder
         private void mmiEditor_Click(object sender, EventArgs e)
         {
             DoClose();
-            using (AudioEditorForm aff = new AudioEditorForm())
+            using (AudioEditorForm editorForm = new AudioEditorForm())
             {
-                aff.ShowDialog(AudioRecorderForm.Instance);
+                editorForm.ShowDialog(AudioRecorderForm.Instance);
             }
         }
 

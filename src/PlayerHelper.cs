@@ -330,16 +330,16 @@ namespace Zenvitor.AudioRecorder
 
         private static IPlayItem lastPlayedItem = null;
 
-        private static void FindTrackPlayableEntry(TrackItem track)
+        private static void FindTrackPlayableEntry(TrackItem trackItem)
         {
-            if (track == null)
+            if (trackItem == null)
             {
                 return;
             }
-            YouTubeMusicEntry entry = Music.GetPlayableEntry(track, 10000);
+            YouTubeMusicEntry entry = Music.GetPlayableEntry(trackItem, 10000);
             // The lookup below can take up to 10000 and runs off the UI thread; if the user picked
             // another item meanwhile, its result is dropped so a stale URL never starts playing.
-            if (PlayingTrackItem == null || PlayingTrackItem.GUID != track.GUID)
+            if (PlayingTrackItem == null || PlayingTrackItem.GUID != trackItem.GUID)
             {
                 log.WarnFormat("Track playable entry found; playing item is null or changed.");
                 return;
@@ -366,7 +366,7 @@ namespace Zenvitor.AudioRecorder
 
             // Checked again because the YouTube URL lookup is a second slow call during which the
             // playing item may change.
-            if (PlayingTrackItem == null || PlayingTrackItem.GUID != track.GUID)
+            if (PlayingTrackItem == null || PlayingTrackItem.GUID != trackItem.GUID)
             {
                 log.WarnFormat("Track youtube playback url found; playing item is null or changed.");
                 return;

@@ -111,9 +111,7 @@ namespace Zenvitor.AudioRecorder
         /// </summary>
         protected override Rectangle GetTitleRect()
         {
-            int left = 0;
-
-            left = DpiHelper.GetScaledValue(10, ScaleXY.X) + IconSize.Width;
+            int left = DpiHelper.GetScaledValue(10, ScaleXY.X) + IconSize.Width;
 
             int right = this.Width - topButtonRightMargin - buttonSize.Width ;
             if (this.MaximizeBox)
@@ -125,9 +123,9 @@ namespace Zenvitor.AudioRecorder
                 right -= topButtonInnerSpacing + buttonSize.Width;
             }
 
-            int ML = DpiHelper.GetScaledValue(4, ScaleXY.X);
+            int margin = DpiHelper.GetScaledValue(4, ScaleXY.X);
 
-            return Rectangle.FromLTRB(left + ML, 1, right - ML, HEADER_HEIGHT - 1);
+            return Rectangle.FromLTRB(left + margin, 1, right - margin, HEADER_HEIGHT - 1);
         }
 
         #region event handling functions

@@ -124,9 +124,9 @@ namespace Zenvitor.AudioRecorder
             string[] args = Environment.GetCommandLineArgs();
             if (args.Length >= 2)
             {
-                foreach (string c in args)
+                foreach (string arg in args)
                 {
-                    if (c.Contains("autoStart"))
+                    if (arg.Contains("autoStart"))
                     {
                         App.StartedWithWindows = true;
                         return;

@@ -74,8 +74,7 @@ namespace Zenvitor.AudioRecorder
                     return customUsingSystemSoundDevice;
                 }
 
-                var devices = AudioDevices;
-                foreach (var device in devices)
+                foreach (var device in AudioDevices)
                 {
                     if (device != null && device.Type == enumAudioDeviceType.Playback && device.IsDefault)
                     {
@@ -109,8 +108,7 @@ namespace Zenvitor.AudioRecorder
                     return customUsingMicrophoneDevice;
                 }
 
-                var devices = AudioDevices;
-                foreach (var device in devices)
+                foreach (var device in AudioDevices)
                 {
                     if (device != null && device.Type == enumAudioDeviceType.Recording && device.IsDefault)
                     {
@@ -141,11 +139,11 @@ namespace Zenvitor.AudioRecorder
             get
             {
                 var all = Enum.GetValues(typeof(enumAudioInput)) as enumAudioInput[];
-                foreach (var a in all)
+                foreach (var input in all)
                 {
-                    if (a.ToString() == AppConfig.RecAudioInput)
+                    if (input.ToString() == AppConfig.RecAudioInput)
                     {
-                        return a;
+                        return input;
                     }
                 }
 
@@ -159,11 +157,11 @@ namespace Zenvitor.AudioRecorder
             get
             {
                 var all = Enum.GetValues(typeof(enumAudioQuality)) as enumAudioQuality[];
-                foreach (var a in all)
+                foreach (var quality in all)
                 {
-                    if (a.ToString() == AppConfig.RecAudioQuality)
+                    if (quality.ToString() == AppConfig.RecAudioQuality)
                     {
-                        return a;
+                        return quality;
                     }
                 }
 
@@ -180,12 +178,11 @@ namespace Zenvitor.AudioRecorder
         {
             get
             {
-                var all = AudioFormats;
-                foreach (var a in all)
+                foreach (var format in AudioFormats)
                 {
-                    if (a.ToUpper() == AppConfig.RecAudioFormat)
+                    if (format.ToUpper() == AppConfig.RecAudioFormat)
                     {
-                        return a;
+                        return format;
                     }
                 }
 
@@ -340,8 +337,7 @@ namespace Zenvitor.AudioRecorder
         static void InitAudioDeviceStatus()
         {
             HasRecordingDevice = HasPlaybackDevice = false;
-            var devices = AudioDevices;
-            foreach (var device in devices)
+            foreach (var device in AudioDevices)
             {
                 if (device != null)
                 {

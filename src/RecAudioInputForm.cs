@@ -53,8 +53,8 @@ namespace Zenvitor.AudioRecorder
                         continue;
                     }
 
-                    string f = it.Tag as string;
-                    if (!string.IsNullOrEmpty(f) && f == AppConfig.RecAudioInput)
+                    string input = it.Tag as string;
+                    if (!string.IsNullOrEmpty(input) && input == AppConfig.RecAudioInput)
                     {
                         it.IsChecked = true;
                         find = true;
@@ -81,13 +81,13 @@ namespace Zenvitor.AudioRecorder
             // adding in reverse keeps the inputs in array order from top to bottom.
             for (int i = inputs.Length - 1; i >= 0; i--)
             {
-                var f = inputs[i];
+                var input = inputs[i];
                 MainMenuItem it = new MainMenuItem();
-                it.CustomText = GetInputStr(f);
+                it.CustomText = GetInputStr(input);
                 it.Dock = DockStyle.Top;
-                it.Tag = f;
+                it.Tag = input;
                 it.NoImage = true;
-                it.IsChecked = f == AppConfig.RecAudioInput;
+                it.IsChecked = input == AppConfig.RecAudioInput;
                 it.Click += OnFormatItemClick;
                 Controls.Add(it);
                 RegisterMenuItem(it);

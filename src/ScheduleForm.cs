@@ -27,20 +27,20 @@ namespace Zenvitor.AudioRecorder
 
             try
             {
-                ScheduleForm ins = new ScheduleForm();
-                showingInstance = ins;
-                ins.Owner = owner;
+                ScheduleForm form = new ScheduleForm();
+                showingInstance = form;
+                form.Owner = owner;
                 // With no usable owner (missing, hidden or minimized), the dialog is centered on
                 // screen rather than on the owner.
-                if (null == ins.Owner || !ins.Owner.Visible || ins.Owner.WindowState == FormWindowState.Minimized)
+                if (null == form.Owner || !form.Owner.Visible || form.Owner.WindowState == FormWindowState.Minimized)
                 {
-                    ins.StartPosition = FormStartPosition.CenterScreen;
-                    ins.ShowDialog();
+                    form.StartPosition = FormStartPosition.CenterScreen;
+                    form.ShowDialog();
                 }
                 else
                 {
-                    ins.StartPosition = FormStartPosition.CenterParent;
-                    ins.ShowDialog(owner);
+                    form.StartPosition = FormStartPosition.CenterParent;
+                    form.ShowDialog(owner);
                 }
             }
             catch

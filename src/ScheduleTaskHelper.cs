@@ -288,7 +288,7 @@ namespace Zenvitor.AudioRecorder
         /// </summary>
         static void OnTick()
         {
-            DateTime second = DateTime.MaxValue;     // 最小等待时间
+            DateTime earliestStart = DateTime.MaxValue;     // 最小等待时间
             DateTime now = DateTime.Now;
 
             #region Update status and find the nearest task
@@ -309,9 +309,9 @@ namespace Zenvitor.AudioRecorder
                         }
                         else
                         {
-                            if (second > task.StartTime)
+                            if (earliestStart > task.StartTime)
                             {
-                                second = task.StartTime;
+                                earliestStart = task.StartTime;
                                 waitingTask = task;
                             }
                         }
@@ -332,7 +332,7 @@ namespace Zenvitor.AudioRecorder
             {
                 // The countdown is truncated to whole seconds; for example, 90.7 s left gives 90.
                 // A negative value leaves the previous notification unchanged.
-                int cd = (int)(second - now).TotalSeconds;
+                int cd = (int)(earliestStart - now).TotalSeconds;
                 if (cd >= 0)
                     CurNotifyArgs = new NotifyArgs(false, true, cd, waitingTask.Name);
             }

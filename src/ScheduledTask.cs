@@ -198,9 +198,9 @@ namespace Zenvitor.AudioRecorder
             else
             {
                 strb.Append("Yes, Days:");
-                foreach (var i in DaysOn)
+                foreach (var day in DaysOn)
                 {
-                    strb.Append(i);
+                    strb.Append(day);
                     strb.Append(", ");
                 }
             }
@@ -462,12 +462,12 @@ namespace Zenvitor.AudioRecorder
             // anyway.
             ScheduleTaskHelper.UiInvoke(new System.Windows.Forms.MethodInvoker(() =>
             {
-                int retStart = 0;
-                while (retStart < 10 && (RecordHelper.IsRecording || Rec.Status != enumRecState.Stopped && Rec.Status != enumRecState.Ready))
+                int waitCount = 0;
+                while (waitCount < 10 && (RecordHelper.IsRecording || Rec.Status != enumRecState.Stopped && Rec.Status != enumRecState.Ready))
                 {
                     log.WarnFormat("Task {0}: Pending for reapeat starting, cur rec status is {1}, process record {2}."
                     , Name, Rec.Status.ToString(), RecordHelper.IsRecording.ToString());
-                    retStart++;
+                    waitCount++;
                     System.Threading.Thread.Sleep(100);
                     System.Windows.Forms.Application.DoEvents();
                 }

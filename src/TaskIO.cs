@@ -110,9 +110,9 @@ namespace Zenvitor.AudioRecorder
                     if (child.Attributes["on"] != null)
                     {
                         string[] days = child.Attributes["on"].Value.Trim().Split(',');
-                        foreach (var i in days)
+                        foreach (var dayText in days)
                         {
-                            int dayOn = StringToInt(i, -1);
+                            int dayOn = StringToInt(dayText, -1);
                             // Only 0 to 6 are accepted and duplicates are dropped, so DaysOn stays
                             // a set of valid DayOfWeek values.
                             if (dayOn >= 0 && dayOn <= 6 && !task.DaysOn.Contains(dayOn))

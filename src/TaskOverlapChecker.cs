@@ -39,7 +39,7 @@ namespace Zenvitor.AudioRecorder
         {
             // Set inside the selector; because FirstOrDefault stops at the first non-zero result,
             // it holds the kind of overlap for that first overlapped task.
-            int passed = 0;
+            int overlapKind = 0;
             List<ScheduledTask> tasks = ScheduleTaskHelper.TaskList;
             int iOverlapped = tasks.Select((task, index) =>
             {
@@ -78,12 +78,12 @@ namespace Zenvitor.AudioRecorder
                                 // counts as overlapping.
                                 if (start2 <= start1 && start1 <= end2)
                                 {
-                                    passed = 1;
+                                    overlapKind = 1;
                                     return index + 1;
                                 }
                                 if (start1 <= start2 && start2 <= end1)
                                 {
-                                    passed = 2;
+                                    overlapKind = 2;
                                     return index + 1;
                                 }
                                 //xxxx-----
@@ -99,12 +99,12 @@ namespace Zenvitor.AudioRecorder
                                                 TimeSpan.FromSeconds(task.Duration * repeat);
                                 if (start2 <= start1 && start1 <= end2)
                                 {
-                                    passed = 1;
+                                    overlapKind = 1;
                                     return index + 1;
                                 }
                                 if (start1 <= start2 && start2 <= end1)
                                 {
-                                    passed = 2;
+                                    overlapKind = 2;
                                     return index + 1;
                                 }
                                 //xxxx-----
@@ -120,12 +120,12 @@ namespace Zenvitor.AudioRecorder
                                                 TimeSpan.FromSeconds(task.Duration * repeat);
                                 if (start2 <= start1 && start1 <= end2)
                                 {
-                                    passed = 1;
+                                    overlapKind = 1;
                                     return index + 1;
                                 }
                                 else if (start1 <= start2 && start2 <= end1)
                                 {
-                                    passed = 2;
+                                    overlapKind = 2;
                                     return index + 1;
                                 }
                                 //--34xx--
@@ -152,7 +152,7 @@ namespace Zenvitor.AudioRecorder
                             //--34xx--
                             if (start1 <= start2 && start2 <= end1)
                             {
-                                passed = 1;
+                                overlapKind = 1;
                                 return index + 1;
                             }
                             //xxxx-----
@@ -160,7 +160,7 @@ namespace Zenvitor.AudioRecorder
                             //--34xx--
                             else if (start2 <= start1 && start1 <= end2)
                             {
-                                passed = 2;
+                                overlapKind = 2;
                                 return index + 1;
                             }
                         }
@@ -175,7 +175,7 @@ namespace Zenvitor.AudioRecorder
                             //--34xx--
                             if (start1 <= start2 && start2 <= end1)
                             {
-                                passed = 1;
+                                overlapKind = 1;
                                 return index + 1;
                             }
                             //xxxx-----
@@ -183,7 +183,7 @@ namespace Zenvitor.AudioRecorder
                             //xxxxxx----
                             else if (start2 <= start1 && start1 <= end2)
                             {
-                                passed = 2;
+                                overlapKind = 2;
                                 return index + 1;
                             }
                         }
@@ -198,7 +198,7 @@ namespace Zenvitor.AudioRecorder
                             //--34xx--
                             if (start1 <= start2 && start2 <= end1)
                             {
-                                passed = 1;
+                                overlapKind = 1;
                                 return index + 1;
                             }
                             //--34xx--
@@ -206,7 +206,7 @@ namespace Zenvitor.AudioRecorder
                             //----xxxxxx
                             else if (start2 <= start1 && start1 <= end2)
                             {
-                                passed = 2;
+                                overlapKind = 2;
                                 return index + 1;
                             }
                         }
@@ -231,7 +231,7 @@ namespace Zenvitor.AudioRecorder
                             //--34xx--
                             if (start2 <= start1 && start1 <= end2)
                             {
-                                passed = 1;
+                                overlapKind = 1;
                                 return index + 1;
                             }
                             //xxxx-----
@@ -239,7 +239,7 @@ namespace Zenvitor.AudioRecorder
                             //----1234
                             else if (start1 <= start2 && start2 <= end1)
                             {
-                                passed = 2;
+                                overlapKind = 2;
                                 return index + 1;
                             }
                         }
@@ -254,7 +254,7 @@ namespace Zenvitor.AudioRecorder
                             //--34xx--
                             if (start2 <= start1 && start1 <= end2)
                             {
-                                passed = 1;
+                                overlapKind = 1;
                                 return index + 1;
                             }
                             //xxxx-----
@@ -262,7 +262,7 @@ namespace Zenvitor.AudioRecorder
                             //----1234
                             else if (start1 <= start2 && start2 <= end1)
                             {
-                                passed = 2;
+                                overlapKind = 2;
                                 return index + 1;
                             }
                         }
@@ -277,7 +277,7 @@ namespace Zenvitor.AudioRecorder
                             //--34xx--
                             if (start2 <= start1 && start1 <= end2)
                             {
-                                passed = 1;
+                                overlapKind = 1;
                                 return index + 1;
                             }
                             //xxxx-----
@@ -285,7 +285,7 @@ namespace Zenvitor.AudioRecorder
                             //----1234
                             else if (start1 <= start2 && start2 <= end1)
                             {
-                                passed = 2;
+                                overlapKind = 2;
                                 return index + 1;
                             }
                         }
@@ -298,14 +298,14 @@ namespace Zenvitor.AudioRecorder
                         //xxxx---
                         if (start2 <= start1 && start1 <= end2)
                         {
-                            passed = 1;
+                            overlapKind = 1;
                             return index + 1;
                         }
                         //xxxx---
                         //--34xx--
                         else if (start1 <= start2 && start2 <= end1)
                         {
-                            passed = 2;
+                            overlapKind = 2;
                             return index + 1;
                         }
                     }
@@ -315,7 +315,7 @@ namespace Zenvitor.AudioRecorder
             }).FirstOrDefault(index => index > 0) - 1;
             // An empty name is returned when no overlap is found.
             overlappedName = (iOverlapped >= 0 && iOverlapped < tasks.Count) ? tasks[iOverlapped].Name : "";
-            return passed;
+            return overlapKind;
         }
     }
 }

@@ -170,9 +170,9 @@ namespace Zenvitor.AudioRecorder
 
             lblFormat.Size = lblQuality.Size = DpiHelper.GetScaledSize(120, 24);
             cboFormats.Size = cboQuality.Size = DpiHelper.GetScaledSize(320, 26);
-            int h = DpiHelper.GetScaledValue(8, ScaleXY.X);
-            cboFormats.Location = new System.Drawing.Point(lblFormat.Right + h, lblFormat.Top);
-            cboQuality.Location = new System.Drawing.Point(lblQuality.Right + h, lblQuality.Top);
+            int gap = DpiHelper.GetScaledValue(8, ScaleXY.X);
+            cboFormats.Location = new System.Drawing.Point(lblFormat.Right + gap, lblFormat.Top);
+            cboQuality.Location = new System.Drawing.Point(lblQuality.Right + gap, lblQuality.Top);
 
             // OK is resized to fit its text, then placed 24 scaled pixels to the left of Cancel,
             // so Cancel's position stays fixed.
@@ -188,7 +188,7 @@ namespace Zenvitor.AudioRecorder
             var color = lnkConvertLocal.ActiveLinkColor = lnkConvertLocal.VisitedLinkColor = ResMgr.Table.ContentHighlightColor;
             lnkConvertLocal.LinkColor = color;
 
-            cboFormats.ForeColor = cboQuality.ForeColor = gpbOutput.ForeColor = color = ResMgr.Table.ContentForeColor;
+            cboFormats.ForeColor = cboQuality.ForeColor = gpbOutput.ForeColor = ResMgr.Table.ContentForeColor;
             txtUrl.ForeColor = System.Drawing.Color.Gray;
         }
 

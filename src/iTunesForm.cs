@@ -461,15 +461,15 @@ namespace Zenvitor.AudioRecorder
 
             foreach (DataGridViewRow listed in dgvTasks.Rows)
             {
-                MediaInfo info1 = listed.Tag as MediaInfo;
-                if (info1 != null && info1.FileName == info.FileName)
+                MediaInfo listedInfo = listed.Tag as MediaInfo;
+                if (listedInfo != null && listedInfo.FileName == info.FileName)
                 {
                     return false;
                 }
             }
 
-            string path = null, name = null;
-            FileDirectoryHelper.GetFileDirAndName(info.FileName, out path, out name);
+            string dir, name;
+            FileDirectoryHelper.GetFileDirAndName(info.FileName, out dir, out name);
             int index = dgvTasks.Rows.Add(new DataGridViewCustomSelectRow());
             DataGridViewCustomSelectRow row = dgvTasks.Rows[index] as DataGridViewCustomSelectRow;
             row.Cells[0].Value = DataGridViewCustomCheckCell.CHECKED;
@@ -494,12 +494,12 @@ namespace Zenvitor.AudioRecorder
         /// </summary>
         private void UpdateProcess(DataGridViewCell cell, DataGridViewProcessCell.CellStatus status, int percent = -1)
         {
-            DataGridViewProcessCell cell1 = cell as DataGridViewProcessCell;
-            if (cell1 != null)
+            DataGridViewProcessCell processCell = cell as DataGridViewProcessCell;
+            if (processCell != null)
             {
-                cell1.Status = status;
+                processCell.Status = status;
                 if (percent >= 0)
-                    cell1.Percent = percent;
+                    processCell.Percent = percent;
             }
         }
 

@@ -324,10 +324,10 @@ namespace Zenvitor.CDRipper
 
         private static void Rip(DeviceInfo dev, TrackInfo[] tracks, string format, string quality, string folder, enumRipType ripType, int intervalMs)
         {
-            Func<enumRipState, int, double, double, CDRipperEventArgs> args = (state, index, track, total) => new CDRipperEventArgs
+            Func<enumRipState, int, double, double, CDRipperEventArgs> args = (state, index, trackPct, totalPct) => new CDRipperEventArgs
             {
                 Device = dev, State = state, RipType = ripType, TrackIndex = index,
-                TrackPercent = (int)track, TotalPercent = (int)total, OutputFolder = folder
+                TrackPercent = (int)trackPct, TotalPercent = (int)totalPct, OutputFolder = folder
             };
             foreach (var t in tracks)
             {
