@@ -110,7 +110,7 @@ namespace Zenvitor.AudioRecorder
         {
             if (Scaled)
             {
-                return (float)((ScaleXY.X == scaleXY) ? (val * DpiScaleFactorX) : (val * DpiScaleFactorY));
+                return (ScaleXY.X == scaleXY) ? (val * DpiScaleFactorX) : (val * DpiScaleFactorY);
             }
 
             return val;

@@ -350,7 +350,7 @@ namespace Zenvitor.AudioRecorder
                 }
                 catch (Exception ex)
                 {
-                    log.ErrorFormat("Failed to create {0}, {1}.", dirPath, (object)ex.Message);
+                    log.ErrorFormat("Failed to create {0}, {1}.", dirPath, ex.Message);
                     return false;
                 }
             }

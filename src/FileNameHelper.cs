@@ -99,7 +99,7 @@ namespace Zenvitor.AudioRecorder
             }
 
             StringBuilder sb = new StringBuilder(str.Length);
-            foreach (char c in str.ToCharArray())
+            foreach (char c in str)
             {
                 if (FileNameErrorChars.IndexOf(c) == -1)
                 {

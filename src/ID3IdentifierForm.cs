@@ -506,9 +506,9 @@ namespace Zenvitor.AudioRecorder
             }
 
             // 判断之前是否已经添加了相同的文件
-            foreach (object obj in this.dgvFiles.Rows)
+            foreach (DataGridViewRow listedRow in this.dgvFiles.Rows)
             {
-                Track one = (obj as DataGridViewRow).Tag as Track;
+                Track one = listedRow.Tag as Track;
                 if (one != null && one.FullPath == track.FullPath)
                 {
                     return false;
@@ -516,9 +516,6 @@ namespace Zenvitor.AudioRecorder
             }
 
             // 新建一行用于显示歌曲信息
-            string fileDir;
-            string fileName;
-            FileDirectoryHelper.GetFileDirAndName(track.FullPath, out fileDir, out fileName);
 
             int rowIndex = this.dgvFiles.Rows.Add(new DataGridViewCustomSelectRow());
             DataGridViewCustomSelectRow row = this.dgvFiles.Rows[rowIndex] as DataGridViewCustomSelectRow;
