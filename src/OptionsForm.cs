@@ -499,7 +499,7 @@ namespace Zenvitor.AudioRecorder
             var qualities = new List<string>();
             // Only the first three qualities are used because qualityTexts2 has three entries.
             // LoadItemsWithFix leaves the box empty when the two lengths differ.
-            for (int i = 0; i < 3 && i < RecordEnv.AudioQualities.Length; i++)
+            for (int i = 0; i < qualityTexts2.Length && i < RecordEnv.AudioQualities.Length; i++)
             {
                 qualities.Add(RecordEnv.AudioQualities[i]);
             }
@@ -694,16 +694,16 @@ namespace Zenvitor.AudioRecorder
             {
                 case ShowTab.Record:
                     // The tab indexes follow the designer order: General, Recording, Download.
-                    tabMain.SelectedTab = tabMain.TabPages[1];
+                    tabMain.SelectedTab = tabpRecording;
                     break;
 
                 case ShowTab.Download:
-                    tabMain.SelectedTab = tabMain.TabPages[2];
+                    tabMain.SelectedTab = tabpDownload;
                     break;
 
                 case ShowTab.General:
                 default:
-                    tabMain.SelectedTab = tabMain.TabPages[0];
+                    tabMain.SelectedTab = tabpGeneral;
                     break;
             }
         }
@@ -786,7 +786,7 @@ namespace Zenvitor.AudioRecorder
             var tabSize = tabMain.ClientSize;
             // There are three tabs, so each tab header takes a third of the client width, less a 4
             // px margin scaled for DPI.
-            int tItemW = (tabSize.Width - DpiHelper.GetScaledValue(4, ScaleXY.X)) / 3;
+            int tItemW = (tabSize.Width - DpiHelper.GetScaledValue(4, ScaleXY.X)) / tabMain.TabCount;
             tabMain.ItemSize = new Size(tItemW, DpiHelper.GetScaledValue(26, ScaleXY.Y));
 
             lsboxHotkeys.Size = DpiHelper.GetScaledSize(320, 136);
