@@ -693,7 +693,6 @@ namespace Zenvitor.AudioRecorder
             switch (tab)
             {
                 case ShowTab.Record:
-                    // The tab indexes follow the designer order: General, Recording, Download.
                     tabMain.SelectedTab = tabpRecording;
                     break;
 
