@@ -73,41 +73,40 @@ namespace Zenvitor.AudioRecorder.Controls
         }
 
         private DataGridView subscribedGrid;
-        private ScrollEventHandler scrollHandler;
-        private MouseEventHandler mouseMoveHandler;
-        private EventHandler mouseLeaveHandler;
 
         protected override void OnDataGridViewChanged()
         {
             base.OnDataGridViewChanged();
+            // The handlers are moved from the previous grid, so they live only while the cell
+            // belongs to a grid.
             if (this.subscribedGrid != null)
             {
-                this.subscribedGrid.Scroll -= this.scrollHandler;
-                this.subscribedGrid.MouseMove -= this.mouseMoveHandler;
-                this.subscribedGrid.MouseLeave -= this.mouseLeaveHandler;
-                this.subscribedGrid = null;
+                this.subscribedGrid.Scroll -= this.OnGridScroll;
+                this.subscribedGrid.MouseMove -= this.OnGridMouseMove;
+                this.subscribedGrid.MouseLeave -= this.OnGridMouseLeave;
             }
-            if (this.DataGridView != null)
+            this.subscribedGrid = this.DataGridView;
+            if (this.subscribedGrid != null)
             {
-                // The handlers are added each time the grid changes and are removed from the
-                // previous grid first, so they only live while the cell belongs to a grid.
-                this.scrollHandler = (sender, e) =>
-                {
-                    this.Invalidate();
-                };
-                this.mouseMoveHandler = (sender, e) =>
-                {
-                    this.OnDataGridViewMouseMove(e.Location);
-                };
-                this.mouseLeaveHandler = (c, e) =>
-                {
-                    this.MouseInRow = false;
-                };
-                this.DataGridView.Scroll += this.scrollHandler;
-                this.DataGridView.MouseMove += this.mouseMoveHandler;
-                this.DataGridView.MouseLeave += this.mouseLeaveHandler;
-                this.subscribedGrid = this.DataGridView;
+                this.subscribedGrid.Scroll += this.OnGridScroll;
+                this.subscribedGrid.MouseMove += this.OnGridMouseMove;
+                this.subscribedGrid.MouseLeave += this.OnGridMouseLeave;
             }
+        }
+
+        private void OnGridScroll(object sender, ScrollEventArgs e)
+        {
+            this.Invalidate();
+        }
+
+        private void OnGridMouseMove(object sender, MouseEventArgs e)
+        {
+            this.OnDataGridViewMouseMove(e.Location);
+        }
+
+        private void OnGridMouseLeave(object sender, EventArgs e)
+        {
+            this.MouseInRow = false;
         }
 
         private void OnDataGridViewMouseMove(Point location)
