@@ -131,15 +131,14 @@ namespace Zenvitor.AudioRecorder.Controls
             };
 
             // The inner box follows the control font now and on every later change.
-            textBox.Font = this.Font;
-            textBox.Height = (int)textBox.Font.GetHeight() + DpiHelper.GetScaledValue(4, ScaleXY.Y);
-            SetTextBoxLayout();
-            this.FontChanged += (c, y) =>
+            EventHandler followFont = (c, y) =>
             {
                 textBox.Font = this.Font;
                 textBox.Height = (int)textBox.Font.GetHeight() + DpiHelper.GetScaledValue(4, ScaleXY.Y);
                 SetTextBoxLayout();
             };
+            followFont(this, EventArgs.Empty);
+            this.FontChanged += followFont;
         }
 
         protected override void OnPaint(PaintEventArgs e)
