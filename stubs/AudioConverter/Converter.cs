@@ -224,7 +224,7 @@ namespace Zenvitor.AudioConverter
                 return true;
             }
             string args = string.Format("-y -i {0} -map 0:a:0 {1} {2} {3} {4}", FFmpeg.QuotePath(file),
-                copyTags ? "-map_metadata 0 -map_metadata 0:s:a:0" : "-map_metadata -1", FFmpeg.CodecArgs(format, quality), extraArgs, FFmpeg.QuotePath(output));
+                MetadataArgs(copyTags), FFmpeg.CodecArgs(format, quality), extraArgs, FFmpeg.QuotePath(output));
             string error;
             int last = -1;
             bool ok = FFmpeg.Run(args, t =>
@@ -281,7 +281,7 @@ namespace Zenvitor.AudioConverter
             string error;
             int last = -1;
             bool ok = FFmpeg.Run("-y " + ConcatArgs(infos.Select(i => i.FileName), 0) + " "
-                + (copyTags ? "-map_metadata 0 -map_metadata 0:s:a:0" : "-map_metadata -1") + " " + FFmpeg.CodecArgs(format, quality) + " " + FFmpeg.QuotePath(output),
+                + MetadataArgs(copyTags) + " " + FFmpeg.CodecArgs(format, quality) + " " + FFmpeg.QuotePath(output),
                 t =>
                 {
                     int p = Percent(t, seconds);
@@ -336,6 +336,15 @@ namespace Zenvitor.AudioConverter
             }
             filter.Append(labels).AppendFormat("concat=n={0}:v=0:a=1[out]", n);
             return args + "-filter_complex " + FFmpeg.Quote(filter.ToString()) + " -map [out]";
+        }
+
+        /// <summary>
+        /// Copies the input's tags, the container's and then the audio stream's (where Ogg and
+        /// Opus keep theirs), or drops them all.
+        /// </summary>
+        private static string MetadataArgs(bool copyTags)
+        {
+            return copyTags ? "-map_metadata 0 -map_metadata 0:s:a:0" : "-map_metadata -1";
         }
 
         internal static int Percent(double done, double total)
