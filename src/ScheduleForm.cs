@@ -458,16 +458,16 @@ namespace Zenvitor.AudioRecorder
             }
             else
             {
-                // Only the time of day of both pickers is used, so the duration also works for
-                // daily tasks. Example: start 23:30:00, stop 00:15:00 gives -23:15:00, and adding
-                // 24 hours gives 00:45:00, which is 2700 seconds.
-                var duration = dtpStop.Value.TimeOfDay - dtpStart.Value.TimeOfDay;
+                // A daily task uses only the time of day of both pickers; any other task spans
+                // the whole dates. Example: start 23:30:00, stop 00:15:00 gives -23:15:00, and
+                // adding 24 hours gives 00:45:00, which is 2700 seconds.
+                var duration = task.Daily ? dtpStop.Value.TimeOfDay - dtpStart.Value.TimeOfDay : dtpStop.Value - dtpStart.Value;
                 if (duration.TotalSeconds < 0)
                 {
                     log.WarnFormat("Duration is nagative: {0}.", duration.TotalSeconds);
-                    // Both operands are times of day, so one 24-hour shift is enough to make the
-                    // span non-negative. The second check only guards the null return, which
-                    // btnCreate_Click reports as a failure.
+                    // For a daily task both operands are times of day, so one 24-hour shift is
+                    // enough to make the span non-negative. The second check only guards the null
+                    // return, which btnCreate_Click reports as a failure.
                     duration = duration.Add(new TimeSpan(24, 0, 0));
                     if (duration.TotalSeconds < 0)
                     {

@@ -48,13 +48,15 @@ namespace Zenvitor.AudioRecorder.Tests
 
         /// <summary>
         /// ScheduleForm's Create: Repeat with a count is kept only with the duration trigger; a task
-        /// ending at a stop time runs once although the repeat box stays ticked (greyed).
+        /// ending at a stop time runs once although the repeat box stays ticked (greyed), and one
+        /// that stops on a later date lasts the whole span.
         /// </summary>
         [Fact]
         public void ScheduleFormRepeatsOnlyTasksWithADuration()
         {
             DateTime start = DateTime.Today.AddDays(4).AddHours(20);
             string stopped = "stop time " + Guid.NewGuid().ToString("N"), timed = "duration " + Guid.NewGuid().ToString("N");
+            string nextDay = "next day " + Guid.NewGuid().ToString("N");
             ScheduleForm form = null;
             Func<string, object> field = name => typeof(ScheduleForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
             Action<string> create = name =>
@@ -78,6 +80,10 @@ namespace Zenvitor.AudioRecorder.Tests
                     ((DateTimePicker)field("dtpStart")).Value = start.AddHours(1);
                     ((RadioButton)field("rbtnDuration")).Checked = true;
                     create(timed);
+                    ((DateTimePicker)field("dtpStart")).Value = start.AddHours(2);
+                    ((DateTimePicker)field("dtpStop")).Value = start.AddDays(1).AddHours(2).AddMinutes(30);
+                    ((RadioButton)field("rbtnStopTime")).Checked = true;
+                    create(nextDay);
                 });
                 foreach (var tasks in new[] { ScheduleTaskHelper.TaskList, TaskIO.ReadTaskListFormXml() })
                 {
@@ -89,6 +95,7 @@ namespace Zenvitor.AudioRecorder.Tests
                     Assert.False(repeated.RepeatStopManually);
                     Assert.Equal(3, repeated.RepeatStopCount);
                     Assert.Equal(600, repeated.Duration);
+                    Assert.Equal(88200, tasks.Single(t => t.Name == nextDay).Duration);
                 }
             }
             finally
@@ -96,6 +103,7 @@ namespace Zenvitor.AudioRecorder.Tests
                 TestEnv.OnUI(() => form?.Dispose());
                 ScheduleTaskHelper.RemoveTask(stopped);
                 ScheduleTaskHelper.RemoveTask(timed);
+                ScheduleTaskHelper.RemoveTask(nextDay);
             }
         }
 
