@@ -253,7 +253,7 @@ namespace Zenvitor.AudioRecorder
             bool cancel = false;
 
             // Output file
-            if (!SetRecOutput(record != null ? record.OutputFile : "", ref cancel))
+            if (!SetRecOutput(record != null ? record.OutputFile : "", record != null ? record.FileFormat : AppConfig.RecAudioFormat, ref cancel))
             {
                 if (cancel)
                     log.Warn("Rec output canceled form manaul setting.");
@@ -412,7 +412,7 @@ namespace Zenvitor.AudioRecorder
         /// exist, only the file name is kept and moved into the default recording directory.
         /// Returns false, with canceled set, when the save dialog is dismissed.
         /// </summary>
-        static bool SetRecOutput(string specifiedFilePath, ref bool canceled)
+        static bool SetRecOutput(string specifiedFilePath, string fileFormat, ref bool canceled)
         {
             if (string.IsNullOrEmpty(specifiedFilePath))
             {
@@ -421,7 +421,7 @@ namespace Zenvitor.AudioRecorder
                 {
                     if (AppConfig.RecAutoOutputFile)
                     {
-                        string format = AppConfig.RecAudioFormat.ToLower();
+                        string format = fileFormat.ToLower();
                         string fileTitle = FileNameHelper.GenerateFileName(FileNameRule.Simple);
                         // A null or empty result means no free name was found under the simple
                         // rule, so the date-time rule is used without a further existence check.
@@ -435,7 +435,7 @@ namespace Zenvitor.AudioRecorder
                     }
                     else
                     {
-                        specifiedFilePath = GetManualChoosedFileName(AppConfig.RecAudioFormat, ref canceled);
+                        specifiedFilePath = GetManualChoosedFileName(fileFormat, ref canceled);
                         // Overwrite the same file name file
                         if (File.Exists(specifiedFilePath))
                         {

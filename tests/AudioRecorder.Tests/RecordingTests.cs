@@ -106,7 +106,8 @@ namespace Zenvitor.AudioRecorder.Tests
         /// <summary>
         /// The Record button's path: an automatic name in the output folder, the chosen format
         /// and input, a file as long as the recording, a row in the Recordings list, and the trial
-        /// reminder once the recording stops (the program is unregistered).
+        /// reminder once the recording stops (the program is unregistered); a record with its own
+        /// format gets that format's extension.
         /// </summary>
         [Fact]
         public void RecordingStartedAndStoppedGivesAFileOfThatLengthInTheRecordingsList()
@@ -136,6 +137,12 @@ namespace Zenvitor.AudioRecorder.Tests
                 double seconds = Duration(file, out format);
                 Assert.Equal("ogg", format);
                 Assert.InRange(seconds, 1.7, 2.8);
+
+                // A record of another format than the setting's is named by its own format.
+                Assert.True(TestEnv.OnUI(() => RecordHelper.Start(new Record { FileFormat = "WAV" })));
+                Assert.Equal(".wav", Path.GetExtension(Rec.Options.OutputFile));
+                TestEnv.OnUI(() => RecordHelper.Stop());
+                WaitForStops(1, () => true);
             }
             finally
             {
