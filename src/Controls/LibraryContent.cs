@@ -1729,7 +1729,7 @@ namespace Zenvitor.AudioRecorder.Controls
                 {
                     // Scrolls right one step at a time until the last button fits. The bound stops
                     // the loop when FirstShownPlbuttonIndex can grow no further.
-                    while (this.FirstShownPlbuttonIndex < this.playlistBtns.Count && !btn.Visible)
+                    while (this.FirstShownPlbuttonIndex < this.playlistBtns.Count - 1 && !btn.Visible)
                     {
                         this.FirstShownPlbuttonIndex++;
                     }

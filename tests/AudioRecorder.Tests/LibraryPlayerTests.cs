@@ -190,11 +190,13 @@ namespace Zenvitor.AudioRecorder.Tests
 
         /// <summary>
         /// A playlist made, renamed and deleted through the naming dialog and the confirmation,
-        /// as the buttons and the playlist menu do; a name in use is refused.
+        /// as the buttons and the playlist menu do; a name in use is refused; in a window too
+        /// narrow for its button a new list is still made.
         /// </summary>
         [Fact]
         public void PlaylistsAreCreatedRenamedAndDeletedThroughTheirDialogs()
         {
+            const string narrow = "Kept Out Of Sight";
             string typed = null;
             var messages = new List<string>();
             Timer answerer = null;
@@ -254,6 +256,12 @@ namespace Zenvitor.AudioRecorder.Tests
                     ReloadLibrary();
                     Assert.DoesNotContain("Night Drive", names());
                     Assert.Contains(LibraryContent.DefaultPlaylistName, names());
+
+                    typed = narrow;
+                    TestEnv.OnUI(() => host.Form.Width = 240);
+                    var adding = TestEnv.OnUI(() => lib.BeginInvoke(new Action(() => Call(lib, "btnAddPlaylist_RegionClick", null, EventArgs.Empty))));
+                    Assert.True(adding.AsyncWaitHandle.WaitOne(10000), "adding a playlist did not end");
+                    Assert.Contains(narrow, names());
                 }
                 finally
                 {
@@ -261,6 +269,7 @@ namespace Zenvitor.AudioRecorder.Tests
                     string msg = "";
                     Library.DeletePlaylist("Road Trip", ref msg);
                     Library.DeletePlaylist("Night Drive", ref msg);
+                    Library.DeletePlaylist(narrow, ref msg);
                 }
             }
         }
