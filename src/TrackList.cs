@@ -211,7 +211,7 @@ namespace Zenvitor.AudioRecorder
 
         /// <summary>
         /// Must run under the mutex. Null entries get no index entry; two tracks sharing an ID
-        /// would make Add throw.
+        /// (a rename onto a listed file that is gone) keep one entry, the later position.
         /// </summary>
         void RefreshIndex()
         {
@@ -221,7 +221,7 @@ namespace Zenvitor.AudioRecorder
             {
                 if (data[i] != null)
                 {
-                    index.Add(data[i].ID, i);
+                    index[data[i].ID] = i;
                 }
             }
 

@@ -279,6 +279,7 @@ namespace Zenvitor.AudioRecorder.Tests
         /// while it is open Delete and F2 are the editor's (no question), Escape ends the edit with
         /// the file name back and the grid focused, Enter after a new name renames the file.
         /// Shift+Delete asks and sends the selected files to the trash, as the Delete button does.
+        /// A rename to the name of a listed file that is gone takes that name.
         /// </summary>
         [Fact]
         public void PlaylistKeysRenameInTheEditorAndShiftDeleteSendsToTheTrash()
@@ -368,6 +369,18 @@ namespace Zenvitor.AudioRecorder.Tests
                         Assert.False(File.Exists(f));
                         Assert.True(File.Exists(Path.Combine(trash, "Trash", "files", Path.GetFileName(f))));
                     }
+
+                    string gone = Path.Combine(dir, "gone.mp3");
+                    TestEnv.OnUI(() => grid.AddTrack(new Track(gone)));
+                    var kept = TestEnv.OnUI(() => (Track)grid.Rows[rowOf(renamed)].Tag);
+                    select(new[] { renamed });
+                    Assert.True(press(Keys.F2));
+                    TestEnv.OnUI(() => grid.EditingControl.Text = "gone");
+                    TestEnv.OnUI(() => Call(grid, "ProcessDialogKey", Keys.Enter));
+                    Assert.True(File.Exists(gone));
+                    Assert.Equal(gone, kept.FullPath);
+                    Assert.Equal(new[] { gone }, Library.GetFilesFromPlaylist(name).Select(f => f.FileName));
+                    Assert.Single(questions);
                 }
             }
             finally
